@@ -1,0 +1,4 @@
+/// <summary>
+/// Types of retail shop items
+/// </summary>
+public enum SpecialShopItemTypeEnum { starter, prime, premium, none }

@@ -1,0 +1,8 @@
+public enum SplitrunGroup
+{
+    control,
+    A,
+    B,
+    C,
+    D
+}

@@ -1,0 +1,50 @@
+using System;
+
+namespace Core.Payment
+{
+    /// <summary>
+    /// A store implementation
+    /// </summary>
+    public interface IPaymentShop : IDisposable
+    {
+        event Action<IPaymentPackage[]> OnProductInfosReceived;
+
+        event Action<string> OnProductInfosFailed;
+
+        event Action<string> OnPurchaseSuccess;
+
+        event Action<PaymentErrorVO> OnPurchaseFailed;
+
+        event Action<string> OnFinishTransaction;
+
+        event Action<string> OnVerifyPaymentReceipt;
+
+        void Init(Action<bool> initializeComplete);
+
+        void GetProductInfoFromStoreBackend(string[] ids, IPaymentPackage[] packages);
+
+        void BuyPackage(IPaymentPackage package);
+
+        void CloseOpenTransactions(OpenTransactionVO[] openTransaction);
+
+        void GetPendingPayments();
+
+        void PaymentVerificationSuccess();
+
+        void OrderIDReceived(string orderId);
+
+        void SetUserPing(string pingJson);
+
+        bool GetOTLAfterStartup { get; }
+
+        bool RequiresPackages { get; }
+
+        bool CanHavePendingPayments { get; }
+
+        bool NeedsOrderId { get; }
+
+        string StoreId { get; }
+
+        bool IsAccountValid { get; }
+    }
+}

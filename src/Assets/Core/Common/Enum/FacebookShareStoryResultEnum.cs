@@ -1,0 +1,10 @@
+namespace Com.Cytavik.Puzzler.Runtime
+{
+	public enum FacebookShareStoryResultEnum
+	{
+		Success,
+		PermissionsMissing,
+		UnhandledError,
+		UnkownError
+	}
+}

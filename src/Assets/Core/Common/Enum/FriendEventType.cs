@@ -1,0 +1,9 @@
+namespace Com.Cytavik.Puzzler.Runtime
+{
+	public enum FriendEventType
+	{
+		Beaten,
+		Passed,
+		First
+	}
+}

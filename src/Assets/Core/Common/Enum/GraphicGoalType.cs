@@ -1,0 +1,8 @@
+namespace Com.Cytavik.Puzzler.Runtime
+{
+	public enum GraphicGoalType
+	{
+		Sprite,
+		Spine
+	}
+}

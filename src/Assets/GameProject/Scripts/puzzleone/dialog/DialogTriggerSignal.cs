@@ -1,0 +1,8 @@
+using strange.extensions.signal.impl;
+
+public class DialogTriggerSignal : Signal<DialogTriggerVO>
+{
+	public DialogTriggerSignal()
+	{
+	}
+}

@@ -1,0 +1,9 @@
+using strange.extensions.signal.impl;
+
+public class FinishedLevelSignal : Signal<FinishedLevelVO> {}
+
+public class FinishedLevelVO
+{
+    public int Id;
+    public bool Won;
+}

@@ -1,0 +1,11 @@
+using Assets.Scripts.Model;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+public class LevelDeactivateChargeBoosterParser :LevelDeactivateBoosterParser
+{
+    protected override BoosterKindEnum BoosterKind
+    {
+        get { return BoosterKindEnum.Star; }
+    }
+}

@@ -1,0 +1,7 @@
+public class LevelDeactivateCrossBoosterParser : LevelDeactivateBoosterParser
+{
+    protected override BoosterKindEnum BoosterKind
+    {
+        get { return BoosterKindEnum.Cross; }
+    }
+}

@@ -1,0 +1,7 @@
+public class LevelDeactivateHammerBoosterParser : LevelDeactivateBoosterParser
+{
+    protected override BoosterKindEnum BoosterKind
+    {
+        get { return BoosterKindEnum.Hammer; }
+    }
+}

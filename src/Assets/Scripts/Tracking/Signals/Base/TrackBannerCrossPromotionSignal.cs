@@ -1,0 +1,6 @@
+using Elroria.Core.Tracking;
+using strange.extensions.signal.impl;
+
+public class TrackBannerCrossPromotionSignal : Signal<BannerActionType>
+{
+}

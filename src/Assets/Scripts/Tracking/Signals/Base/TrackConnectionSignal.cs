@@ -1,0 +1,6 @@
+using UnityEngine;
+using strange.extensions.signal.impl;
+
+public class TrackConnectionSignal : Signal
+{
+}

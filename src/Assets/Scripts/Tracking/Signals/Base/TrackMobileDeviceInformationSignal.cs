@@ -1,0 +1,7 @@
+using Elroria.Core.Tracking;
+
+using strange.extensions.signal.impl;
+
+public class TrackMobileDeviceInformationSignal : Signal<SessionType>
+{
+}

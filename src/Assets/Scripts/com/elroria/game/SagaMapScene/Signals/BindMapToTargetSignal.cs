@@ -1,0 +1,4 @@
+using strange.extensions.signal.impl;
+using UnityEngine;
+
+public class BindMapToTargetSignal : Signal<Transform> { }

@@ -1,0 +1,4 @@
+using strange.extensions.signal.impl;
+using UnityEngine;
+
+public class FocusMapOnPointSignal : Signal<Transform> { }

@@ -1,0 +1,6 @@
+public class OpenEpisodeVo
+{
+    public int EpisodeId;
+    public int LevelId;
+    public bool OpenInstant;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+class UIAnimations {
+    public const string AppearTopAuto = "AppearTopAuto";
+    public const string AppearDisappearPopAuto = "AppearDisappearPopAuto";
+    public const string AppearPop = "AppearPop";
+}

@@ -1,0 +1,11 @@
+namespace Match3.Candy.Features.Tutorial.Data
+{
+    public enum TutorialAction
+    {
+        Unknown,
+        ShowMessage,
+        SpawnBooster,
+        TapElement,
+        GiveFreeClientSideBooster
+    }
+}

@@ -1,0 +1,10 @@
+namespace Match3.Candy.Features.Tutorial.Data
+{
+    public enum TutorialCondition
+    {
+        Unknown,
+        AfterTutorialTime,
+        StartedLastUnlockedLevel,
+        UnoccupiedTiles,
+    }
+}

@@ -1,0 +1,9 @@
+namespace Match3.Candy.Features.Tutorial.Data
+{
+    public enum TutorialSequenceState
+    {
+        NotStarted,
+        Started,
+        Finished
+    }
+}

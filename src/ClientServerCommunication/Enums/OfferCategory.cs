@@ -1,0 +1,6 @@
+public enum OfferCategory
+{
+    FinishedPrivateOffers = 0,
+    RunningPrivateOffers,
+    StartedPrivateOffers,
+}

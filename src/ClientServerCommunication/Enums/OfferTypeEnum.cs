@@ -1,0 +1,10 @@
+public enum OfferTypeEnum
+{
+    NONE = 0,
+    OFFER_GLOBAL_DISCOUNT,
+    OFFER_PRIME_PACKAGE,
+    starterpackage,
+    OFFER_GLOBAL_PRIME_TIME,
+    OFFER_END_OF_LEVEL_SALES,
+    OFFER_PRIVATE_PRIME_TIME,
+}

@@ -1,0 +1,5 @@
+public enum OrientationEnum
+{
+    Horizontal,
+    Vertical
+}

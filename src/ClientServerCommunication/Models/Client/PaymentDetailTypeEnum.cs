@@ -1,0 +1,9 @@
+public enum PaymentDetailTypeEnum
+{
+    currencyPremium,
+    unlimitedLives,
+    booster,
+    fillLives,
+    life,
+    none
+}

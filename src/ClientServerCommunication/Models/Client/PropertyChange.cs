@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum PropertyChangeType
+{
+    Clear = 0,
+    Update,
+    Updated,
+    Request
+}

@@ -1,0 +1,14 @@
+public enum RewardTypeEnum
+{
+    NONE = 0,
+    BOOSTER,
+    CURRENCY_PREMIUM,
+    LIVES_REFILL,
+    LIVES_UNLIMITED,
+    PIECE,
+    MOVES,
+    LIFE,
+    CREATURE,
+    POWER_PIECE_COLOR_REMOVE,
+    POWER_PIECE_BOMB_AND_LINE
+}

@@ -1,0 +1,7 @@
+public enum ScoreTypeEnum
+{
+    None=0, 
+    RegularPiece,
+    BlockerPiece,
+    ObjectivePiece
+}

@@ -1,0 +1,4 @@
+public class SplunkTimerConstants
+{
+	public const string TIMER_STARTUP_LOADING = "startup_loading";
+}

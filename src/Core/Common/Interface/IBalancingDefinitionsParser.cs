@@ -1,0 +1,7 @@
+namespace Com.Cytavik.Puzzler.Runtime
+{
+	public interface IBalancingDefinitionsParser
+	{
+		BalancingDefinitionsVO Parse(string fileName);
+	}
+}

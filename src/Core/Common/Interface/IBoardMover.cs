@@ -1,0 +1,9 @@
+namespace Com.Cytavik.Puzzler.Runtime
+{
+	public interface IBoardMover : IBoardTile, IUpdatable
+	{
+		void Init();
+
+		void ScheduleMoveMapUpdate();
+	}
+}

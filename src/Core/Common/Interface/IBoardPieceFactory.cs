@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Com.Cytavik.Puzzler.Runtime
+{
+	public interface IBoardPieceFactory
+	{
+		BoardPieceVO ProducePiece(Point position, BalancingPieceVO balancingPiece);
+	}
+}

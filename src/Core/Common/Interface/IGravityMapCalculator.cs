@@ -1,0 +1,9 @@
+namespace Com.Cytavik.Puzzler.Runtime
+{
+	public interface IGravityMapCalculator
+	{
+		BoardGravityMapVO CalculateGravityMap();
+
+		void CalculateGravityPull();
+	}
+}

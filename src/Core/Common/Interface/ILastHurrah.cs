@@ -1,0 +1,9 @@
+namespace Com.Cytavik.Puzzler.Runtime
+{
+	public interface ILastHurrah : IUpdatable
+	{
+		LastHurrahStateEnum State { get; set; }
+
+		void Play();
+	}
+}

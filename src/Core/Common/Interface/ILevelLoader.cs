@@ -1,0 +1,7 @@
+namespace Com.Cytavik.Puzzler.Runtime
+{
+	public interface ILevelLoader
+	{
+		void LoadLevel();
+	}
+}

@@ -1,0 +1,7 @@
+namespace Com.Cytavik.Puzzler.Runtime
+{
+	public interface IListItemRenderer
+	{
+		object Data { get; set; }
+	}
+}

@@ -1,0 +1,9 @@
+namespace Com.Cytavik.Puzzler.Runtime
+{
+	internal interface INetworkDataModel
+	{
+		void Init();
+
+		void Start();
+	}
+}

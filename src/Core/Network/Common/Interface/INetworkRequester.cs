@@ -1,0 +1,7 @@
+namespace Com.Cytavik.Puzzler.Runtime
+{
+	internal interface INetworkRequester
+	{
+		void Request(INetworkHandler handler, NetworkAttachable package);
+	}
+}

@@ -1,0 +1,6 @@
+public enum SimpleOrientationEnum
+{
+    Unknown = 0,
+    Landscape,
+    Portrait
+}

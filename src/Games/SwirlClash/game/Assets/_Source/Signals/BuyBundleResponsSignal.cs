@@ -1,0 +1,7 @@
+using strange.extensions.signal.impl;
+using UnityEngine;
+
+internal class BuyBundleResponseSignal : Signal<string>
+{
+
+}

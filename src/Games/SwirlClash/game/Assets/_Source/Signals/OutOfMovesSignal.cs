@@ -1,0 +1,7 @@
+using strange.extensions.signal.impl;
+using UnityEngine;
+
+public class OutOfMovesSignal : Signal<int>
+{
+
+}

@@ -1,0 +1,15 @@
+public class StopAudioBoardOperation : BoardOperation
+{
+	public StopAudioBoardOperation()
+		: base()
+	{
+	}
+	
+	#region implemented abstract members of BoardOperation
+	
+	public override void Execute()
+	{
+	}
+	
+	#endregion
+}

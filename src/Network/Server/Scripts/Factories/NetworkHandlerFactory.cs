@@ -1,0 +1,6 @@
+internal class NetworkHandlerFactory : GenericFactory<int> {
+
+    public NetworkHandlerFactory() : base(typeof(INetworkMessageHandler)) {
+
+    }
+}

@@ -1,0 +1,6 @@
+internal class NetworkRequestFactory : GenericFactory<int> {
+
+    public NetworkRequestFactory() : base(typeof(INetworkRequester)) {
+
+    }
+}

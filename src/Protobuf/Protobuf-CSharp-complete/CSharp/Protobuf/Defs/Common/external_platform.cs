@@ -1,0 +1,8 @@
+namespace Com.Elroria.Echaplatformserver.Protobuf.Common
+{
+    public enum ExternalPlatform
+    {
+        FACEBOOK = 1,
+        NONE = 100
+    }
+}

@@ -1,0 +1,9 @@
+public class OpenOfferDialogVo
+{
+    public OfferDescriptionVO Offer;
+
+    public OpenOfferDialogVo(OfferDescriptionVO offer)
+    {
+        Offer = offer;
+    }
+}

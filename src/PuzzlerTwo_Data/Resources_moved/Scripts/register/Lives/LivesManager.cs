@@ -1,0 +1,18 @@
+using UnityEngine;
+using com.elroria.ggLog;
+using Facebook.MiniJSON;
+using Com.ElroRia.CasualUI;
+using Pz.Protobuf.Raw.Client.Puzzlercore.Creatures.Getfinalbonust;
+
+public class LivesManager
+{
+    public const string OfflineLifeRegenEndTime = "offlineLifeRegenEndTime";
+
+    [Inject]
+    public IPlayerDataModel PlayerDataModel { get; set; }
+
+    [PostConstruct]
+    public void Init()
+    {
+    }
+}

@@ -1,0 +1,7 @@
+using System.Collections.Generic;
+
+public class PayoutsAndMetaDataVO
+{
+    public List<PayoutListItemVO> Items;
+    public PayoutMetaDataVO MetaData;
+}

@@ -1,0 +1,4 @@
+public interface IResetComponent
+{
+	void OnReset();
+}

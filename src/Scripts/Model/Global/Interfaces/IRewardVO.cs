@@ -1,0 +1,6 @@
+public interface IRewardVO
+{
+    int RewardId { get; }
+    RewardTypeEnum RewardType { get; }
+    int Amount { get; }
+}

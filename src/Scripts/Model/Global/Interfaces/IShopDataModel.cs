@@ -1,0 +1,5 @@
+public interface IShopDataModel {
+
+    void OpenShop();
+    void Init();
+}

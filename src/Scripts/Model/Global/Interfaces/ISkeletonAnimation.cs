@@ -1,0 +1,11 @@
+using Spine;
+
+public delegate void UpdateBonesDelegate(ISkeletonAnimation skeletonAnimation);
+
+public interface ISkeletonAnimation {
+    event UpdateBonesDelegate UpdateLocal;
+    event UpdateBonesDelegate UpdateWorld;
+    event UpdateBonesDelegate UpdateComplete;
+	void LateUpdate();
+    Skeleton Skeleton { get; }
+}

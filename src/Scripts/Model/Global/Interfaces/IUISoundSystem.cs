@@ -1,0 +1,6 @@
+public interface IUISoundSystem {
+
+    void PlayUISound(string soundId);
+    string SoundDialogOpen { get; }
+    string SoundDialogClose { get; }
+}

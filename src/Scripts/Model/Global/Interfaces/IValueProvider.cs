@@ -1,0 +1,4 @@
+public interface IValueProvider<T>
+{
+	T GetValue();
+}

@@ -1,0 +1,7 @@
+public enum LastHurrahStateEnum
+{
+    None,
+    Active,
+    Waiting,
+    Complete
+}

@@ -1,0 +1,8 @@
+public enum LevelGoalEnum
+{
+    None = -1,
+    Collect,
+    Smash,
+    Splash,
+    Swirl
+}

@@ -1,0 +1,6 @@
+public enum LevelLoaderType
+{
+    Json,
+    Random,
+    Clipboard
+}

@@ -1,0 +1,6 @@
+public enum LevelStatusEnum
+{
+    COMPLETED,
+    CURRENT,
+    LOCKED
+}

@@ -1,0 +1,9 @@
+public class ScoreUpdateVO
+{
+    public ScoreUpdateVO ()
+    {
+    }
+
+
+    public int TotalScore;
+}

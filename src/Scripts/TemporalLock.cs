@@ -1,0 +1,5 @@
+public class TemporalLock
+{
+	public Point Position;
+	public float TimeRemaining;
+}

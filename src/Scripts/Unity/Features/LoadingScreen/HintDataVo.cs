@@ -1,0 +1,10 @@
+public class HintDataVo
+{
+	public string textId;
+
+	public string spritePath;
+
+	public int frequency;
+
+	public int level;
+}

@@ -1,0 +1,6 @@
+using Core.Payment;
+using strange.extensions.signal.impl;
+
+public class BuyPaymentPackageSignal : Signal<IGamePaymentPackage>
+{
+}

@@ -1,0 +1,4 @@
+public class CurrencyShopContentVO
+{
+    public CurrencyShopBannerVO BannerVo = new CurrencyShopBannerVO();
+}

@@ -1,0 +1,7 @@
+using Core.Payment;
+using strange.extensions.signal.impl;
+
+public class GetPaymentPackageProductInfosSignal : Signal<IGamePaymentPackage[]>
+{
+
+}

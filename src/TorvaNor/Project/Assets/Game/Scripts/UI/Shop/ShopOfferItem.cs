@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+using TMPro;
+
+public class ShopOfferItem : MonoBehaviour
+{
+    public Image Image;
+    public TextMeshProUGUI Text;
+}

@@ -1,0 +1,12 @@
+public class TrackTutorialStateVO
+{
+    public int Level;
+    public int Step;
+    public TutorialSequenceState State;
+    public TrackTutorialStateVO PreviousTutorialStateVo;
+
+	public TrackTutorialStateVO ()
+	{
+
+    }
+}

@@ -1,0 +1,4 @@
+public class PuzzlerTrackingConstants
+{
+	public const int EVENT_ID_BOARD_STATE = 120;
+}

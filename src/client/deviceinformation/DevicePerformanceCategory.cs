@@ -1,0 +1,11 @@
+namespace Elroria.Core.Tracking
+{
+    public enum DevicePerformanceCategory
+    {
+        LOW = 0,
+        MEDIUM = 1,
+        HIGH = 2
+    }
+
+
+}

@@ -1,0 +1,5 @@
+namespace Elroria.Core.Tracking {
+    public static class InteractionConstants {
+		public const int EVENT_ID = 100;
+	}
+}

@@ -1,0 +1,8 @@
+namespace Elroria.Core.Tracking
+{
+    public enum BannerActionType
+    {
+        bannerView = 1,
+        bannerClick = 2
+    }
+}

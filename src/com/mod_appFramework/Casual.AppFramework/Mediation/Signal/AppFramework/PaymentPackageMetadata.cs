@@ -1,0 +1,6 @@
+public class PaymentPackageMetadata
+{
+    public string type;
+
+    public string item;
+}

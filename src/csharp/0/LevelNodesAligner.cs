@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[ExecuteInEditMode]
+public class LevelNodesAligner: MonoBehaviour 
+{
+	public BezierSpline BezierSpline;
+}

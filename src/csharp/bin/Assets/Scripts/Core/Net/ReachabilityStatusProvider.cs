@@ -1,0 +1,7 @@
+namespace Core.Net
+{
+    public class DefaultReachabilityStatusProvider : IReachabilityStatusProvider
+    {
+        public NetworkReachabilityStatus InternetReachability => NetworkReachabilityStatus.NotReachable;
+    }
+}

@@ -1,0 +1,11 @@
+namespace Pz.Contexts.GameDataContext.Signals
+{
+    using strange.extensions.signal.impl;
+    
+    public class ResetGameSignal : Signal
+	{
+		public ResetGameSignal() : base()
+        {
+        }
+    }
+}
