@@ -2,7 +2,7 @@ using SilentOrbit.ProtocolBuffers;
 using System.Collections.Generic;
 using System.IO;
 
-namespace Elrotix.Protobuf.Raw.Client.Puzzlergame.Powerups.Usebooster
+namespace Pz.Protobuf.Raw.Client.Puzzlergame.Powerups.Usebooster
 {
   public class UseBoosterRequest : IProtoBuf
   {

@@ -2,7 +2,7 @@ using SilentOrbit.ProtocolBuffers;
 using System.Collections.Generic;
 using System.IO;
 
-namespace Elrotix.Protobuf.Raw.Client.Puzzlercore.Friends.Unlockfriendgate
+namespace Pz.Protobuf.Raw.Client.Puzzlercore.Friends.Unlockfriendgate
 {
   public class UnlockFriendGateResponse : IProtoBuf
   {

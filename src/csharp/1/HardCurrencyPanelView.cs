@@ -2,10 +2,7 @@ using strange.extensions.mediation.impl;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;
-using UnityEngine.Advertisements;
 using UnityEngine.UI;
-using Com.Game.Utils;
-using Com.Game.Module.Video;
 
 
 public class HardCurrencyPanelView : View

@@ -1,5 +1,4 @@
 using System;
-using example.data.starterpack;
 using strange.extensions.mediation.impl;
 using strange.extensions.signal.impl;
 using TMPro;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Pz.Protobuf.Raw.Client.Accounting;
 using Newtonsoft.Json.Linq;
 using strange.extensions.mediation.impl;
 using strange.extensions.signal.impl;

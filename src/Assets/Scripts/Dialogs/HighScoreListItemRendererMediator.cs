@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using com.elroria.ggLog;
-using com.ootii.Messages;
-using ModMan.CommandHandlers.EditorCommands;
 using strange.extensions.mediation.impl;
 using UnityEngine;
 using UnityEngine.Events;

@@ -1,5 +1,4 @@
 using System;
-using Pz.Protobuf.Raw.Client.Puzzlercore.Payment;
 
 public static class PaymentPackageParsingConstants
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Facebook.Unity;
 using Pz.Protobuf.Raw.Client.Puzzlercore.Friends.Fetchpublicplayerinfo;
-using Pz.Protobuf.Raw.Shared.Puzzlercore.Levelinfodb.Leveldatafriend;
 
 public class FriendsModel : IFriendsModel
 {

@@ -1,7 +1,4 @@
-using CasualUI;
-using Com.ElroRia.Mediator;
 using Helpers;
-using JetBrains.Annotations;
 using strange.extensions.command.impl;
 using UnityEngine;
 

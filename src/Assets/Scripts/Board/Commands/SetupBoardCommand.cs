@@ -5,7 +5,6 @@ using DG.Tweening;
 using Helpers;
 using strange.extensions.command.impl;
 using UnityEngine;
-using UnityEngine.Assertions;
 using UnityEngine.UI;
 using System;
 using Analytics;

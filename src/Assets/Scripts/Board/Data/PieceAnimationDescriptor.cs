@@ -1,4 +1,3 @@
-using Assets.Scripts.GameplayFramework.Animation;
 using UnityEngine;
 
 public class PieceAnimationDescriptor

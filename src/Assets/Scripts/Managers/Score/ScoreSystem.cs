@@ -3,7 +3,6 @@ using strange.extensions.injector.api;
 using UnityEngine;
 using System.Collections;
 using System;
-using strange.extensions.promise.api;
 
 public class ScoreSystem : IScoreSystem
 {

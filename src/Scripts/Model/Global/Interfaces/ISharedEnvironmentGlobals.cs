@@ -1,4 +1,3 @@
-using AssemblyCSharp;
 
 /**
  * Interface for globals which need to be shared

@@ -1,5 +1,4 @@
 using Newtonsoft.Json.Linq;
-using Puzzler.Controller;
 
 public class LevelDustSpawnerTutorialTargetConfigParser : JsonLevelParser
 {

@@ -28,7 +28,6 @@ using Pz.Protobuf.Raw.Client.Puzzlercore.Messages.Acceptplatformmessage;
 using Assets.ServerCom.Scripts.Network.Requests.Offlinebatch;
 using Com.Elroria.Echaplatformserver.Protobuf.Monetization;
 using UnityEngine.Analytics;
-using com.ootii.Messages;
 using Pz.Protobuf.Raw.Client.Puzzlergame.Syncgamedata;
 using Pz.Protobuf.Raw.Client.Puzzlergame.Levels.Finishlevel;
 using Pz.Protobuf.Raw.Client.Puzzlergame.Game.Splitrundata;

@@ -1,4 +1,3 @@
-using JetBrains.Annotations;
 using Match3.Candy.Features.Tutorial.Data;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;

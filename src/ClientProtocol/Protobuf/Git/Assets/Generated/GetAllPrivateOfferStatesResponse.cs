@@ -15,7 +15,7 @@ namespace Pz.Protobuf.Raw.Client.Puzzlercore.Cheat.Getallprivateofferstates
             set;
         }
         
-        public System.Collections.Generic.List<global::PrivateOfferState> OfferStates
+        public System.Collections.Generic.List<PrivateOfferState> OfferStates
         {
             get;
             set;
@@ -70,7 +70,7 @@ namespace Pz.Protobuf.Raw.Client.Puzzlercore.Cheat.Getallprivateofferstates
         {
             if ((instance.OfferStates == null))
             {
-                instance.OfferStates = new System.Collections.Generic.List<global::PrivateOfferState>();
+                instance.OfferStates = new System.Collections.Generic.List<PrivateOfferState>();
             }
             for (; ; )
             {
@@ -95,7 +95,7 @@ namespace Pz.Protobuf.Raw.Client.Puzzlercore.Cheat.Getallprivateofferstates
                         }
                     case 18:
                         {
-                            instance.OfferStates.Add(global::PrivateOfferState.DeserializeLengthDelimited(stream));
+                            instance.OfferStates.Add(PrivateOfferState.DeserializeLengthDelimited(stream));
                             continue;
                         }
                 }
@@ -114,7 +114,7 @@ namespace Pz.Protobuf.Raw.Client.Puzzlercore.Cheat.Getallprivateofferstates
         {
             if ((instance.OfferStates == null))
             {
-                instance.OfferStates = new System.Collections.Generic.List<global::PrivateOfferState>();
+                instance.OfferStates = new System.Collections.Generic.List<PrivateOfferState>();
             }
             long limit = SilentOrbit.ProtocolBuffers.ProtocolParser.ReadUInt32(stream);
             limit += stream.Position;
@@ -152,7 +152,7 @@ namespace Pz.Protobuf.Raw.Client.Puzzlercore.Cheat.Getallprivateofferstates
                         }
                     case 18:
                         {
-                            instance.OfferStates.Add(global::PrivateOfferState.DeserializeLengthDelimited(stream));
+                            instance.OfferStates.Add(PrivateOfferState.DeserializeLengthDelimited(stream));
                             continue;
                         }
                 }
@@ -171,7 +171,7 @@ namespace Pz.Protobuf.Raw.Client.Puzzlercore.Cheat.Getallprivateofferstates
         {
             if ((instance.OfferStates == null))
             {
-                instance.OfferStates = new System.Collections.Generic.List<global::PrivateOfferState>();
+                instance.OfferStates = new System.Collections.Generic.List<PrivateOfferState>();
             }
             long limit = (stream.Position + length);
             for (; ; )
@@ -208,7 +208,7 @@ namespace Pz.Protobuf.Raw.Client.Puzzlercore.Cheat.Getallprivateofferstates
                         }
                     case 18:
                         {
-                            instance.OfferStates.Add(global::PrivateOfferState.DeserializeLengthDelimited(stream));
+                            instance.OfferStates.Add(PrivateOfferState.DeserializeLengthDelimited(stream));
                             continue;
                         }
                 }
@@ -246,7 +246,7 @@ namespace Pz.Protobuf.Raw.Client.Puzzlercore.Cheat.Getallprivateofferstates
                 {
                     stream.WriteByte(18);
                     stack.SetLength(0);
-                    global::PrivateOfferState.Serialize(stack, element);
+                    PrivateOfferState.Serialize(stack, element);
                     uint OfferStatesKeySize = ((uint)(stack.Length));
                     SilentOrbit.ProtocolBuffers.ProtocolParser.WriteUInt32(stream, OfferStatesKeySize);
                     stack.WriteTo(stream);

@@ -2,7 +2,6 @@ using UnityEngine;
 using com.elroria.ggLog;
 using Facebook.MiniJSON;
 using Com.ElroRia.CasualUI;
-using Pz.Protobuf.Raw.Client.Puzzlercore.Creatures.Getfinalbonust;
 
 public class LivesManager
 {

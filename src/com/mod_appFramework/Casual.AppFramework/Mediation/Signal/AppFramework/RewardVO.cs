@@ -1,4 +1,3 @@
-using com.elroria.resource;
 using UnityEngine;
 
 public class RewardVO : IRewardVO

@@ -2,7 +2,7 @@
 using System.Collections.Generic;
 using System.IO;
 
-namespace Elrotix.Protobuf.Raw.Client.Puzzlercore.Friends.Fetchpublicplayerinfo
+namespace Pz.Protobuf.Raw.Client.Puzzlercore.Friends.Fetchpublicplayerinfo
 {
     public class PublicPlayerInfo : SilentOrbit.ProtocolBuffers.IProtoBuf
     {
@@ -14,7 +14,7 @@ namespace Elrotix.Protobuf.Raw.Client.Puzzlercore.Friends.Fetchpublicplayerinfo
 
         public int NoGameProgressSince { get; set; }
 
-        public List<Elrotix.Protobuf.Raw.Client.Puzzlercore.Levelstate.LevelState> LevelData { get; set; }
+        public List<Pz.Protobuf.Raw.Client.Puzzlercore.Levelstate.LevelState> LevelData { get; set; }
         public int SendLifeEligibleSeconds { get; set; } = default(int);
 
         public int AskLifeEligibleSeconds { get; set; } = default(int);
@@ -67,7 +67,7 @@ namespace Elrotix.Protobuf.Raw.Client.Puzzlercore.Friends.Fetchpublicplayerinfo
         public static PublicPlayerInfo Deserialize(Stream stream, PublicPlayerInfo instance)
         {
             if (instance.LevelData == null)
-                instance.LevelData = new List<Elrotix.Protobuf.Raw.Client.Puzzlercore.Levelstate.LevelState>();
+                instance.LevelData = new List<Pz.Protobuf.Raw.Client.Puzzlercore.Levelstate.LevelState>();
             while (true)
             {
                 int keyByte = stream.ReadByte();
@@ -85,7 +85,7 @@ namespace Elrotix.Protobuf.Raw.Client.Puzzlercore.Friends.Fetchpublicplayerinfo
                         instance.NoGameProgressSince = (int)SilentOrbit.ProtocolBuffers.ProtocolParser.ReadUInt64(stream);
                         continue;
                     case 26:
-                        instance.LevelData.Add(Elrotix.Protobuf.Raw.Client.Puzzlercore.Levelstate.LevelState.DeserializeLengthDelimited(stream));
+                        instance.LevelData.Add(Pz.Protobuf.Raw.Client.Puzzlercore.Levelstate.LevelState.DeserializeLengthDelimited(stream));
                         continue;
                     case 32:
                         instance.SendLifeEligibleSeconds = (int)SilentOrbit.ProtocolBuffers.ProtocolParser.ReadUInt64(stream);
@@ -117,7 +117,7 @@ namespace Elrotix.Protobuf.Raw.Client.Puzzlercore.Friends.Fetchpublicplayerinfo
         public static PublicPlayerInfo DeserializeLengthDelimited(Stream stream, PublicPlayerInfo instance)
         {
             if (instance.LevelData == null)
-                instance.LevelData = new List<Elrotix.Protobuf.Raw.Client.Puzzlercore.Levelstate.LevelState>();
+                instance.LevelData = new List<Pz.Protobuf.Raw.Client.Puzzlercore.Levelstate.LevelState>();
             long length = (long)SilentOrbit.ProtocolBuffers.ProtocolParser.ReadUInt32(stream);
             long limit = stream.Position + length;
             while (true)
@@ -145,7 +145,7 @@ namespace Elrotix.Protobuf.Raw.Client.Puzzlercore.Friends.Fetchpublicplayerinfo
                         instance.NoGameProgressSince = (int)SilentOrbit.ProtocolBuffers.ProtocolParser.ReadUInt64(stream);
                         continue;
                     case 26:
-                        instance.LevelData.Add(Elrotix.Protobuf.Raw.Client.Puzzlercore.Levelstate.LevelState.DeserializeLengthDelimited(stream));
+                        instance.LevelData.Add(Pz.Protobuf.Raw.Client.Puzzlercore.Levelstate.LevelState.DeserializeLengthDelimited(stream));
                         continue;
                     case 32:
                         instance.SendLifeEligibleSeconds = (int)SilentOrbit.ProtocolBuffers.ProtocolParser.ReadUInt64(stream);
@@ -177,7 +177,7 @@ namespace Elrotix.Protobuf.Raw.Client.Puzzlercore.Friends.Fetchpublicplayerinfo
         public static PublicPlayerInfo DeserializeLength(Stream stream, int length, PublicPlayerInfo instance)
         {
             if (instance.LevelData == null)
-                instance.LevelData = new List<Elrotix.Protobuf.Raw.Client.Puzzlercore.Levelstate.LevelState>();
+                instance.LevelData = new List<Pz.Protobuf.Raw.Client.Puzzlercore.Levelstate.LevelState>();
             long limit = stream.Position + length;
             while (true)
             {
@@ -203,7 +203,7 @@ namespace Elrotix.Protobuf.Raw.Client.Puzzlercore.Friends.Fetchpublicplayerinfo
                         instance.NoGameProgressSince = (int)SilentOrbit.ProtocolBuffers.ProtocolParser.ReadUInt64(stream);
                         continue;
                     case 26:
-                        instance.LevelData.Add(Elrotix.Protobuf.Raw.Client.Puzzlercore.Levelstate.LevelState.DeserializeLengthDelimited(stream));
+                        instance.LevelData.Add(Pz.Protobuf.Raw.Client.Puzzlercore.Levelstate.LevelState.DeserializeLengthDelimited(stream));
                         continue;
                     case 32:
                         instance.SendLifeEligibleSeconds = (int)SilentOrbit.ProtocolBuffers.ProtocolParser.ReadUInt64(stream);
@@ -255,11 +255,11 @@ namespace Elrotix.Protobuf.Raw.Client.Puzzlercore.Friends.Fetchpublicplayerinfo
             SilentOrbit.ProtocolBuffers.ProtocolParser.WriteUInt64(stream, (ulong)instance.NoGameProgressSince);
             if (instance.LevelData != null)
             {
-                foreach (Elrotix.Protobuf.Raw.Client.Puzzlercore.Levelstate.LevelState wireField in instance.LevelData)
+                foreach (Pz.Protobuf.Raw.Client.Puzzlercore.Levelstate.LevelState wireField in instance.LevelData)
                 {
                     stream.WriteByte(26);
                     msField.SetLength(0);
-                    Elrotix.Protobuf.Raw.Client.Puzzlercore.Levelstate.LevelState.Serialize(msField, wireField);
+                    Pz.Protobuf.Raw.Client.Puzzlercore.Levelstate.LevelState.Serialize(msField, wireField);
                     uint msWireFieldKey = (uint)msField.Length;
                     SilentOrbit.ProtocolBuffers.ProtocolParser.WriteUInt32(stream, msWireFieldKey);
                     msField.WriteTo(stream);

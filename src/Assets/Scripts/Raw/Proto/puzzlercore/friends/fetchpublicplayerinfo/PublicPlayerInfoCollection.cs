@@ -2,7 +2,7 @@
 using System.Collections.Generic;
 using System.IO;
 
-namespace Elrotix.Protobuf.Raw.Client.Puzzlercore.Friends.Fetchpublicplayerinfo
+namespace Pz.Protobuf.Raw.Client.Puzzlercore.Friends.Fetchpublicplayerinfo
 {
     public class PublicPlayerInfoCollection : SilentOrbit.ProtocolBuffers.IProtoBuf
     {

@@ -2,7 +2,7 @@
 using System.Collections.Generic;
 using System.IO;
 
-namespace Elrotix.Protobuf.Raw.Client.Puzzlercore.Offers.Getrunningoffers
+namespace Pz.Protobuf.Raw.Client.Puzzlercore.Offers.Getrunningoffers
 {
     public class PrivateOfferStatusCheckResponse : SilentOrbit.ProtocolBuffers.IProtoBuf
     {
@@ -26,7 +26,7 @@ namespace Elrotix.Protobuf.Raw.Client.Puzzlercore.Offers.Getrunningoffers
 
         public Com.Elroria.Echaplatformserver.Protobuf.Common.ResponseHeader Header { get; set; }
 
-        public PrivateOfferStatusCheckResponse.CustomError customError { get; set; } = Elrotix.Protobuf.Raw.Client.Puzzlercore.Offers.Getrunningoffers.PrivateOfferStatusCheckResponse.CustomError.noOfferForId;
+        public PrivateOfferStatusCheckResponse.CustomError customError { get; set; } = Pz.Protobuf.Raw.Client.Puzzlercore.Offers.Getrunningoffers.PrivateOfferStatusCheckResponse.CustomError.noOfferForId;
 
         private string _QuestInfo;
         public string QuestInfo
@@ -78,7 +78,7 @@ namespace Elrotix.Protobuf.Raw.Client.Puzzlercore.Offers.Getrunningoffers
 
         public static PrivateOfferStatusCheckResponse Deserialize(Stream stream, PrivateOfferStatusCheckResponse instance)
         {
-            instance.customError = Elrotix.Protobuf.Raw.Client.Puzzlercore.Offers.Getrunningoffers.PrivateOfferStatusCheckResponse.CustomError.noOfferForId;
+            instance.customError = Pz.Protobuf.Raw.Client.Puzzlercore.Offers.Getrunningoffers.PrivateOfferStatusCheckResponse.CustomError.noOfferForId;
             while (true)
             {
                 int keyByte = stream.ReadByte();
@@ -93,7 +93,7 @@ namespace Elrotix.Protobuf.Raw.Client.Puzzlercore.Offers.Getrunningoffers
                             Com.Elroria.Echaplatformserver.Protobuf.Common.ResponseHeader.DeserializeLengthDelimited(stream, instance.Header);
                         continue;
                     case 16:
-                        instance.customError = (Elrotix.Protobuf.Raw.Client.Puzzlercore.Offers.Getrunningoffers.PrivateOfferStatusCheckResponse.CustomError)SilentOrbit.ProtocolBuffers.ProtocolParser.ReadUInt64(stream);
+                        instance.customError = (Pz.Protobuf.Raw.Client.Puzzlercore.Offers.Getrunningoffers.PrivateOfferStatusCheckResponse.CustomError)SilentOrbit.ProtocolBuffers.ProtocolParser.ReadUInt64(stream);
                         continue;
                     case 26:
                         instance.QuestInfo = SilentOrbit.ProtocolBuffers.ProtocolParser.ReadString(stream);
@@ -115,7 +115,7 @@ namespace Elrotix.Protobuf.Raw.Client.Puzzlercore.Offers.Getrunningoffers
 
         public static PrivateOfferStatusCheckResponse DeserializeLengthDelimited(Stream stream, PrivateOfferStatusCheckResponse instance)
         {
-            instance.customError = Elrotix.Protobuf.Raw.Client.Puzzlercore.Offers.Getrunningoffers.PrivateOfferStatusCheckResponse.CustomError.noOfferForId;
+            instance.customError = Pz.Protobuf.Raw.Client.Puzzlercore.Offers.Getrunningoffers.PrivateOfferStatusCheckResponse.CustomError.noOfferForId;
             long length = (long)SilentOrbit.ProtocolBuffers.ProtocolParser.ReadUInt32(stream);
             long limit = stream.Position + length;
             while (true)
@@ -140,7 +140,7 @@ namespace Elrotix.Protobuf.Raw.Client.Puzzlercore.Offers.Getrunningoffers
                             Com.Elroria.Echaplatformserver.Protobuf.Common.ResponseHeader.DeserializeLengthDelimited(stream, instance.Header);
                         continue;
                     case 16:
-                        instance.customError = (Elrotix.Protobuf.Raw.Client.Puzzlercore.Offers.Getrunningoffers.PrivateOfferStatusCheckResponse.CustomError)SilentOrbit.ProtocolBuffers.ProtocolParser.ReadUInt64(stream);
+                        instance.customError = (Pz.Protobuf.Raw.Client.Puzzlercore.Offers.Getrunningoffers.PrivateOfferStatusCheckResponse.CustomError)SilentOrbit.ProtocolBuffers.ProtocolParser.ReadUInt64(stream);
                         continue;
                     case 26:
                         instance.QuestInfo = SilentOrbit.ProtocolBuffers.ProtocolParser.ReadString(stream);
@@ -162,7 +162,7 @@ namespace Elrotix.Protobuf.Raw.Client.Puzzlercore.Offers.Getrunningoffers
 
         public static PrivateOfferStatusCheckResponse DeserializeLength(Stream stream, int length, PrivateOfferStatusCheckResponse instance)
         {
-            instance.customError = Elrotix.Protobuf.Raw.Client.Puzzlercore.Offers.Getrunningoffers.PrivateOfferStatusCheckResponse.CustomError.noOfferForId;
+            instance.customError = Pz.Protobuf.Raw.Client.Puzzlercore.Offers.Getrunningoffers.PrivateOfferStatusCheckResponse.CustomError.noOfferForId;
             long limit = stream.Position + length;
             while (true)
             {
@@ -185,7 +185,7 @@ namespace Elrotix.Protobuf.Raw.Client.Puzzlercore.Offers.Getrunningoffers
                             Com.Elroria.Echaplatformserver.Protobuf.Common.ResponseHeader.DeserializeLengthDelimited(stream, instance.Header);
                         continue;
                     case 16:
-                        instance.customError = (Elrotix.Protobuf.Raw.Client.Puzzlercore.Offers.Getrunningoffers.PrivateOfferStatusCheckResponse.CustomError)SilentOrbit.ProtocolBuffers.ProtocolParser.ReadUInt64(stream);
+                        instance.customError = (Pz.Protobuf.Raw.Client.Puzzlercore.Offers.Getrunningoffers.PrivateOfferStatusCheckResponse.CustomError)SilentOrbit.ProtocolBuffers.ProtocolParser.ReadUInt64(stream);
                         continue;
                     case 26:
                         instance.QuestInfo = SilentOrbit.ProtocolBuffers.ProtocolParser.ReadString(stream);

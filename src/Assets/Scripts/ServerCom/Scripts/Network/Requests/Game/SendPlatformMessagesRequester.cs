@@ -6,6 +6,7 @@ using Pz.Protobuf.Raw.Client.Puzzlercore.Corecommands;
 using Pz.Protobuf.Raw.Client.Puzzlercore.Messages.Messagecenter;
 using Pz.Protobuf.Raw.Client.Puzzlercore.Messages.Sendplatformmessage;
 using SilentOrbit.ProtocolBuffers;
+using UnityEngine;
 
 namespace Assets.ServerCom.Scripts.Network.Requests.Game
 {

@@ -1,7 +1,6 @@
 using System;
 using strange.extensions.mediation.impl;
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 using UnityEngine.UI;
 
 

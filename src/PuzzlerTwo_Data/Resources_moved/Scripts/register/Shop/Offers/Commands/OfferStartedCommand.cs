@@ -2,7 +2,6 @@
  * The OfferStartedCommand is triggered when an offer is started.
  */
 using strange.extensions.command.impl;
-using com.pelsalia.utils;
 using Com.ElroRia.CasualUI;
 
 public class OfferStartedCommand : Command

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Com.ElroRia.CasualUI;
-using com.elroria.serialization;
 using strange.extensions.mediation.impl;
 using UnityEngine;
 using UnityEngine.UI;

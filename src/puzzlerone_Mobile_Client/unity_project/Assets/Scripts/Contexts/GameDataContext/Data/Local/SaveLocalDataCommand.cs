@@ -1,7 +1,6 @@
 namespace Pz.Contexts.GameDataContext.Commands
 {
 	using strange.extensions.command.impl;
-	using Pz.Contexts.GameContext.Models;
     using Pz.Contexts.GameDataContext.Data.Local;
 
     public class SaveLocalDataCommand : Command

@@ -5,7 +5,6 @@ namespace Pz.Contexts.GameDataContext.Commands
 	using Facebook.MiniJSON;
 	using UnityEngine;
 	using strange.extensions.command.impl;
-	using Pz.Contexts.GameContext.Models;
 	using Pz.Contexts.GameDataContext.Data.Local;
 
 	/// <summary>

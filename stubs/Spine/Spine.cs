@@ -1,0 +1,84 @@
+// Stand-in for the Spine runtime (namespace Spine): Skeleton, Slot, AnimationState and TrackEntry as plain state.
+using System.Collections.Generic;
+
+namespace Spine
+{
+	public class Skeleton
+	{
+		private readonly List<Slot> _slots = new List<Slot>();
+		private string _skinName;
+
+		// No skeleton data is loaded, so there are no slots.
+		public List<Slot> Slots
+		{
+			get { return _slots; }
+		}
+
+		public void SetSkin(string skinName)
+		{
+			_skinName = skinName;
+		}
+
+		// No bones or slots to reset.
+		public void SetToSetupPose()
+		{
+		}
+	}
+
+	public class Slot
+	{
+	}
+
+	// The animation playing on one track.
+	public class TrackEntry
+	{
+		internal string AnimationName;
+		internal bool Loop;
+
+		public float Time { get; internal set; }
+
+		// No animation data is loaded, so an animation has no length until something sets one.
+		public float EndTime { get; internal set; }
+	}
+
+	// Which animation plays on which track; the Complete listeners are kept for whatever advances the animations.
+	public class AnimationState
+	{
+		public delegate void CompleteDelegate(AnimationState state, int trackIndex, int loopCount);
+
+		public event CompleteDelegate Complete;
+
+		private readonly List<TrackEntry> _tracks = new List<TrackEntry>();
+
+		public TrackEntry SetAnimation(int trackIndex, string animationName, bool loop)
+		{
+			while (_tracks.Count <= trackIndex)
+				_tracks.Add(null);
+			TrackEntry entry = new TrackEntry();
+			entry.AnimationName = animationName;
+			entry.Loop = loop;
+			_tracks[trackIndex] = entry;
+			return entry;
+		}
+
+		public TrackEntry GetCurrent(int trackIndex)
+		{
+			return trackIndex < _tracks.Count ? _tracks[trackIndex] : null;
+		}
+
+		public void ClearTrack(int trackIndex)
+		{
+			if (trackIndex < _tracks.Count)
+				_tracks[trackIndex] = null;
+		}
+
+		public void ClearTracks()
+		{
+			_tracks.Clear();
+		}
+	}
+}
+
+namespace Spine.Unity
+{
+}

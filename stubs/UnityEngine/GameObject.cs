@@ -1,0 +1,317 @@
+// Stand-in for UnityEngine (Unity engine): GameObject, a named holder of components in the transform hierarchy.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public sealed class GameObject : Object
+	{
+		// Every live GameObject (scene objects and prefabs the host registers).
+		internal static readonly List<GameObject> s_all = new List<GameObject>();
+
+		internal readonly List<Component> m_components = new List<Component>();
+		internal bool m_dontDestroyOnLoad;
+		bool m_activeSelf = true;
+		Transform m_transform;
+
+		public GameObject() : this("New Game Object")
+		{
+		}
+
+		public GameObject(string name)
+		{
+			this.name = name;
+			tag = "Untagged";
+			m_transform = new Transform();
+			Attach(m_transform);
+			s_all.Add(this);
+		}
+
+		public Transform transform
+		{
+			get { return m_transform; }
+		}
+
+		public GameObject gameObject
+		{
+			get { return this; }
+		}
+
+		public string tag { get; set; }
+
+		public bool activeSelf
+		{
+			get { return m_activeSelf; }
+		}
+
+		public bool activeInHierarchy
+		{
+			get
+			{
+				if (!m_activeSelf || m_destroyed)
+					return false;
+				Transform p = m_transform.parent;
+				return p == null || p.gameObject.activeInHierarchy;
+			}
+		}
+
+		public void SetActive(bool value)
+		{
+			if (m_activeSelf == value)
+				return;
+			m_activeSelf = value;
+			if (value && activeInHierarchy)
+				AwakeTree();
+		}
+
+		public T AddComponent<T>() where T : Component
+		{
+			return (T)AddComponent(typeof(T));
+		}
+
+		internal Component AddComponent(Type componentType)
+		{
+			if (componentType == typeof(RectTransform) || componentType.IsSubclassOf(typeof(RectTransform)))
+			{
+				// A RectTransform takes the place of the plain Transform, keeping the place in the hierarchy.
+				RectTransform rt = (RectTransform)Activator.CreateInstance(componentType, true);
+				m_transform.ReplaceWith(rt);
+				m_components[m_components.IndexOf(m_transform)] = rt;
+				rt.m_gameObject = this;
+				m_transform = rt;
+				return rt;
+			}
+			Component c = (Component)Activator.CreateInstance(componentType, true);
+			Attach(c);
+			if (activeInHierarchy)
+				MonoBehaviour.RunAwake(c);
+			return c;
+		}
+
+		void Attach(Component c)
+		{
+			c.m_gameObject = this;
+			m_components.Add(c);
+		}
+
+		// Runs Awake on components (here and below) that have not had it yet.
+		internal void AwakeTree()
+		{
+			foreach (Component c in m_components.ToArray())
+				MonoBehaviour.RunAwake(c);
+			foreach (Transform child in m_transform.m_children.ToArray())
+				if (child.gameObject.m_activeSelf)
+					child.gameObject.AwakeTree();
+		}
+
+		public T GetComponent<T>()
+		{
+			foreach (Component c in m_components)
+				if (c is T)
+					return (T)(object)c;
+			return default(T);
+		}
+
+		public T GetComponentInChildren<T>()
+		{
+			T[] all = GetComponentsInChildren<T>(false);
+			return all.Length > 0 ? all[0] : default(T);
+		}
+
+		public T[] GetComponentsInChildren<T>()
+		{
+			return GetComponentsInChildren<T>(false);
+		}
+
+		public T[] GetComponentsInChildren<T>(bool includeInactive)
+		{
+			List<T> result = new List<T>();
+			CollectInChildren(result, includeInactive);
+			return result.ToArray();
+		}
+
+		void CollectInChildren<T>(List<T> result, bool includeInactive)
+		{
+			if (!includeInactive && !activeInHierarchy)
+				return;
+			foreach (Component c in m_components)
+				if (c is T)
+					result.Add((T)(object)c);
+			foreach (Transform child in m_transform.m_children)
+				child.gameObject.CollectInChildren(result, includeInactive);
+		}
+
+		// Finds an active GameObject by name, or by a path of names separated by '/'.
+		public static GameObject Find(string name)
+		{
+			foreach (GameObject go in s_all.ToArray())
+			{
+				if (!go.activeInHierarchy)
+					continue;
+				if (name.IndexOf('/') < 0)
+				{
+					if (go.name == name)
+						return go;
+				}
+				else if (go.transform.parent == null)
+				{
+					string path = name.TrimStart('/');
+					int slash = path.IndexOf('/');
+					if (path.Substring(0, slash) == go.name)
+					{
+						Transform t = go.transform.Find(path.Substring(slash + 1));
+						if (t != null && t.gameObject.activeInHierarchy)
+							return t.gameObject;
+					}
+				}
+			}
+			return null;
+		}
+
+		public static GameObject FindGameObjectWithTag(string tag)
+		{
+			GameObject[] all = FindGameObjectsWithTag(tag);
+			return all.Length > 0 ? all[0] : null;
+		}
+
+		internal static GameObject[] FindGameObjectsWithTag(string tag)
+		{
+			List<GameObject> result = new List<GameObject>();
+			foreach (GameObject go in s_all)
+				if (go.activeInHierarchy && go.tag == tag)
+					result.Add(go);
+			return result.ToArray();
+		}
+
+		internal override void OnDestroyObject()
+		{
+			foreach (Transform child in m_transform.m_children.ToArray())
+				child.gameObject.OnDestroyObject();
+			for (int i = m_components.Count - 1; i >= 0; i--)
+				if (!(m_components[i] is Transform))
+					m_components[i].OnDestroyObject();
+			m_transform.SetParent(null);
+			m_transform.m_destroyed = true;
+			s_all.Remove(this);
+			base.OnDestroyObject();
+		}
+
+		// Copies a GameObject tree: components are copied field by field, and fields that pointed
+		// into the original tree point into the copy. Awake runs on the copy's active components.
+		internal static GameObject Clone(GameObject original, Transform parent)
+		{
+			Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceComparer.Instance);
+			GameObject copy = CopyTree(original, map);
+			foreach (Object o in map.Values)
+				if (o is Component)
+					Remap(o, map);
+			copy.name = original.name + "(Clone)";
+			if (parent != null)
+				copy.transform.SetParent(parent, false);
+			if (copy.activeInHierarchy)
+				copy.AwakeTree();
+			return copy;
+		}
+
+		static GameObject CopyTree(GameObject original, Dictionary<Object, Object> map)
+		{
+			GameObject copy = new GameObject(original.name);
+			map[original] = copy;
+			copy.tag = original.tag;
+			copy.m_activeSelf = original.m_activeSelf;
+			copy.hideFlags = original.hideFlags;
+			foreach (Component c in original.m_components)
+			{
+				Component cc;
+				if (c is Transform)
+				{
+					Transform t = (Transform)c;
+					if (t is RectTransform)
+						copy.AddComponent(t.GetType());
+					cc = copy.m_transform;
+					copy.m_transform.CopyLocal(t);
+				}
+				else
+				{
+					cc = (Component)c.CloneFields();
+					cc.m_gameObject = copy;
+					cc.m_destroyed = false;
+					if (cc is MonoBehaviour)
+						((MonoBehaviour)cc).ResetCopy();
+					copy.m_components.Add(cc);
+				}
+				map[c] = cc;
+			}
+			foreach (Transform child in original.m_transform.m_children)
+			{
+				GameObject childCopy = CopyTree(child.gameObject, map);
+				childCopy.m_transform.SetParent(copy.m_transform, false);
+			}
+			return copy;
+		}
+
+		static void Remap(Object target, Dictionary<Object, Object> map)
+		{
+			for (Type t = target.GetType(); t != null && t != typeof(Component); t = t.BaseType)
+			{
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (f.IsInitOnly)
+						continue;
+					object value = f.GetValue(target);
+					Object o = value as Object;
+					if (!ReferenceEquals(o, null))
+					{
+						Object mapped;
+						if (map.TryGetValue(o, out mapped))
+							f.SetValue(target, mapped);
+						continue;
+					}
+					Array arr = value as Array;
+					if (arr != null && typeof(Object).IsAssignableFrom(f.FieldType.GetElementType()))
+					{
+						Array arrCopy = (Array)arr.Clone();
+						for (int i = 0; i < arrCopy.Length; i++)
+						{
+							Object e = arrCopy.GetValue(i) as Object;
+							Object mapped;
+							if (!ReferenceEquals(e, null) && map.TryGetValue(e, out mapped))
+								arrCopy.SetValue(mapped, i);
+						}
+						f.SetValue(target, arrCopy);
+						continue;
+					}
+					IList list = value as IList;
+					if (list != null && f.FieldType.IsGenericType && typeof(Object).IsAssignableFrom(f.FieldType.GetGenericArguments()[0]))
+					{
+						IList listCopy = (IList)Activator.CreateInstance(value.GetType());
+						foreach (object e in list)
+						{
+							Object mapped;
+							Object eo = e as Object;
+							listCopy.Add(!ReferenceEquals(eo, null) && map.TryGetValue(eo, out mapped) ? mapped : e);
+						}
+						f.SetValue(target, listCopy);
+					}
+				}
+			}
+		}
+
+		sealed class ReferenceComparer : IEqualityComparer<Object>
+		{
+			internal static readonly ReferenceComparer Instance = new ReferenceComparer();
+
+			public bool Equals(Object a, Object b)
+			{
+				return ReferenceEquals(a, b);
+			}
+
+			public int GetHashCode(Object o)
+			{
+				return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(o);
+			}
+		}
+	}
+}
