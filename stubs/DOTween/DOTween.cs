@@ -1,4 +1,4 @@
-// Stand-in for DOTween (DG.Tweening): the DOTween static class (To, ToAxis, Sequence) and the list of live tweens.
+// Stand-in for DOTween (DG.Tweening): the DOTween static class (To, ToAxis, Sequence) and the list of live tweens the player loop advances.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -8,6 +8,14 @@ namespace DG.Tweening
 	{
 		// Tweens and sequences that are neither finished nor part of a sequence; a player loop may advance the playing ones.
 		internal static readonly List<Tween> Live = new List<Tween>();
+
+		// Moves every playing tween on by the frame's seconds (called by the player loop); finishing ones call OnComplete.
+		internal static void Step(float deltaTime)
+		{
+			foreach (Tween t in Live.ToArray())
+				if (t.Playing && !t.Completed && !t.InSequence)
+					t.GotoPosition(t.Position + deltaTime);
+		}
 
 		public static Sequence Sequence()
 		{

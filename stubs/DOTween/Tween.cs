@@ -29,8 +29,8 @@ namespace DG.Tweening
 		Y
 	}
 
-	// A tween is a plain object holding its position on its timeline. Nothing advances it by itself:
-	// Goto moves it, and a player loop can walk DOTween.Live and move the playing ones on.
+	// A tween is a plain object holding its position on its timeline. Goto moves it, and the player loop
+	// moves the playing ones in DOTween.Live on each frame.
 	public abstract class Tween
 	{
 		internal float Duration;

@@ -39,6 +39,12 @@ public class SkeletonAnimation : MonoBehaviour
 		}
 	}
 
+	// Advances the animation state by the frame's time.
+	private void Update()
+	{
+		state.Update(Time.deltaTime);
+	}
+
 	// Builds a fresh skeleton with the initial skin and a fresh animation state (earlier Complete listeners are dropped),
 	// and starts AnimationName on track 0.
 	public void Reset()

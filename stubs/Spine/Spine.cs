@@ -37,13 +37,16 @@ namespace Spine
 
 		public float Time { get; internal set; }
 
-		// No animation data is loaded, so an animation has no length until something sets one.
+		// No animation data is loaded: every animation lasts AnimationState.Duration.
 		public float EndTime { get; internal set; }
 	}
 
-	// Which animation plays on which track; the Complete listeners are kept for whatever advances the animations.
+	// Which animation plays on which track. SkeletonAnimation advances it each frame: an animation completes
+	// after Duration seconds (a looping one after each Duration) and raises Complete.
 	public class AnimationState
 	{
+		internal const float Duration = 0.5f;
+
 		public delegate void CompleteDelegate(AnimationState state, int trackIndex, int loopCount);
 
 		public event CompleteDelegate Complete;
@@ -57,6 +60,7 @@ namespace Spine
 			TrackEntry entry = new TrackEntry();
 			entry.AnimationName = animationName;
 			entry.Loop = loop;
+			entry.EndTime = Duration;
 			_tracks[trackIndex] = entry;
 			return entry;
 		}
@@ -75,6 +79,24 @@ namespace Spine
 		public void ClearTracks()
 		{
 			_tracks.Clear();
+		}
+
+		// Moves every track's time on; raises Complete for a track whose animation (or loop) just ended.
+		internal void Update(float delta)
+		{
+			for (int i = 0; i < _tracks.Count; i++)
+			{
+				TrackEntry entry = _tracks[i];
+				if (entry == null)
+					continue;
+				float before = entry.Time;
+				entry.Time += delta;
+				int loopsBefore = (int)(before / entry.EndTime);
+				int loopsNow = (int)(entry.Time / entry.EndTime);
+				bool completed = entry.Loop ? loopsNow > loopsBefore : before < entry.EndTime && entry.Time >= entry.EndTime;
+				if (completed && Complete != null)
+					Complete(this, i, entry.Loop ? loopsNow : 1);
+			}
 		}
 	}
 }

@@ -6,19 +6,10 @@ public class InjectAttribute : Attribute
 {
 	// Binding name (string or enum value), or null for the unnamed binding.
 	public object name { get; private set; }
-
-	public InjectAttribute()
-	{
-	}
-
-	public InjectAttribute(object name)
-	{
-		this.name = name;
-	}
+	public InjectAttribute() { }
+	public InjectAttribute(object name) { this.name = name; }
 }
 
 // Marks a method the injector calls after it has filled the [Inject] properties.
 [AttributeUsage(AttributeTargets.Method)]
-public class PostConstructAttribute : Attribute
-{
-}
+public class PostConstructAttribute : Attribute { }

@@ -1,7 +1,10 @@
-// Stand-in for strange ioc (command extension): Command, and the signal->command binder keeping its bindings per signal type.
+// Stand-in for strange ioc (command extension): Command, and the signal->command binder: binding a signal makes it a singleton
+// in the context; each dispatch builds the bound commands, injects them (the payload by its declared types) and runs them.
 using System;
 using System.Collections.Generic;
+using strange.extensions.injector;
 using strange.extensions.injector.api;
+using strange.extensions.signal.impl;
 
 namespace strange.extensions.command.api
 {
@@ -27,71 +30,114 @@ namespace strange.extensions.command.impl
 		[Inject]
 		public IInjectionBinder injectionBinder { get; set; }
 
-		// True while the command holds itself open (Retain) until Release.
-		internal bool retain;
+		bool m_retain;
+		bool m_failed;
+		bool m_finished;
+		// Called once when the command has finished without failing (the next command of a sequence).
+		internal Action m_onFinished;
 
-		public virtual void Execute()
+		public virtual void Execute() { }
+
+		// Keeps the command running after Execute until Release.
+		public void Retain() { m_retain = true; }
+		public void Release() { m_retain = false; Finish(); }
+
+		// Stops the sequence the command is in.
+		public void Fail() { m_failed = true; }
+
+		internal void Run()
 		{
+			Execute();
+			if (!m_retain)
+				Finish();
 		}
 
-		public void Retain()
+		void Finish()
 		{
-			retain = true;
-		}
-
-		public void Release()
-		{
-			retain = false;
+			if (m_finished)
+				return;
+			m_finished = true;
+			if (!m_failed && m_onFinished != null)
+				m_onFinished();
 		}
 	}
 
 	public class CommandBinding : ICommandBinding
 	{
-		internal readonly Type signalType;
+		internal readonly BaseSignal signal;
 		internal readonly List<Type> commands = new List<Type>();
 		internal bool inSequence;
+		readonly InjectionBinder m_injectionBinder;
 
-		internal CommandBinding(Type signalType)
+		internal CommandBinding(BaseSignal signal, InjectionBinder injectionBinder) { this.signal = signal; m_injectionBinder = injectionBinder; }
+		public ICommandBinding To<C>() { commands.Add(typeof(C)); return this; }
+		public ICommandBinding InSequence() { inSequence = true; return this; }
+
+		internal void OnDispatch(object[] payload)
 		{
-			this.signalType = signalType;
+			Dictionary<Type, object> values = new Dictionary<Type, object>();
+			for (int i = 0; i < payload.Length; i++)
+				values[signal.payloadTypes[i]] = payload[i];
+			Type[] commandTypes = commands.ToArray();
+			if (inSequence)
+				RunFrom(commandTypes, 0, values);
+			else
+				foreach (Type type in commandTypes)
+					Create(type, values).Run();
 		}
 
-		public ICommandBinding To<C>()
+		// Runs the command at `index`; the next one starts when it finishes (at once, or at Release when retained).
+		void RunFrom(Type[] commandTypes, int index, Dictionary<Type, object> values)
 		{
-			commands.Add(typeof(C));
-			return this;
+			if (index >= commandTypes.Length)
+				return;
+			Command command = Create(commandTypes[index], values);
+			command.m_onFinished = () => RunFrom(commandTypes, index + 1, values);
+			command.Run();
 		}
 
-		public ICommandBinding InSequence()
+		Command Create(Type type, Dictionary<Type, object> values)
 		{
-			inSequence = true;
-			return this;
+			Command command = (Command)Activator.CreateInstance(type, true);
+			((Injector)m_injectionBinder.injector).Inject(command, values);
+			return command;
 		}
 	}
 
-	// Keeps the commands bound to each signal type (running them on Dispatch is not done yet).
 	public class CommandBinder : ICommandBinder
 	{
 		readonly Dictionary<Type, CommandBinding> m_bindings = new Dictionary<Type, CommandBinding>();
-		readonly IInjectionBinder m_injectionBinder;
+		readonly InjectionBinder m_injectionBinder;
 
-		public CommandBinder(IInjectionBinder injectionBinder)
-		{
-			m_injectionBinder = injectionBinder;
-		}
+		public CommandBinder(IInjectionBinder injectionBinder) { m_injectionBinder = (InjectionBinder)injectionBinder; }
 
+		// Binds the signal as a singleton unless the context already has it, and listens to that instance.
 		public ICommandBinding Bind<S>()
 		{
-			CommandBinding binding = new CommandBinding(typeof(S));
+			Unbind(typeof(S));
+			if (m_injectionBinder.GetBinding<S>() == null)
+				m_injectionBinder.Bind<S>().ToSingleton();
+			CommandBinding binding = new CommandBinding((BaseSignal)(object)m_injectionBinder.GetInstance<S>(), m_injectionBinder);
+			binding.signal.m_commandListeners.Add(binding.OnDispatch);
 			m_bindings[typeof(S)] = binding;
 			return binding;
 		}
 
-		public ICommandBinding GetBinding<S>()
+		public ICommandBinding GetBinding<S>() { CommandBinding binding; m_bindings.TryGetValue(typeof(S), out binding); return binding; }
+
+		void Unbind(Type signalType)
 		{
 			CommandBinding binding;
-			m_bindings.TryGetValue(typeof(S), out binding);
-			return binding;
+			if (m_bindings.TryGetValue(signalType, out binding))
+				binding.signal.m_commandListeners.Remove(binding.OnDispatch);
+			m_bindings.Remove(signalType);
+		}
+
+		// The context is gone: its commands stop listening (signals bound cross-context outlive it).
+		internal void OnRemove()
+		{
+			foreach (Type signalType in new List<Type>(m_bindings.Keys))
+				Unbind(signalType);
 		}
 	}
 }

@@ -19,45 +19,36 @@ namespace strange.extensions.context.impl
 {
 	using strange.extensions.context.api;
 
-	// Startup order: addCoreComponents in the constructor, then (with autoStartup) Start: mapBindings, Launch.
+	// Startup order: addCoreComponents in the constructor, then (with autoStartup) Start: mapBindings, postBindings, Launch.
 	public class Context : IContext
 	{
-		// The first context made; views with no ContextView parent fall back to it.
+		// The first context made; its cross-context binder is shared by all, and views with no ContextView parent fall back to it.
 		public static IContext firstContext;
 
 		public MonoBehaviour contextView { get; private set; }
-
-		public Context(MonoBehaviour view) : this(view, true)
-		{
-		}
+		public Context(MonoBehaviour view) : this(view, true) { }
 
 		public Context(MonoBehaviour view, bool autoStartup)
 		{
 			if (firstContext == null)
 				firstContext = this;
 			contextView = view;
+			// Set early, so views awaking while the context maps its bindings find it.
+			ContextView holder = view as ContextView;
+			if (holder != null)
+				holder.context = this;
 			addCoreComponents();
 			if (autoStartup)
 				Start();
 		}
 
-		protected virtual void addCoreComponents()
-		{
-		}
+		protected virtual void addCoreComponents() { }
 
-		public virtual void Start()
-		{
-			mapBindings();
-			Launch();
-		}
+		public virtual void Start() { mapBindings(); postBindings(); Launch(); }
 
-		protected virtual void mapBindings()
-		{
-		}
-
-		public virtual void Launch()
-		{
-		}
+		protected virtual void mapBindings() { }
+		protected virtual void postBindings() { }
+		public virtual void Launch() { }
 
 		public virtual void OnRemove()
 		{
@@ -69,20 +60,16 @@ namespace strange.extensions.context.impl
 	public class CrossContext : Context
 	{
 		public IInjectionBinder injectionBinder { get; private set; }
+		public CrossContext(MonoBehaviour view) : base(view) { }
+		public CrossContext(MonoBehaviour view, bool autoStartup) : base(view, autoStartup) { }
 
-		public CrossContext(MonoBehaviour view) : base(view)
-		{
-		}
-
-		public CrossContext(MonoBehaviour view, bool autoStartup) : base(view, autoStartup)
-		{
-		}
-
-		// The binder binds itself, so [Inject] IInjectionBinder works.
+		// The first context makes the shared binder, later ones look into it; the binder binds itself, so [Inject] IInjectionBinder works.
 		protected override void addCoreComponents()
 		{
 			base.addCoreComponents();
-			injectionBinder = new InjectionBinder();
+			CrossContext first = firstContext as CrossContext;
+			InjectionBinder shared = first != null && first != this ? ((InjectionBinder)first.injectionBinder).m_crossContextBinder : new InjectionBinder();
+			injectionBinder = new InjectionBinder(shared);
 			injectionBinder.Bind<IInjectionBinder>().ToValue(injectionBinder);
 		}
 	}
@@ -91,21 +78,21 @@ namespace strange.extensions.context.impl
 	{
 		public ICommandBinder commandBinder { get; private set; }
 		public IMediationBinder mediationBinder { get; private set; }
-
-		public MVCSContext(MonoBehaviour view) : base(view)
-		{
-		}
-
-		public MVCSContext(MonoBehaviour view, bool autoStartup) : base(view, autoStartup)
-		{
-		}
+		public MVCSContext(MonoBehaviour view) : base(view) { }
+		public MVCSContext(MonoBehaviour view, bool autoStartup) : base(view, autoStartup) { }
 
 		protected override void addCoreComponents()
 		{
 			base.addCoreComponents();
 			commandBinder = new CommandBinder(injectionBinder);
 			mediationBinder = new MediationBinder(injectionBinder);
+			injectionBinder.Bind<ICommandBinder>().ToValue(commandBinder);
+			injectionBinder.Bind<IMediationBinder>().ToValue(mediationBinder);
 		}
+
+		public override void OnRemove() { ((CommandBinder)commandBinder).OnRemove(); base.OnRemove(); }
+		internal void AddView(View view) { ((MediationBinder)mediationBinder).Register(view); }
+		internal void RemoveView(View view) { ((MediationBinder)mediationBinder).Remove(view); }
 	}
 
 	public class ContextView : MonoBehaviour

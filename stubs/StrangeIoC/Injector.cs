@@ -1,5 +1,7 @@
-// Stand-in for strange ioc (injector extension): IInjectionBinder/IInjectionBinding/IInjector and a small binder keeping bindings per type.
+// Stand-in for strange ioc (injector extension): IInjectionBinder/IInjectionBinding/IInjector, a binder keeping bindings per type
+// (with the cross-context binder shared by all contexts behind it) and an injector filling [Inject] setters.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -43,47 +45,28 @@ namespace strange.extensions.injector
 		internal object value;
 		internal object name;
 		internal bool singleton;
-		internal bool crossContext;
+		// Values are injected once, the first time they are handed out.
+		internal bool injected;
+		internal InjectionBinder owner;
 
-		internal InjectionBinding(Type key)
-		{
-			this.key = key;
-			concrete = key;
-		}
+		internal InjectionBinding(Type key, InjectionBinder owner) { this.key = key; this.owner = owner; concrete = key; }
 
-		public IInjectionBinding To<T>()
-		{
-			concrete = typeof(T);
-			return this;
-		}
+		public IInjectionBinding To<T>() { concrete = typeof(T); return this; }
+		public IInjectionBinding To(object value) { return ToValue(value); }
+		public IInjectionBinding ToSingleton() { singleton = true; return this; }
+		public IInjectionBinding ToValue(object value) { this.value = value; return this; }
+		public IInjectionBinding ToName(object name) { this.name = name; return this; }
 
-		public IInjectionBinding To(object value)
-		{
-			return ToValue(value);
-		}
-
-		public IInjectionBinding ToSingleton()
-		{
-			singleton = true;
-			return this;
-		}
-
-		public IInjectionBinding ToValue(object value)
-		{
-			this.value = value;
-			return this;
-		}
-
-		public IInjectionBinding ToName(object name)
-		{
-			this.name = name;
-			return this;
-		}
-
-		// Marks the binding as shared with the other contexts (sharing itself is not done yet).
+		// Moves the binding into the binder shared by every context.
 		public IInjectionBinding CrossContext()
 		{
-			crossContext = true;
+			InjectionBinder shared = owner.m_crossContextBinder;
+			if (shared != null)
+			{
+				owner.m_bindings[key].Remove(this);
+				owner = shared;
+				shared.Add(this);
+			}
 			return this;
 		}
 	}
@@ -91,42 +74,27 @@ namespace strange.extensions.injector
 	public class InjectionBinder : IInjectionBinder
 	{
 		// Bindings per bound type, in binding order; the name is set after Bind, so lookups match it then and take the latest.
-		readonly Dictionary<Type, List<InjectionBinding>> m_bindings = new Dictionary<Type, List<InjectionBinding>>();
+		internal readonly Dictionary<Type, List<InjectionBinding>> m_bindings = new Dictionary<Type, List<InjectionBinding>>();
+		// Looked in when this binder has no binding of its own (null for the shared binder itself).
+		internal readonly InjectionBinder m_crossContextBinder;
 
 		public IInjector injector { get; private set; }
+		public InjectionBinder() : this(null) { }
+		internal InjectionBinder(InjectionBinder crossContextBinder) { m_crossContextBinder = crossContextBinder; injector = new Injector(this); }
+		public IInjectionBinding Bind<T>() { return Add(new InjectionBinding(typeof(T), this)); }
 
-		public InjectionBinder()
-		{
-			injector = new Injector(this);
-		}
-
-		public IInjectionBinding Bind<T>()
+		internal InjectionBinding Add(InjectionBinding binding)
 		{
 			List<InjectionBinding> list;
-			if (!m_bindings.TryGetValue(typeof(T), out list))
-			{
-				list = new List<InjectionBinding>();
-				m_bindings[typeof(T)] = list;
-			}
-			InjectionBinding binding = new InjectionBinding(typeof(T));
+			if (!m_bindings.TryGetValue(binding.key, out list))
+				m_bindings[binding.key] = list = new List<InjectionBinding>();
 			list.Add(binding);
 			return binding;
 		}
 
-		public IInjectionBinding GetBinding<T>()
-		{
-			return Find(typeof(T), null);
-		}
-
-		public T GetInstance<T>()
-		{
-			return (T)GetInstance(typeof(T), null);
-		}
-
-		public T GetInstance<T>(object name)
-		{
-			return (T)GetInstance(typeof(T), name);
-		}
+		public IInjectionBinding GetBinding<T>() { return Find(typeof(T), null); }
+		public T GetInstance<T>() { return (T)GetInstance(typeof(T), null); }
+		public T GetInstance<T>(object name) { return (T)GetInstance(typeof(T), name); }
 
 		public void Unbind<T>()
 		{
@@ -138,24 +106,30 @@ namespace strange.extensions.injector
 		internal InjectionBinding Find(Type type, object name)
 		{
 			List<InjectionBinding> list;
-			if (!m_bindings.TryGetValue(type, out list))
-				return null;
-			for (int i = list.Count - 1; i >= 0; i--)
+			if (m_bindings.TryGetValue(type, out list))
 			{
-				if (Equals(list[i].name, name))
-					return list[i];
+				for (int i = list.Count - 1; i >= 0; i--)
+					if (Equals(list[i].name, name))
+						return list[i];
 			}
-			return null;
+			return m_crossContextBinder != null ? m_crossContextBinder.Find(type, name) : null;
 		}
 
-		// Value bindings give their value; others build the bound type (kept when singleton) and inject it.
+		// Value bindings give their value; others build the bound type (kept when singleton) and inject it with this binder.
 		internal object GetInstance(Type type, object name)
 		{
 			InjectionBinding binding = Find(type, name);
 			if (binding == null)
 				throw new InvalidOperationException("strange: no binding for " + type.FullName + (name != null ? " named " + name : ""));
 			if (binding.value != null)
+			{
+				if (!binding.injected && !binding.singleton)
+				{
+					binding.injected = true;
+					injector.Inject(binding.value);
+				}
 				return binding.value;
+			}
 			object instance = Activator.CreateInstance(binding.concrete, true);
 			if (binding.singleton)
 				binding.value = instance;
@@ -167,38 +141,55 @@ namespace strange.extensions.injector
 	// Fills [Inject] properties (through any setter) from the binder, then runs the [PostConstruct] methods.
 	public class Injector : IInjector
 	{
+		class Point { public MethodInfo setter; public Type type; public object name; }
+
+		// What to inject into a type, found once per type.
+		class Plan { public readonly List<Point> points = new List<Point>(); public readonly List<MethodInfo> postConstructs = new List<MethodInfo>(); }
+
+		static readonly ConcurrentDictionary<Type, Plan> s_plans = new ConcurrentDictionary<Type, Plan>();
+
 		readonly InjectionBinder m_binder;
 
-		internal Injector(InjectionBinder binder)
-		{
-			m_binder = binder;
-		}
-
-		public void Inject(object target)
-		{
-			Inject(target, true);
-		}
+		internal Injector(InjectionBinder binder) { m_binder = binder; }
+		public void Inject(object target) { Inject(target, null); }
 
 		// The target already exists, so there is no constructor left to inject; the flag changes nothing here.
-		public void Inject(object target, bool attemptConstructorInjection)
+		public void Inject(object target, bool attemptConstructorInjection) { Inject(target, null); }
+
+		// Unnamed points whose type is in `values` (a signal's payload, a mediator's view) take the value from there.
+		internal void Inject(object target, Dictionary<Type, object> values)
+		{
+			Plan plan = s_plans.GetOrAdd(target.GetType(), MakePlan);
+			foreach (Point point in plan.points)
+			{
+				object value;
+				if (point.name != null || values == null || !values.TryGetValue(point.type, out value))
+					value = m_binder.GetInstance(point.type, point.name);
+				point.setter.Invoke(target, BindingFlags.DoNotWrapExceptions, null, new object[] { value }, null);
+			}
+			foreach (MethodInfo method in plan.postConstructs)
+				method.Invoke(target, BindingFlags.DoNotWrapExceptions, null, null, null);
+		}
+
+		static Plan MakePlan(Type type)
 		{
 			const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-			Type type = target.GetType();
+			Plan plan = new Plan();
+			HashSet<MethodInfo> seen = new HashSet<MethodInfo>();
 			for (Type t = type; t != null; t = t.BaseType)
 			{
 				foreach (PropertyInfo property in t.GetProperties(flags))
 				{
 					InjectAttribute inject = property.GetCustomAttribute<InjectAttribute>(true);
 					MethodInfo setter = property.GetSetMethod(true);
-					if (inject != null && setter != null)
-						setter.Invoke(target, new object[] { m_binder.GetInstance(property.PropertyType, inject.name) });
+					if (inject != null && setter != null && seen.Add(setter.GetBaseDefinition()))
+						plan.points.Add(new Point { setter = setter, type = property.PropertyType, name = inject.name });
 				}
+				foreach (MethodInfo method in t.GetMethods(flags))
+					if (method.IsDefined(typeof(PostConstructAttribute), true) && method.GetParameters().Length == 0 && seen.Add(method.GetBaseDefinition()))
+						plan.postConstructs.Insert(0, method);
 			}
-			foreach (MethodInfo method in type.GetMethods(flags & ~BindingFlags.DeclaredOnly))
-			{
-				if (method.GetCustomAttribute<PostConstructAttribute>(true) != null && method.GetParameters().Length == 0)
-					method.Invoke(target, null);
-			}
+			return plan;
 		}
 	}
 }

@@ -29,8 +29,17 @@ namespace UnityEngine.SceneManagement
 			public List<GameObject> Roots;
 		}
 
+		// A load asked for and not yet run.
+		sealed class PendingLoad
+		{
+			public string Name;
+			public LoadSceneMode Mode;
+			public AsyncOperation Operation;
+		}
+
 		static readonly Dictionary<string, Action> s_builders = new Dictionary<string, Action>();
 		static readonly List<LoadedScene> s_loaded = new List<LoadedScene>();
+		static readonly List<PendingLoad> s_pending = new List<PendingLoad>();
 		static LoadedScene s_active;
 
 		// The host says how to build a scene: the builder makes the scene's GameObjects.
@@ -45,14 +54,38 @@ namespace UnityEngine.SceneManagement
 			return LoadSceneAsync(sceneName, LoadSceneMode.Single);
 		}
 
-		// Loads at once: Single first unloads every loaded scene (objects kept by DontDestroyOnLoad stay),
-		// then the builder runs; the GameObjects it leaves at the root belong to the new scene.
+		// The load runs at the start of the next frame; the operation is done from then on.
 		public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
+		{
+			AsyncOperation op = new AsyncOperation();
+			s_pending.Add(new PendingLoad { Name = sceneName, Mode = mode, Operation = op });
+			return op;
+		}
+
+		// Runs the loads asked for before this frame (called by the player loop).
+		internal static void RunPendingLoads()
+		{
+			PendingLoad[] pending = s_pending.ToArray();
+			s_pending.Clear();
+			foreach (PendingLoad load in pending)
+			{
+				Load(load.Name, load.Mode);
+				load.Operation.progress = 1f;
+				load.Operation.isDone = true;
+			}
+		}
+
+		// Single first unloads every loaded scene and destroys every other root GameObject (objects kept by
+		// DontDestroyOnLoad stay), then the builder runs; the GameObjects it leaves at the root belong to the new scene.
+		static void Load(string sceneName, LoadSceneMode mode)
 		{
 			if (mode == LoadSceneMode.Single)
 			{
-				foreach (LoadedScene loaded in s_loaded.ToArray())
-					Unload(loaded);
+				s_loaded.Clear();
+				s_active = null;
+				foreach (GameObject go in GameObject.s_all.ToArray())
+					if (go != null && go.transform.parent == null && !go.m_dontDestroyOnLoad)
+						Object.DestroyImmediate(go);
 			}
 
 			HashSet<GameObject> before = new HashSet<GameObject>(GameObject.s_all);
@@ -67,11 +100,6 @@ namespace UnityEngine.SceneManagement
 			s_loaded.Add(scene);
 			if (mode == LoadSceneMode.Single || s_active == null)
 				s_active = scene;
-
-			AsyncOperation op = new AsyncOperation();
-			op.progress = 1f;
-			op.isDone = true;
-			return op;
 		}
 
 		public static Scene GetActiveScene()
@@ -94,6 +122,14 @@ namespace UnityEngine.SceneManagement
 			s_loaded.Remove(scene);
 			if (s_active == scene)
 				s_active = s_loaded.Count > 0 ? s_loaded[0] : null;
+		}
+
+		// Forgets loaded and pending scenes; the registered builders stay.
+		internal static void Reset()
+		{
+			s_loaded.Clear();
+			s_pending.Clear();
+			s_active = null;
 		}
 	}
 }

@@ -9,7 +9,39 @@ namespace UnityEngine
 	public static class Resources
 	{
 		static readonly string[] s_textExtensions = { ".txt", ".xml", ".json", ".bytes", ".csv" };
+		static readonly Dictionary<string, Func<GameObject>> s_prefabBuilders = new Dictionary<string, Func<GameObject>>();
+		static readonly Dictionary<string, GameObject> s_prefabs = new Dictionary<string, GameObject>();
 		static string s_root;
+
+		// The host says how to build the prefab at a Resources path. The builder runs once, at the first Load,
+		// and the GameObjects it makes are a template: not in the scene, never awoken; Instantiate copies it.
+		public static void RegisterPrefab(string path, Func<GameObject> build)
+		{
+			s_prefabBuilders[path] = build;
+			s_prefabs.Remove(path);
+		}
+
+		static GameObject LoadPrefab(string path)
+		{
+			GameObject prefab;
+			if (s_prefabs.TryGetValue(path, out prefab))
+				return prefab;
+			Func<GameObject> build;
+			if (!s_prefabBuilders.TryGetValue(path, out build))
+				return null;
+			bool building = GameObject.s_buildingAssets;
+			GameObject.s_buildingAssets = true;
+			try
+			{
+				prefab = build();
+			}
+			finally
+			{
+				GameObject.s_buildingAssets = building;
+			}
+			s_prefabs[path] = prefab;
+			return prefab;
+		}
 
 		// The folder named by the GAME_RESOURCES_PATH setting, else src/Assets/Resources found above the
 		// working folder or the program's folder.
@@ -49,9 +81,20 @@ namespace UnityEngine
 			return Load(path, typeof(T)) as T;
 		}
 
-		// Text files become TextAssets; sprites, textures and clips are blank placeholders named after the path.
+		// Registered prefabs (or a component on their root); text files become TextAssets;
+		// sprites, textures and clips are blank placeholders named after the path.
 		static Object Load(string path, Type type)
 		{
+			if (type.IsAssignableFrom(typeof(GameObject)) || type.IsSubclassOf(typeof(Component)))
+			{
+				GameObject prefab = LoadPrefab(path);
+				if (prefab != null && type.IsInstanceOfType(prefab))
+					return prefab;
+				if (prefab != null)
+					foreach (Component c in prefab.m_components)
+						if (type.IsInstanceOfType(c))
+							return c;
+			}
 			if (type.IsAssignableFrom(typeof(TextAsset)))
 			{
 				TextAsset text = LoadText(path);

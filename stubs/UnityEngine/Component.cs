@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine (Unity engine): Component, Behaviour, MonoBehaviour and coroutine handles.
+// Stand-in for UnityEngine (Unity engine): Component, Behaviour, MonoBehaviour (messages called by the player loop) and coroutines.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -47,10 +47,19 @@ namespace UnityEngine
 	{
 		bool m_enabled = true;
 
+		// Turning an awoken behaviour on or off on an active GameObject calls OnEnable / OnDisable.
 		public bool enabled
 		{
 			get { return m_enabled; }
-			set { m_enabled = value; }
+			set
+			{
+				if (m_enabled == value)
+					return;
+				m_enabled = value;
+				MonoBehaviour mb = this as MonoBehaviour;
+				if (mb != null && mb.m_awoken && !m_destroyed && gameObject.activeInHierarchy)
+					MonoBehaviour.CallMethod(mb, value ? "OnEnable" : "OnDisable");
+			}
 		}
 	}
 
@@ -59,10 +68,12 @@ namespace UnityEngine
 		// Every MonoBehaviour that has had Awake and is not destroyed; the player loop walks this list.
 		internal static readonly List<MonoBehaviour> s_live = new List<MonoBehaviour>();
 
+		static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo> s_methods = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
+
 		internal bool m_awoken;
 		internal bool m_started;
 
-		// Calls Awake (of any visibility) once, when the component first becomes active.
+		// Calls Awake (of any visibility) once, when the component first becomes active, then OnEnable if enabled.
 		internal static void RunAwake(Component c)
 		{
 			MonoBehaviour mb = c as MonoBehaviour;
@@ -70,29 +81,44 @@ namespace UnityEngine
 				return;
 			mb.m_awoken = true;
 			s_live.Add(mb);
-			CallMethod(mb, "Awake", null);
+			CallMethod(mb, "Awake");
+			if (mb.enabled && !mb.m_destroyed && mb.gameObject.activeInHierarchy)
+				CallMethod(mb, "OnEnable");
 		}
 
-		// Calls a method by name on a component (any visibility, zero or one parameter), if it has one.
-		internal static bool CallMethod(Component c, string methodName, object arg)
+		// True while the loop should call Update / LateUpdate on it.
+		internal bool Runs
 		{
-			for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+			get { return m_awoken && !m_destroyed && enabled && gameObject.activeInHierarchy; }
+		}
+
+		// Calls a parameterless message method (any visibility, the most derived one) if the component has one.
+		// As in Unity, an exception it throws is logged and the caller goes on.
+		internal static void CallMethod(MonoBehaviour c, string methodName)
+		{
+			MethodInfo m = FindMethod(c.GetType(), methodName);
+			if (m == null)
+				return;
+			try
 			{
-				foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				{
-					if (m.Name != methodName)
-						continue;
-					ParameterInfo[] ps = m.GetParameters();
-					if (ps.Length == 0)
-						m.Invoke(c, null);
-					else if (ps.Length == 1)
-						m.Invoke(c, new object[] { arg });
-					else
-						continue;
-					return true;
-				}
+				m.Invoke(c, null);
 			}
-			return false;
+			catch (TargetInvocationException e)
+			{
+				Debug.LogError(e.InnerException);
+			}
+		}
+
+		static MethodInfo FindMethod(Type type, string methodName)
+		{
+			KeyValuePair<Type, string> key = new KeyValuePair<Type, string>(type, methodName);
+			MethodInfo found;
+			if (s_methods.TryGetValue(key, out found))
+				return found;
+			for (Type t = type; t != null && t != typeof(MonoBehaviour) && found == null; t = t.BaseType)
+				found = t.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+			s_methods[key] = found;
+			return found;
 		}
 
 		internal void ResetCopy()
@@ -101,31 +127,52 @@ namespace UnityEngine
 			m_started = false;
 		}
 
+		// Steps the routine at once to its first yield; the player loop goes on with it. As in Unity,
+		// a behaviour whose GameObject is inactive cannot start one.
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
+			if (routine == null)
+				return null;
+			if (!m_awoken || m_destroyed || !gameObject.activeInHierarchy)
+			{
+				Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
+				return null;
+			}
 			Coroutine c = new Coroutine(this, routine);
 			Coroutine.s_running.Add(c);
+			c.Step();
 			return c;
 		}
 
 		public void StopCoroutine(Coroutine routine)
 		{
 			if (routine != null)
-				Coroutine.s_running.Remove(routine);
+				routine.Finish();
 		}
 
 		public void StopCoroutine(IEnumerator routine)
 		{
-			Coroutine.s_running.RemoveAll(c => c.m_owner == this && c.m_routine == routine);
+			foreach (Coroutine c in Coroutine.s_running.ToArray())
+				if (c.m_owner == this && c.m_routine == routine)
+					c.Finish();
 		}
 
 		public void StopAllCoroutines()
 		{
-			Coroutine.s_running.RemoveAll(c => c.m_owner == this);
+			foreach (Coroutine c in Coroutine.s_running.ToArray())
+				if (ReferenceEquals(c.m_owner, this))
+					c.Finish();
 		}
 
+		// OnDisable and OnDestroy run for a behaviour that had Awake.
 		internal override void OnDestroyObject()
 		{
+			if (m_awoken)
+			{
+				if (enabled && gameObject.activeInHierarchy)
+					CallMethod(this, "OnDisable");
+				CallMethod(this, "OnDestroy");
+			}
 			StopAllCoroutines();
 			s_live.Remove(this);
 			base.OnDestroyObject();
@@ -136,6 +183,7 @@ namespace UnityEngine
 	{
 	}
 
+	// A running coroutine: a stack of routines (a yielded IEnumerator runs nested on top) and what it waits for.
 	public sealed class Coroutine : YieldInstruction
 	{
 		// Started coroutines not yet finished or stopped; the player loop steps them.
@@ -143,11 +191,105 @@ namespace UnityEngine
 
 		internal readonly MonoBehaviour m_owner;
 		internal readonly IEnumerator m_routine;
+		readonly Stack<IEnumerator> m_stack = new Stack<IEnumerator>();
+		object m_wait;
+		int m_waitFrame;
+		double m_resumeAt;
+		bool m_done;
 
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			m_owner = owner;
 			m_routine = routine;
+			m_stack.Push(routine);
+		}
+
+		internal void Finish()
+		{
+			m_done = true;
+			m_stack.Clear();
+			s_running.Remove(this);
+		}
+
+		// Runs the innermost routine until it yields something to wait for, or the whole stack ends.
+		// An exception ends the coroutine and is logged, as in Unity.
+		internal void Step()
+		{
+			while (!m_done)
+			{
+				if (m_stack.Count == 0)
+				{
+					Finish();
+					ResumeWaiters();
+					return;
+				}
+				IEnumerator top = m_stack.Peek();
+				bool more;
+				try
+				{
+					more = top.MoveNext();
+				}
+				catch (Exception e)
+				{
+					Debug.LogError(e);
+					Finish();
+					return;
+				}
+				if (m_done)
+					return;
+				if (!more)
+				{
+					m_stack.Pop();
+					continue;
+				}
+				object yielded = top.Current;
+				if (yielded is IEnumerator)
+				{
+					m_stack.Push((IEnumerator)yielded);
+					continue;
+				}
+				if (yielded is Coroutine && ((Coroutine)yielded).m_done)
+					continue;
+				m_wait = yielded;
+				m_waitFrame = PlayerLoop.s_frameCount;
+				if (yielded is WaitForSeconds)
+					m_resumeAt = Time.s_time + ((WaitForSeconds)yielded).m_seconds;
+				return;
+			}
+		}
+
+		// A coroutine that yielded this one goes on as soon as this one ends.
+		void ResumeWaiters()
+		{
+			foreach (Coroutine c in s_running.ToArray())
+				if (!c.m_done && ReferenceEquals(c.m_wait, this))
+					c.Step();
+		}
+
+		// Whether what it waits for is over, in the loop's coroutine pass or (endOfFrame) its end-of-frame pass.
+		bool Ready(bool endOfFrame)
+		{
+			if (m_wait is WaitForEndOfFrame)
+				return endOfFrame;
+			if (endOfFrame)
+				return false;
+			if (m_wait is Coroutine)
+				return ((Coroutine)m_wait).m_done;
+			if (PlayerLoop.s_frameCount <= m_waitFrame)
+				return false;
+			if (m_wait is WaitForSeconds)
+				return Time.s_time >= m_resumeAt;
+			if (m_wait is AsyncOperation)
+				return ((AsyncOperation)m_wait).isDone;
+			return true;
+		}
+
+		// Steps every coroutine that was running when the pass began and whose wait is over.
+		internal static void StepAll(bool endOfFrame)
+		{
+			foreach (Coroutine c in s_running.ToArray())
+				if (!c.m_done && c.Ready(endOfFrame))
+					c.Step();
 		}
 	}
 

@@ -8,11 +8,15 @@ namespace UnityEngine
 {
 	public sealed class GameObject : Object
 	{
-		// Every live GameObject (scene objects and prefabs the host registers).
+		// Every live GameObject (not the prefab templates).
 		internal static readonly List<GameObject> s_all = new List<GameObject>();
+
+		// While set, new GameObjects are prefab templates: kept out of the live list, never active, never awoken.
+		internal static bool s_buildingAssets;
 
 		internal readonly List<Component> m_components = new List<Component>();
 		internal bool m_dontDestroyOnLoad;
+		internal readonly bool m_asset;
 		bool m_activeSelf = true;
 		Transform m_transform;
 
@@ -26,7 +30,9 @@ namespace UnityEngine
 			tag = "Untagged";
 			m_transform = new Transform();
 			Attach(m_transform);
-			s_all.Add(this);
+			m_asset = s_buildingAssets;
+			if (!m_asset)
+				s_all.Add(this);
 		}
 
 		public Transform transform
@@ -50,20 +56,24 @@ namespace UnityEngine
 		{
 			get
 			{
-				if (!m_activeSelf || m_destroyed)
+				if (!m_activeSelf || m_destroyed || m_asset)
 					return false;
 				Transform p = m_transform.parent;
 				return p == null || p.gameObject.activeInHierarchy;
 			}
 		}
 
+		// Activating runs Awake (first time) and OnEnable down the tree; deactivating runs OnDisable and stops coroutines.
 		public void SetActive(bool value)
 		{
 			if (m_activeSelf == value)
 				return;
+			bool wasActive = activeInHierarchy;
 			m_activeSelf = value;
-			if (value && activeInHierarchy)
-				AwakeTree();
+			if (!wasActive && activeInHierarchy)
+				ActivateTree();
+			else if (wasActive && !activeInHierarchy)
+				DeactivateTree();
 		}
 
 		public T AddComponent<T>() where T : Component
@@ -104,6 +114,41 @@ namespace UnityEngine
 			foreach (Transform child in m_transform.m_children.ToArray())
 				if (child.gameObject.m_activeSelf)
 					child.gameObject.AwakeTree();
+		}
+
+		// The tree has just become active: Awake for new behaviours, OnEnable for the enabled awoken ones.
+		internal void ActivateTree()
+		{
+			foreach (Component c in m_components.ToArray())
+			{
+				MonoBehaviour mb = c as MonoBehaviour;
+				if (mb == null || mb.m_destroyed)
+					continue;
+				if (!mb.m_awoken)
+					MonoBehaviour.RunAwake(mb);
+				else if (mb.enabled)
+					MonoBehaviour.CallMethod(mb, "OnEnable");
+			}
+			foreach (Transform child in m_transform.m_children.ToArray())
+				if (child.gameObject.m_activeSelf)
+					child.gameObject.ActivateTree();
+		}
+
+		// The tree has just become inactive: OnDisable for the enabled awoken behaviours; their coroutines stop.
+		internal void DeactivateTree()
+		{
+			foreach (Component c in m_components.ToArray())
+			{
+				MonoBehaviour mb = c as MonoBehaviour;
+				if (mb == null || !mb.m_awoken || mb.m_destroyed)
+					continue;
+				mb.StopAllCoroutines();
+				if (mb.enabled)
+					MonoBehaviour.CallMethod(mb, "OnDisable");
+			}
+			foreach (Transform child in m_transform.m_children.ToArray())
+				if (child.gameObject.m_activeSelf)
+					child.gameObject.DeactivateTree();
 		}
 
 		public T GetComponent<T>()
@@ -185,17 +230,19 @@ namespace UnityEngine
 			return result.ToArray();
 		}
 
+		// Children go first, then the components (OnDisable / OnDestroy), then the GameObject leaves the hierarchy.
 		internal override void OnDestroyObject()
 		{
 			foreach (Transform child in m_transform.m_children.ToArray())
-				child.gameObject.OnDestroyObject();
+				if (!child.gameObject.m_destroyed)
+					child.gameObject.OnDestroyObject();
 			for (int i = m_components.Count - 1; i >= 0; i--)
-				if (!(m_components[i] is Transform))
+				if (i < m_components.Count && !(m_components[i] is Transform) && !m_components[i].m_destroyed)
 					m_components[i].OnDestroyObject();
+			base.OnDestroyObject();
 			m_transform.SetParent(null);
 			m_transform.m_destroyed = true;
 			s_all.Remove(this);
-			base.OnDestroyObject();
 		}
 
 		// Copies a GameObject tree: components are copied field by field, and fields that pointed
@@ -247,7 +294,7 @@ namespace UnityEngine
 			foreach (Transform child in original.m_transform.m_children)
 			{
 				GameObject childCopy = CopyTree(child.gameObject, map);
-				childCopy.m_transform.SetParent(copy.m_transform, false);
+				childCopy.m_transform.AttachTo(copy.m_transform);
 			}
 			return copy;
 		}

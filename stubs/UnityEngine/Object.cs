@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine (Unity engine): Object, the base of engine objects (name, Destroy, Instantiate, Find, null test for destroyed objects).
+// Stand-in for UnityEngine (Unity engine): Object, the base of engine objects (name, Destroy at the end of the frame, Instantiate, Find, null test for destroyed objects).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -68,9 +68,24 @@ namespace UnityEngine
 			return m_name + " (" + GetType().FullName + ")";
 		}
 
+		// Objects Destroy was called on; the player loop destroys them at the end of the frame.
+		internal static readonly List<Object> s_toDestroy = new List<Object>();
+
 		public static void Destroy(Object obj)
 		{
-			DestroyImmediate(obj);
+			if (!ReferenceEquals(obj, null) && !obj.m_destroyed && !s_toDestroy.Contains(obj))
+				s_toDestroy.Add(obj);
+		}
+
+		// Destroys what Destroy was called on, including what their OnDestroy asks to destroy.
+		internal static void DestroyPending()
+		{
+			while (s_toDestroy.Count > 0)
+			{
+				Object o = s_toDestroy[0];
+				s_toDestroy.RemoveAt(0);
+				DestroyImmediate(o);
+			}
 		}
 
 		public static void DestroyImmediate(Object obj)

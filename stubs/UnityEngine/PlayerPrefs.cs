@@ -44,10 +44,31 @@ namespace UnityEngine
 			Values[key] = (double)value;
 		}
 
-		public static string GetString(string key)
+		public static int GetInt(string key, int defaultValue)
 		{
 			object value;
-			return Values.TryGetValue(key, out value) && value is string ? (string)value : "";
+			return Values.TryGetValue(key, out value) && value is long ? (int)(long)value : defaultValue;
+		}
+
+		public static void SetInt(string key, int value)
+		{
+			Values[key] = (long)value;
+		}
+
+		public static string GetString(string key)
+		{
+			return GetString(key, "");
+		}
+
+		public static string GetString(string key, string defaultValue)
+		{
+			object value;
+			return Values.TryGetValue(key, out value) && value is string ? (string)value : defaultValue;
+		}
+
+		public static void DeleteKey(string key)
+		{
+			Values.Remove(key);
 		}
 
 		public static void SetString(string key, string value)

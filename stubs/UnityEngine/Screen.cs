@@ -59,8 +59,9 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		// Keys pressed during the current frame; the player loop clears it.
+		// Keys pressed during the current frame; the player loop fills it from the keys the host pressed, and clears it.
 		internal static readonly HashSet<KeyCode> s_keysDown = new HashSet<KeyCode>();
+		internal static readonly HashSet<KeyCode> s_keysPressed = new HashSet<KeyCode>();
 
 		public static bool GetKeyDown(KeyCode key)
 		{

@@ -9,7 +9,7 @@ namespace UnityEngine
 
 		// Scaled seconds of the last frame and since the first frame; advanced by the player loop.
 		internal static float s_deltaTime;
-		internal static float s_time;
+		internal static double s_time;
 
 		public static float deltaTime
 		{
@@ -18,7 +18,7 @@ namespace UnityEngine
 
 		public static float time
 		{
-			get { return s_time; }
+			get { return (float)s_time; }
 		}
 
 		public static float timeScale { get; set; } = 1f;
@@ -26,6 +26,13 @@ namespace UnityEngine
 		public static float realtimeSinceStartup
 		{
 			get { return (float)s_sinceStartup.Elapsed.TotalSeconds; }
+		}
+
+		// One frame of the given real seconds, scaled by timeScale.
+		internal static void Advance(float seconds)
+		{
+			s_deltaTime = seconds * timeScale;
+			s_time += s_deltaTime;
 		}
 	}
 }

@@ -53,6 +53,7 @@ namespace UnityEngine
 		{
 			if (ReferenceEquals(parent, m_parent))
 				return;
+			bool wasActive = gameObject != null && gameObject.activeInHierarchy;
 			Vector3 pos = position;
 			Quaternion rot = rotation;
 			Vector3 scale = lossyScale;
@@ -69,8 +70,17 @@ namespace UnityEngine
 				m_localScale = new Vector3(Div(scale.x, ps.x), Div(scale.y, ps.y), Div(scale.z, ps.z));
 			}
 			GameObject go = gameObject;
-			if (go != null && go.activeInHierarchy)
-				go.AwakeTree();
+			if (go != null && !wasActive && go.activeInHierarchy)
+				go.ActivateTree();
+			else if (go != null && wasActive && !go.activeInHierarchy)
+				go.DeactivateTree();
+		}
+
+		// Puts this transform under a parent keeping its local values, with no Awake or OnEnable (used while copying).
+		internal void AttachTo(Transform parent)
+		{
+			m_parent = parent;
+			parent.m_children.Add(this);
 		}
 
 		static float Div(float a, float b)

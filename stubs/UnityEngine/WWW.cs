@@ -1,43 +1,46 @@
-// Stand-in for UnityEngine (Unity engine): WWW (a GET request run in the background) and AsyncOperation.
+// Stand-in for UnityEngine (Unity engine): WWW (a GET request) and AsyncOperation. There is no network here:
+// a file:// URL is read at once, any other request fails at once.
 using System;
 using System.Collections;
 using System.IO;
-using System.Net.Http;
-using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	// A coroutine that yields it waits (as a nested IEnumerator) until the request has finished.
+	// A coroutine that yields it waits (as a nested IEnumerator) until the request has finished; here it is finished at once.
 	public sealed class WWW : IEnumerator
 	{
-		static readonly HttpClient s_client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
-
-		readonly Task<byte[]> m_request;
+		readonly byte[] m_bytes;
+		readonly string m_error;
 
 		public WWW(string url)
 		{
 			Uri uri;
 			if (Uri.TryCreate(url, UriKind.Absolute, out uri) && uri.IsFile)
-				m_request = Task.Run(() => File.ReadAllBytes(uri.LocalPath));
+			{
+				try
+				{
+					m_bytes = File.ReadAllBytes(uri.LocalPath);
+				}
+				catch (Exception e)
+				{
+					m_error = e.Message;
+				}
+			}
 			else
-				m_request = s_client.GetByteArrayAsync(url);
+			{
+				m_error = "no network in the stand-in: " + url;
+			}
 		}
 
 		internal bool isDone
 		{
-			get { return m_request.IsCompleted; }
+			get { return true; }
 		}
 
-		// Null on success, else the failure's message (null while still running).
+		// Null on success, else the failure's message.
 		public string error
 		{
-			get
-			{
-				if (!m_request.IsCompleted || m_request.Status == TaskStatus.RanToCompletion)
-					return null;
-				Exception e = m_request.Exception != null ? m_request.Exception.GetBaseException() : null;
-				return e != null ? e.Message : "request cancelled";
-			}
+			get { return m_error; }
 		}
 
 		public Texture2D texture
@@ -45,8 +48,8 @@ namespace UnityEngine
 			get
 			{
 				Texture2D t = new Texture2D(2, 2);
-				if (m_request.Status == TaskStatus.RanToCompletion)
-					t.LoadImage(m_request.Result);
+				if (m_bytes != null)
+					t.LoadImage(m_bytes);
 				return t;
 			}
 		}

@@ -5,7 +5,7 @@ public class BoardContext: BaseContext
 {
 	public BoardContext(MonoBehaviour view) : base(view)
 	{
-		if (GameStatesManager.GetInstance().currentState == GameStates.None)
+		if (GameStatesManager.GetInstance().currentState == GameStates.Unknown)
 		{
 			GameStatesManager.GetInstance().Push(GameStates.Board);
 		}

@@ -1,0 +1,35 @@
+using System;
+using System.IO;
+using Core;
+using strange.extensions.context.impl;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+[Collection("Contexts")]
+public class StartTests
+{
+	[Fact]
+	public void RootSceneStartsTheRootContextAndItsStartupSequence()
+	{
+		PlayerLoop.Reset();
+		Context.firstContext = null;
+		TextWriter console = Console.Error;
+		var log = new StringWriter();
+		Console.SetError(log);
+		try
+		{
+			Scenes.Register();
+			SceneManager.LoadSceneAsync("Root");
+			Program.Run(0.5f);
+		}
+		finally
+		{
+			Console.SetError(console);
+		}
+
+		Assert.Same(PuzzlerRootContext.Instance, Context.firstContext);
+		Assert.Contains("Startup command: OffersConfig", log.ToString());
+		Assert.True(Modularity.Initialized);
+	}
+}
