@@ -1,0 +1,3 @@
+public class NetworkAttachable : Helpers.Attachable<NetworkAttachments>
+{
+}
