@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine (Unity engine): Application, RuntimePlatform and SystemInfo of the machine running the game.
+// Stand-in for UnityEngine (Unity engine): Application, RuntimePlatform, NetworkReachability and SystemInfo of the machine running the game.
 using System;
 using System.IO;
 
@@ -55,6 +55,12 @@ namespace UnityEngine
 			}
 		}
 
+		// The game server runs on this machine: always reachable through the local network.
+		public static NetworkReachability internetReachability
+		{
+			get { return NetworkReachability.ReachableViaLocalAreaNetwork; }
+		}
+
 		// No browser or store here: the request is logged.
 		public static void OpenURL(string url)
 		{
@@ -67,6 +73,13 @@ namespace UnityEngine
 		LinuxPlayer = 13,
 		IPhonePlayer = 8,
 		Android = 11
+	}
+
+	public enum NetworkReachability
+	{
+		NotReachable = 0,
+		ReachableViaCarrierDataNetwork = 1,
+		ReachableViaLocalAreaNetwork = 2
 	}
 
 	public enum SystemLanguage

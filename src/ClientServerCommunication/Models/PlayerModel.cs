@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 
 using Pz.Protobuf.Raw.Client.Puzzlercore.Friends.Fetchpublicplayerinfo;
-using Pz.Protobuf.Raw.Client.Puzzlercore.Misc.Messages;
-using Pz.Protobuf.Raw.Client.Puzzlercore.Ranking.Findhighscorepositionfrompoints;
 
 using UnityEngine;
 public delegate void SetOtherPlayersDataEventHandler(List<PublicPlayerInfo> otherPlayersData);

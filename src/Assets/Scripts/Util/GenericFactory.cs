@@ -37,4 +37,9 @@ internal abstract class GenericFactory<T> where T : struct, IConvertible, ICompa
 		else
 			throw new ArgumentException(string.Format("Registered type, {0}, was not assignable from {1}", type, _type));
 	}
+
+	public void RegisterProductType(Enum id, Type type)
+	{
+		RegisterProductType((T)Convert.ChangeType(id, typeof(T)), type);
+	}
 }

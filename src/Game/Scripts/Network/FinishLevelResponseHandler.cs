@@ -1,6 +1,5 @@
 using Com.Elroria.Echaplatformserver.Protobuf.Common;
 using Com.Elroria.Echaplatformserver.Protobuf.Pushgamestate;
-using elroria;
 
 internal class FinishLevelResponseHandler : NetworkMessageHandler<PushGameStateResponse>
 {

@@ -1,4 +1,3 @@
-using elroria;
 
 internal class GenericResponseHandler : INetworkMessageHandler
 {

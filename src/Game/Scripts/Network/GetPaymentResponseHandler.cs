@@ -2,7 +2,6 @@ using Com.Elroria.Echaplatformserver.Protobuf.Common;
 using Com.Elroria.Echaplatformserver.Protobuf.Payment.Getpayment;
 using Com.Elroria.Echaplatformserver.Protobuf.Payment.Paymenthelper;
 using com.elroria.ggLog;
-using elroria;
 
 namespace Assets.ServerCom.Scripts.Network
 {

@@ -1,6 +1,5 @@
 using Com.Elroria.Echaplatformserver.Protobuf.Common;
 using Com.Elroria.Echaplatformserver.Protobuf.Linkplatform;
-using elroria;
 using Pz.Protobuf.Raw.Client.Puzzlercore.Corecommands;
 using Pz.Protobuf.Raw.Client.Puzzlergame.Gamecommands;
 

@@ -1,5 +1,4 @@
 using Com.Elroria.Echaplatformserver.Protobuf.Offlinebatch;
-using elroria;
 
 internal class OfflineBatchReponseHandler : NetworkMessageHandler<OfflineBatchResponse>
 {

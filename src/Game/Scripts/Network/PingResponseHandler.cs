@@ -1,5 +1,4 @@
 using Com.Elroria.Echaplatformserver.Protobuf.Ping;
-using elroria;
 using UnityEngine;
 
 internal class PingResponseHandler : NetworkMessageHandler<PingResponse>

@@ -1,4 +1,3 @@
-using com.elroria.platform.network.commands;
 using Com.Elroria.Echaplatformserver.Protobuf.Common;
 using Newtonsoft.Json;
 using System;

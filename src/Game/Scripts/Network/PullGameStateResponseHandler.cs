@@ -1,6 +1,5 @@
 using Com.Elroria.Echaplatformserver.Protobuf.Common;
 using Com.Elroria.Echaplatformserver.Protobuf.Pullgamestate;
-using elroria;
 
 internal class PullGameStateResponseHandler : NetworkMessageHandler<PullGameStateResponse>
 {

@@ -44,6 +44,7 @@ internal class VersionCheckResponseHandler : NetworkMessageHandler<VersionCheckR
             NetworkHandler.IsCacheClean)
         {
             NetworkHandler.Session.ConnectionState = ConnectionState.REGISTERED;
+            NetworkHandler.Request(CoreCommands.AUTOREGISTER);
         }
         else
         {

@@ -3,7 +3,7 @@ using UnityEngine;
 using Elroria.Core.Tracking;
 using com.elroria.puzzlerone.common.preferences;
 using Core.Net;
-using Core.Net.ConnectionSettings;
+using static Core.Net.ConnectionSettings;
 using DeviceType = Elroria.Core.Tracking.DeviceType;
 
 public class TrackingSharedDataModel
@@ -58,9 +58,9 @@ public class TrackingSharedDataModel
     {
         get
         {
-            if (this.PlayerDataModel.GgsPlayerCredentials != null)
+            if (this.PlayerDataModel.PelsaliaPlayerCredentials != null)
             {
-                return (int)this.PlayerDataModel.GgsPlayerCredentials.PlayerId;
+                return (int)this.PlayerDataModel.PelsaliaPlayerCredentials.PlayerId;
             }
 
             return 1;

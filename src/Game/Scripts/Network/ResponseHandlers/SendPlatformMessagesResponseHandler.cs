@@ -1,5 +1,4 @@
 using Com.Elroria.Echaplatformserver.Protobuf.Common;
-using elroria;
 using Pz.Protobuf.Raw.Client.Puzzlercore.Messages.Sendplatformmessage;
 
 namespace Assets.ServerCom.Scripts.Network.ResponseHandlers

@@ -2,12 +2,7 @@ using UnityEngine;
 using Pz.Protobuf.Raw.Client.Puzzlercore.Corecommands;
 using Pz.Protobuf.Raw.Client.Puzzlergame.Gamecommands;
 using Com.Elroria.Echaplatformserver.Protobuf.Common;
-using Com.Elroria.Echaplatformserver.Protobuf.Messagecenter.Getallmessagecenterdata;
 using Com.Elroria.Echaplatformserver.Protobuf.Payment.Paymenthelper;
-using Pz.Protobuf.Raw.Client.Puzzlergame.Game.Sendinvitednotification;
-using Pz.Protobuf.Raw.Client.Puzzlercore.Packs.Buybooster;
-using Pz.Protobuf.Raw.Client.Puzzlercore.Packs.Buylives;
-using Pz.Protobuf.Raw.Client.Puzzlercore.Packs.Usebooster;
 
 internal static class FactoryNetworkMessage
 {

@@ -1,6 +1,5 @@
 using Com.Elroria.Echaplatformserver.Protobuf.Gamestate;
 using Core.Net;
-using GameModel;
 using com.elroria.ggLog;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,23 +12,15 @@ using Assets.ServerCom.Scripts.Network;
 using Pz.Protobuf.Raw.Client.Puzzlercore.Corecommands;
 using Pz.Protobuf.Raw.Client.Puzzlergame.Gamecommands;
 using Com.Elroria.Echaplatformserver.Protobuf.Offlinebatch;
-using Pz.Protobuf.Raw.Client.Puzzlercore.Verifyversion;
-using Pz.Protobuf.Raw.Client.Puzzlercore.Resetdata;
 using Pz.Protobuf.Raw.Client.Puzzlergame.Game.Syncgamedata;
 using Assets.ServerCom.Scripts.Network.Requests.Game;
 using Com.Elroria.Echaplatformserver.Protobuf.Payment.Paymenthelper;
-using Pz.Protobuf.Raw.Client.Puzzlercore.Getpayment;
 using Pz.Protobuf.Raw.Client.Puzzlercore.Friends.Fetchpublicplayerinfo;
 using Assets.ServerCom.Scripts.Network.ResponseHandlers;
 using Pz.Protobuf.Raw.Client.Puzzlercore.Offers.Getrunningoffers;
-using Pz.Protobuf.Raw.Client.Puzzlercore.Messages.Sendplatformmessages;
 using Pz.Protobuf.Raw.Client.Puzzlercore.Messages.Messagecenter;
 using Pz.Protobuf.Raw.Client.Puzzlercore.Messages.Acceptplatformmessage;
-using Assets.ServerCom.Scripts.Network.Requests.Offlinebatch;
-using Com.Elroria.Echaplatformserver.Protobuf.Monetization;
 using UnityEngine.Analytics;
-using Pz.Protobuf.Raw.Client.Puzzlergame.Syncgamedata;
-using Pz.Protobuf.Raw.Client.Puzzlergame.Levels.Finishlevel;
 using Pz.Protobuf.Raw.Client.Puzzlergame.Game.Splitrundata;
 
 internal class NetworkHandler : INetworkHandler
@@ -201,8 +192,8 @@ internal class NetworkHandler : INetworkHandler
     {
         PlayerCredential credential = new PlayerCredential
         {
-            PlayerId = this.PlayerDataModel.GgsPlayerCredentials.PlayerId,
-            ServerId = this.PlayerDataModel.GgsPlayerCredentials.ServerId
+            PlayerId = this.PlayerDataModel.PelsaliaPlayerCredentials.PlayerId,
+            ServerId = this.PlayerDataModel.PelsaliaPlayerCredentials.ServerId
         };
         return credential;
     }
@@ -258,7 +249,7 @@ internal class NetworkHandler : INetworkHandler
 
     public INetworkHandler Disconnect()
     {
-        _service.Connect(Host, Port);
+        _service.Disconnect();
         return this;
     }
 

@@ -227,7 +227,7 @@ public class GetLivesDialogMediator : Mediator
             }
             else
             {
-                NetworkHandler.Request(Gamecommands.GameCommands.BUY_LIVES, null);
+                NetworkHandler.Request(Pz.Protobuf.Raw.Client.Puzzlergame.Gamecommands.GameCommands.BUY_LIVES, null);
             }
         }
     }

@@ -1,6 +1,5 @@
 using Pz.Protobuf.Raw.Client.Puzzlercore.Corecommands;
 using Pz.Protobuf.Raw.Client.Puzzlergame.Powerups.Buybundle;
-using Pz.Protobuf.Raw.Client.Puzzlergame.Powerups.Buyunlimitedlives;
 
 public class BuyBundleRequester : INetworkRequester
 {

@@ -40,8 +40,8 @@ class FinishLevelRequester : INetworkRequester
             Stars = levelStars
         };
         var roundEndStatus = (FinishLevelRequest.LevelFinishState)(levelResult
-            ? FinishLevelRequest.LevelFinishState.LFS_SUCCESS
-            : FinishLevelRequest.LevelFinishState.LFS_FAILED);
+            ? FinishLevelRequest.LevelFinishState.WON
+            : FinishLevelRequest.LevelFinishState.LOST);
         var request = new FinishLevelRequest
         {
             Header = handler.CreateRequestHeader(),

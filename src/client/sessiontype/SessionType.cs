@@ -1,0 +1,6 @@
+namespace Elroria.Core.Tracking
+{
+    public enum SessionType
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Elroria.Core.Tracking
+{
+    public enum ShopType
+    {
+        Shop1 = 0
+    }
+}

@@ -1,0 +1,8 @@
+namespace Elroria.Core.Tracking
+{
+    public enum StoreType
+    {
+        GOOGLEPLAY = 0,
+        ITUNES = 1
+    }
+}

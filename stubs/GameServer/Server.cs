@@ -1,0 +1,759 @@
+// The game-server stand-in (a plain stand-in: the game's server is not rebuilt). It listens on 127.0.0.1,
+// reads LEBA frames (4-byte big-endian length = 4 + payload length, 4-byte big-endian command id, the
+// protobuf message), decodes each request with the game's own protobuf classes and answers with the matching
+// response under the same command id, from a small in-memory state per player: the session ids it hands out,
+// hard currency that purchases spend, lives, boosters, completed levels and the messages sent between players.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
+using Com.Elroria.Echaplatformserver.Protobuf.Autoregister;
+using Com.Elroria.Echaplatformserver.Protobuf.Common;
+using Com.Elroria.Echaplatformserver.Protobuf.Gamestate;
+using Com.Elroria.Echaplatformserver.Protobuf.Linkplatform;
+using Com.Elroria.Echaplatformserver.Protobuf.Offlinebatch;
+using Com.Elroria.Echaplatformserver.Protobuf.Payment.Getpayment;
+using Com.Elroria.Echaplatformserver.Protobuf.Payment.Paymenthelper;
+using Com.Elroria.Echaplatformserver.Protobuf.Ping;
+using Com.Elroria.Echaplatformserver.Protobuf.Pullgamestate;
+using Com.Elroria.Echaplatformserver.Protobuf.Pushgamestate;
+using Com.Elroria.Echaplatformserver.Protobuf.Versioncheck;
+using Com.Quabeto.Core.Protocol.Player;
+using Pz.Protobuf.Raw.Client.Puzzlercore.Cheat.Resetdata;
+using Pz.Protobuf.Raw.Client.Puzzlercore.Cheat.Sethardcurrency;
+using Pz.Protobuf.Raw.Client.Puzzlercore.Corecommands;
+using Pz.Protobuf.Raw.Client.Puzzlercore.Friends.Fetchpublicplayerinfo;
+using Pz.Protobuf.Raw.Client.Puzzlercore.Levelstate;
+using Pz.Protobuf.Raw.Client.Puzzlercore.Messages.Acceptplatformmessage;
+using Pz.Protobuf.Raw.Client.Puzzlercore.Messages.Getmessages;
+using Pz.Protobuf.Raw.Client.Puzzlercore.Messages.Messagecenter;
+using Pz.Protobuf.Raw.Client.Puzzlercore.Messages.Sendplatformmessage;
+using Pz.Protobuf.Raw.Client.Puzzlercore.Offers.Getrunningoffers;
+using Pz.Protobuf.Raw.Client.Puzzlercore.Splitrun.Playertestcaseinfo;
+using Pz.Protobuf.Raw.Client.Puzzlercore.Xpromo.Xpromoinfo;
+using Pz.Protobuf.Raw.Client.Puzzlergame.Game.Finishlevel;
+using Pz.Protobuf.Raw.Client.Puzzlergame.Game.Startlevel;
+using Pz.Protobuf.Raw.Client.Puzzlergame.Game.Syncgamedata;
+using Pz.Protobuf.Raw.Client.Puzzlergame.Gamecommands;
+using Pz.Protobuf.Raw.Client.Puzzlergame.Powerups.Buybooster;
+using Pz.Protobuf.Raw.Client.Puzzlergame.Powerups.Buybundle;
+using Pz.Protobuf.Raw.Client.Puzzlergame.Powerups.Buylives;
+using Pz.Protobuf.Raw.Client.Puzzlergame.Powerups.Usebooster;
+using SilentOrbit.ProtocolBuffers;
+using GameState = Com.Elroria.Echaplatformserver.Protobuf.Gamestate.GameState;
+using Payment = Com.Elroria.Echaplatformserver.Protobuf.Payment.Paymenthelper.Payment;
+using Status = Com.Elroria.Echaplatformserver.Protobuf.Common.ResponseHeader.GeneralStatus;
+
+public class GameServer
+{
+	// AcceptPlatformMessageRequester.CommandId: the client sends this literal id
+	const int AcceptPlatformMessage = 9;
+	// the bundle OutOfMovesFloaterMediator buys (it checks for 9 hard currency first)
+	const int ExtraMovesBundleId = 402000;
+	const int ExtraMovesBundleCost = 9;
+	const string PaymentStore = "googleplay";
+	const string PackageListJson =
+		"[{\"packageName\":\"hc_small\",\"basePackageName\":\"hc_small\",\"bonusInPercent\":0,\"currency1\":50,\"currency1_regular\":50,\"custom\":[]}," +
+		"{\"packageName\":\"hc_large\",\"basePackageName\":\"hc_large\",\"bonusInPercent\":20,\"currency1\":120,\"currency1_regular\":100,\"custom\":[]}]";
+
+	// booster bundles BUY_BOOSTER may name: bundle id -> booster id, amount, cost in hard currency
+	static readonly Dictionary<int, int[]> BoosterBundles = new Dictionary<int, int[]>
+	{
+		{ 401000, new[] { PuzzlerGameConstants.UNLOCK_HAMMER_ID, 3, 12 } },
+		{ 401001, new[] { PuzzlerGameConstants.UNLOCK_CROSS_ID, 3, 12 } },
+		{ 401003, new[] { PuzzlerGameConstants.UNLOCK_COLOR_EATER_ID, 3, 15 } },
+	};
+
+	class Player
+	{
+		public uint Id;
+		public string SessionId;
+		public string FacebookId;
+		public long HardCurrency;
+		public uint Lives;
+		public int RegistrationTime;
+		public bool Linked;
+		public Dictionary<int, uint> Boosters = new Dictionary<int, uint>();
+		public Dictionary<int, LevelState> Levels = new Dictionary<int, LevelState>();
+		public List<Payment> Payments = new List<Payment>();
+	}
+
+	readonly int _requestedPort;
+	readonly object _lock = new object();
+	readonly Dictionary<string, Player> _sessions = new Dictionary<string, Player>();
+	readonly Dictionary<string, Player> _facebookUsers = new Dictionary<string, Player>();
+	readonly Dictionary<string, List<PuzzlerMessage>> _inboxes = new Dictionary<string, List<PuzzlerMessage>>();
+	readonly List<TcpClient> _clients = new List<TcpClient>();
+	TcpListener _listener;
+	uint _nextPlayerId = 1;
+	uint _nextTrackingId = 1;
+
+	public GameServer(int port)
+	{
+		_requestedPort = port;
+	}
+
+	public int Port { get; private set; }
+
+	public int Start()
+	{
+		_listener = new TcpListener(IPAddress.Loopback, _requestedPort);
+		_listener.Start();
+		Port = ((IPEndPoint)_listener.LocalEndpoint).Port;
+		Task.Run(AcceptLoop);
+		return Port;
+	}
+
+	public void Stop()
+	{
+		_listener.Stop();
+		lock (_clients)
+		{
+			foreach (TcpClient client in _clients)
+				client.Close();
+			_clients.Clear();
+		}
+	}
+
+	async Task AcceptLoop()
+	{
+		while (true)
+		{
+			TcpClient client;
+			try
+			{
+				client = await _listener.AcceptTcpClientAsync();
+			}
+			catch (Exception)
+			{
+				return;
+			}
+			lock (_clients)
+				_clients.Add(client);
+			_ = Task.Run(() => Serve(client));
+		}
+	}
+
+	async Task Serve(TcpClient client)
+	{
+		NetworkStream stream = client.GetStream();
+		byte[] buffer = new byte[4096];
+		int count = 0;
+		try
+		{
+			while (true)
+			{
+				if (count == buffer.Length)
+					Array.Resize(ref buffer, buffer.Length * 2);
+				int read = await stream.ReadAsync(buffer, count, buffer.Length - count);
+				if (read == 0)
+					break;
+				count += read;
+				int offset = 0;
+				while (count - offset >= 4)
+				{
+					int length = ReadInt(buffer, offset);
+					if (length < 4)
+						throw new InvalidDataException("frame length under 4: " + length);
+					if (count - offset < 4 + length)
+						break;
+					int commandId = ReadInt(buffer, offset + 4);
+					byte[] payload = new byte[length - 4];
+					Array.Copy(buffer, offset + 8, payload, 0, payload.Length);
+					offset += 4 + length;
+					IProtoBuf response = Answer(commandId, payload);
+					if (response != null)
+						Write(stream, commandId, response.ToBytes());
+				}
+				Array.Copy(buffer, offset, buffer, 0, count - offset);
+				count -= offset;
+			}
+		}
+		catch (Exception e)
+		{
+			if (!(e is IOException) && !(e is ObjectDisposedException))
+				Console.WriteLine("GameServer: connection closed: " + e.Message);
+		}
+		lock (_clients)
+			_clients.Remove(client);
+		client.Close();
+	}
+
+	static int ReadInt(byte[] buffer, int offset)
+	{
+		return (buffer[offset] << 24) | (buffer[offset + 1] << 16) | (buffer[offset + 2] << 8) | buffer[offset + 3];
+	}
+
+	static void Write(NetworkStream stream, int commandId, byte[] payload)
+	{
+		byte[] frame = new byte[8 + payload.Length];
+		int length = 4 + payload.Length;
+		frame[0] = (byte)(length >> 24); frame[1] = (byte)(length >> 16); frame[2] = (byte)(length >> 8); frame[3] = (byte)length;
+		frame[4] = (byte)(commandId >> 24); frame[5] = (byte)(commandId >> 16); frame[6] = (byte)(commandId >> 8); frame[7] = (byte)commandId;
+		Array.Copy(payload, 0, frame, 8, payload.Length);
+		stream.Write(frame, 0, frame.Length);
+	}
+
+	static string CommandName(int commandId)
+	{
+		if (commandId == AcceptPlatformMessage)
+			return "ACCEPT_PLATFORM_MESSAGE";
+		if (Enum.IsDefined(typeof(CoreCommands), commandId))
+			return ((CoreCommands)commandId).ToString();
+		if (Enum.IsDefined(typeof(GameCommands), commandId))
+			return ((GameCommands)commandId).ToString();
+		return commandId.ToString();
+	}
+
+	static void Log(int commandId, string text)
+	{
+		Console.WriteLine("GameServer: " + CommandName(commandId) + " " + text);
+	}
+
+	static uint Now()
+	{
+		return (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+	}
+
+	static ResponseHeader Header(Status status, RequestHeader request)
+	{
+		return new ResponseHeader { Status = status, ServerTime = Now(), ClientCallbackId = request != null ? request.ClientCallbackId : -1 };
+	}
+
+	IProtoBuf Answer(int commandId, byte[] payload)
+	{
+		lock (_lock)
+		{
+			if (commandId == AcceptPlatformMessage)
+				return AcceptMessages(AcceptPlatformMessageRequest.Deserialize(payload));
+			switch (commandId)
+			{
+				case (int)CoreCommands.VERSION_CHECK:
+					VersionCheckRequest version = VersionCheckRequest.Deserialize(payload);
+					Log(commandId, "version " + version.CurrentVersion + " " + version.ClientEnvironment + ": OK");
+					return new VersionCheckResponse { Header = Header(Status.OK, null) };
+				case (int)CoreCommands.AUTOREGISTER:
+					return Autoregister(AutoregisterRequest.Deserialize(payload));
+				case (int)CoreCommands.LINK_PLATFORM:
+					return LinkPlatform(LinkPlatformRequest.Deserialize(payload));
+				case (int)CoreCommands.OFFLINE_BATCH:
+					return OfflineBatch(OfflineBatchRequest.Deserialize(payload));
+				case (int)CoreCommands.PULL_GAME_STATE:
+					return PullGameState(PullGameStateRequest.Deserialize(payload));
+				case (int)CoreCommands.PING:
+					PingRequest ping = PingRequest.Deserialize(payload);
+					Log(commandId, "client time " + ping.ClientTimeMs);
+					return new PingResponse { ClientTimeMs = ping.ClientTimeMs, ServerTimeMs = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() };
+				case (int)CoreCommands.GET_MESSAGES:
+					return GetMessages(GetMessagesRequest.Deserialize(payload));
+				case (int)CoreCommands.SEND_PLATFORM_MESSAGE:
+					return SendMessage(SendPlatformMessageRequest.Deserialize(payload));
+				case (int)CoreCommands.FETCH_PUBLIC_PLAYER_INFO:
+					return FetchPublicPlayerInfo(FetchPublicPlayerInfoRequest.Deserialize(payload));
+				case (int)CoreCommands.RESET_DATA:
+					return ResetData(ResetDataRequest.Deserialize(payload));
+				case (int)CoreCommands.SET_HARD_CURRENCY:
+					return SetHardCurrency(SetHardCurrencyRequest.Deserialize(payload));
+				case (int)CoreCommands.XPROMO_INFO:
+					XPromoInfoRequest xpromo = XPromoInfoRequest.Deserialize(payload);
+					Log(commandId, "location " + xpromo.Location + ": promo off");
+					return new XPromoInfoResponse { PromoEnabled = false };
+				case (int)CoreCommands.PLAYER_TEST_CASE_INFO:
+					return PlayerTestCase(PlayerTestCaseInfoRequest.Deserialize(payload));
+				case (int)CoreCommands.GET_PAYMENT:
+					return GetPayment(GetPaymentRequest.Deserialize(payload));
+				case (int)CoreCommands.GET_RUNNING_OFFERS:
+					return GetRunningOffers(GetRunningOffersRequest.Deserialize(payload));
+				case (int)CoreCommands.MOBILE_PAY_REQUEST_PACKAGE:
+					PaymentPackageListRequestMsg packages = PaymentPackageListRequestMsg.Deserialize(payload);
+					bool known = packages.Store == PaymentStore;
+					Log(commandId, "store " + packages.Store + (known ? ": 2 packages" : ": shop not available"));
+					return new PaymentPackageListResponseMsg { ErrorCode = known ? 0u : 1u, PackageListJson = known ? PackageListJson : null };
+				case (int)GameCommands.SYNC_GAME_DATA:
+					return SyncGameData(SyncGameDataRequest.Deserialize(payload));
+				case (int)GameCommands.BUY_BUNDLE:
+					return BuyBundle(BuyBundleRequest.Deserialize(payload));
+				case (int)GameCommands.BUY_LIVES:
+					return BuyLives(BuyLivesRequest.Deserialize(payload));
+				case (int)GameCommands.BUY_BOOSTER:
+					return BuyBooster(BuyBoosterRequest.Deserialize(payload));
+				case (int)GameCommands.START_LEVEL:
+				case (int)GameCommands.FINISH_LEVEL:
+				case (int)GameCommands.USE_BOOSTER:
+					return GameCommand(commandId, payload);
+			}
+			Log(commandId, "unknown command, not answered");
+			return null;
+		}
+	}
+
+	Player Find(RequestHeader header)
+	{
+		Player player;
+		if (header != null && header.SessionId != null && _sessions.TryGetValue(header.SessionId, out player))
+			return player;
+		return null;
+	}
+
+	Player Register()
+	{
+		Player player = new Player
+		{
+			Id = _nextPlayerId++,
+			SessionId = Guid.NewGuid().ToString("N"),
+			HardCurrency = PuzzlerGameConstants.INITIAL_HC,
+			Lives = (uint)PuzzlerGameConstants.MAX_LIVES,
+			RegistrationTime = (int)Now(),
+		};
+		_sessions[player.SessionId] = player;
+		return player;
+	}
+
+	static PlayerData PlayerData(Player player)
+	{
+		return new PlayerData
+		{
+			PelsaliaPlayerCredentials = new PlayerCredential { ServerId = 1, PlayerId = player.Id },
+			UnusedField1 = string.Empty,
+			UnusedField2 = string.Empty,
+		};
+	}
+
+	static GameState State(Player player)
+	{
+		return new GameState
+		{
+			Lives = player.Lives,
+			LivesCounterStartTimestamp = Now(),
+			CompletedLevels = player.Levels.Values.OrderBy(l => l.Ordinal).ToList(),
+			Boosters = Boosters(player),
+			FriendGates = new List<FriendGateData>(),
+			LevelStats = new List<LevelStats>(),
+			DailyBonus = new DailyBonus(),
+		};
+	}
+
+	static List<Booster> Boosters(Player player)
+	{
+		return player.Boosters.Select(b => new Booster { BoosterId = b.Key, Charges = b.Value }).ToList();
+	}
+
+	static ExternalPlatformCredential Credential(Player player)
+	{
+		return string.IsNullOrEmpty(player.FacebookId)
+			? new ExternalPlatformCredential { Platform = ExternalPlatform.NONE, PlatformUserId = player.SessionId }
+			: new ExternalPlatformCredential { Platform = ExternalPlatform.FACEBOOK, PlatformUserId = player.FacebookId };
+	}
+
+	CurrencyFlowDetail Flow(Player player, long total)
+	{
+		int delta = (int)(total - player.HardCurrency);
+		player.HardCurrency = total;
+		return new CurrencyFlowDetail { Delta = delta, Total = (ulong)total, TrackingInfo = new TrackingInformation { TrackingId = _nextTrackingId++, Data = string.Empty } };
+	}
+
+	IProtoBuf Autoregister(AutoregisterRequest request)
+	{
+		Player player = Register();
+		Log((int)CoreCommands.AUTOREGISTER, "device " + request.DeviceId + ": player " + player.Id + ", session " + player.SessionId);
+		return new AutoregisterResponse
+		{
+			Header = Header(Status.OK, null),
+			SessionId = player.SessionId,
+			PlayerData = PlayerData(player),
+			GameState = State(player),
+		};
+	}
+
+	IProtoBuf LinkPlatform(LinkPlatformRequest request)
+	{
+		Player player = Find(request.Header);
+		if (player == null)
+		{
+			Log((int)CoreCommands.LINK_PLATFORM, "session '" + (request.Header != null ? request.Header.SessionId : null) + "': INVALID_SESSION_ID");
+			return new LinkPlatformResponse { Header = Header(Status.INVALID_SESSION_ID, request.Header) };
+		}
+		bool firstFacebook = false;
+		if (request.Credentials != null && request.Credentials.Platform == ExternalPlatform.FACEBOOK && !string.IsNullOrEmpty(request.Credentials.PlatformUserId))
+		{
+			firstFacebook = player.FacebookId != request.Credentials.PlatformUserId;
+			player.FacebookId = request.Credentials.PlatformUserId;
+			_facebookUsers[player.FacebookId] = player;
+		}
+		bool firstSession = !player.Linked;
+		player.Linked = true;
+		Log((int)CoreCommands.LINK_PLATFORM, "player " + player.Id + " " + Credential(player).Platform + ": OK");
+		return new LinkPlatformResponse
+		{
+			Header = Header(Status.OK, request.Header),
+			RemoteGameState = State(player),
+			PlayerData = PlayerData(player),
+			IsFirstConnectToFacebook = firstFacebook,
+			IsFirstSession = firstSession,
+			RegistrationTimeStamp = player.RegistrationTime,
+			SecondsSinceRegistration = (int)Now() - player.RegistrationTime,
+		};
+	}
+
+	IProtoBuf OfflineBatch(OfflineBatchRequest request)
+	{
+		int commandId = (int)CoreCommands.OFFLINE_BATCH;
+		List<OfflineCommand> commands = request.OfflineCommands ?? new List<OfflineCommand>();
+		Player player;
+		if (request.SessionId == null || !_sessions.TryGetValue(request.SessionId, out player))
+		{
+			if (commands.Count == 0 || commands[0].CommandId != (int)CoreCommands.AUTOREGISTER)
+			{
+				Log(commandId, commands.Count + " commands, unknown session '" + request.SessionId + "': GENERAL_ERROR");
+				return new OfflineBatchResponse { ResponseState = OfflineBatchResponse.State.GENERAL_ERROR, SessionId = request.SessionId ?? string.Empty };
+			}
+			player = Register();
+		}
+		Log(commandId, commands.Count + " commands for player " + player.Id);
+		foreach (OfflineCommand command in commands)
+		{
+			if (command.CommandId == (int)CoreCommands.AUTOREGISTER)
+				continue;
+			if (!Apply(player, command.CommandId, command.Request))
+				Log(command.CommandId, "in offline batch: not a batched command, skipped");
+		}
+		return new OfflineBatchResponse { ResponseState = OfflineBatchResponse.State.OK, SessionId = player.SessionId, RemoteGameState = State(player) };
+	}
+
+	// START_LEVEL, FINISH_LEVEL and USE_BOOSTER: the commands the client caches for the offline batch
+	bool Apply(Player player, int commandId, byte[] payload)
+	{
+		switch (commandId)
+		{
+			case (int)GameCommands.START_LEVEL:
+				StartLevelRequest start = StartLevelRequest.Deserialize(payload);
+				Log(commandId, "player " + player.Id + " level " + start.LevelOrder);
+				return true;
+			case (int)GameCommands.FINISH_LEVEL:
+				FinishLevelRequest finish = FinishLevelRequest.Deserialize(payload);
+				LevelState level = finish.LevelData ?? new LevelState();
+				if (finish.FinishState == FinishLevelRequest.LevelFinishState.WON)
+				{
+					LevelState best;
+					if (!player.Levels.TryGetValue(level.Ordinal, out best) || best.Score < level.Score)
+						player.Levels[level.Ordinal] = new LevelState { Ordinal = level.Ordinal, Score = level.Score, Stars = Math.Max(level.Stars, best != null ? best.Stars : 0) };
+				}
+				else if (player.Lives > 0)
+					player.Lives--;
+				Log(commandId, "player " + player.Id + " level " + level.Ordinal + " " + finish.FinishState + " score " + level.Score + " stars " + level.Stars + ", lives " + player.Lives);
+				return true;
+			case (int)GameCommands.USE_BOOSTER:
+				UseBoosterRequest use = UseBoosterRequest.Deserialize(payload);
+				uint charges;
+				player.Boosters.TryGetValue((int)use.BoosterId, out charges);
+				if (charges > 0)
+					player.Boosters[(int)use.BoosterId] = charges - 1;
+				Log(commandId, "player " + player.Id + " booster " + use.BoosterId + ", charges left " + (charges > 0 ? charges - 1 : 0));
+				return true;
+		}
+		return false;
+	}
+
+	IProtoBuf GameCommand(int commandId, byte[] payload)
+	{
+		RequestHeader header = commandId == (int)GameCommands.START_LEVEL ? StartLevelRequest.Deserialize(payload).Header
+			: commandId == (int)GameCommands.FINISH_LEVEL ? FinishLevelRequest.Deserialize(payload).Header
+			: UseBoosterRequest.Deserialize(payload).Header;
+		Player player = Find(header);
+		if (player == null)
+			Log(commandId, "INVALID_SESSION_ID");
+		else
+			Apply(player, commandId, payload);
+		Status status = player != null ? Status.OK : Status.INVALID_SESSION_ID;
+		if (commandId == (int)GameCommands.USE_BOOSTER)
+			return new UseBoosterResponse { Header = Header(status, header), OwnedBoosters = player != null ? Boosters(player) : null };
+		return new PushGameStateResponse { Header = Header(status, header), GameState = player != null ? State(player) : null };
+	}
+
+	IProtoBuf PullGameState(PullGameStateRequest request)
+	{
+		Player player = Find(request.Header);
+		Log((int)CoreCommands.PULL_GAME_STATE, player != null ? "player " + player.Id + ": lives " + player.Lives + ", levels " + player.Levels.Count : "INVALID_SESSION_ID");
+		return new PullGameStateResponse
+		{
+			Header = Header(player != null ? Status.OK : Status.INVALID_SESSION_ID, request.Header),
+			GameState = player != null ? State(player) : new GameState { DailyBonus = new DailyBonus() },
+		};
+	}
+
+	IProtoBuf SyncGameData(SyncGameDataRequest request)
+	{
+		Player player = Find(request.Header);
+		Log((int)GameCommands.SYNC_GAME_DATA, player != null ? "player " + player.Id + ": hard currency " + player.HardCurrency : "INVALID_SESSION_ID");
+		return new SyncGameDataResponse
+		{
+			Header = Header(player != null ? Status.OK : Status.INVALID_SESSION_ID, request.Header),
+			HardCurrency = player != null ? (ulong)player.HardCurrency : 0,
+		};
+	}
+
+	IProtoBuf PlayerTestCase(PlayerTestCaseInfoRequest request)
+	{
+		Player player = Find(request.Header);
+		string group = player != null && player.Id % 2 == 0 ? "B" : "A";
+		Log((int)CoreCommands.PLAYER_TEST_CASE_INFO, "scenario " + request.TestScenarioName + ": group " + group);
+		return new PlayerTestCaseInfoResponse
+		{
+			Header = Header(player != null ? Status.OK : Status.INVALID_SESSION_ID, request.Header),
+			TestScenarioName = request.TestScenarioName,
+			TestCaseInfoJson = "{\"group\":\"" + group + "\"}",
+		};
+	}
+
+	IProtoBuf BuyBundle(BuyBundleRequest request)
+	{
+		int commandId = (int)GameCommands.BUY_BUNDLE;
+		Player player = Find(request.Header);
+		BuyBundleResponse response = new BuyBundleResponse();
+		if (player == null)
+			response.Header = Header(Status.INVALID_SESSION_ID, request.Header);
+		else if (request.BundleId != ExtraMovesBundleId)
+		{
+			response.Header = Header(Status.CUSTOM_ERROR, request.Header);
+			response.customError = BuyBundleResponse.CustomError.INVALID_ID;
+		}
+		else if (player.HardCurrency < ExtraMovesBundleCost)
+		{
+			response.Header = Header(Status.CUSTOM_ERROR, request.Header);
+			response.customError = BuyBundleResponse.CustomError.NOT_ENOUGH_CURRENCY;
+		}
+		else
+		{
+			response.Header = Header(Status.OK, request.Header);
+			response.CurrencyFlow = Flow(player, player.HardCurrency - ExtraMovesBundleCost);
+		}
+		Log(commandId, "bundle " + request.BundleId + ": " + Result(response.Header, response.customError.ToString(), player));
+		return response;
+	}
+
+	IProtoBuf BuyLives(BuyLivesRequest request)
+	{
+		int cost = PuzzlerGameConstants.BUY_LIVES_COST;
+		Player player = Find(request.Header);
+		BuyLivesResponse response = new BuyLivesResponse();
+		if (player == null)
+			response.Header = Header(Status.INVALID_SESSION_ID, request.Header);
+		else if (player.HardCurrency < cost)
+		{
+			response.Header = Header(Status.CUSTOM_ERROR, request.Header);
+			response.customError = BuyLivesResponse.CustomError.NOT_ENOUGH_CURRENCY;
+		}
+		else
+		{
+			response.Header = Header(Status.OK, request.Header);
+			response.CurrencyFlow = Flow(player, player.HardCurrency - cost);
+			player.Lives = (uint)PuzzlerGameConstants.MAX_LIVES;
+		}
+		Log((int)GameCommands.BUY_LIVES, Result(response.Header, response.customError.ToString(), player) + (player != null ? ", lives " + player.Lives : ""));
+		return response;
+	}
+
+	IProtoBuf BuyBooster(BuyBoosterRequest request)
+	{
+		Player player = Find(request.Header);
+		BuyBoosterResponse response = new BuyBoosterResponse();
+		int[] bundle;
+		if (player == null)
+			response.Header = Header(Status.INVALID_SESSION_ID, request.Header);
+		else if (!BoosterBundles.TryGetValue(request.BundleId, out bundle))
+		{
+			response.Header = Header(Status.CUSTOM_ERROR, request.Header);
+			response.customError = BuyBoosterResponse.CustomError.INVALID_ID;
+		}
+		else if (player.HardCurrency < bundle[2])
+		{
+			response.Header = Header(Status.CUSTOM_ERROR, request.Header);
+			response.customError = BuyBoosterResponse.CustomError.NOT_ENOUGH_CURRENCY;
+		}
+		else
+		{
+			uint charges;
+			player.Boosters.TryGetValue(bundle[0], out charges);
+			player.Boosters[bundle[0]] = charges + (uint)bundle[1];
+			response.Header = Header(Status.OK, request.Header);
+			response.CurrencyFlow = Flow(player, player.HardCurrency - bundle[2]);
+			response.OwnedBoosters = Boosters(player);
+		}
+		Log((int)GameCommands.BUY_BOOSTER, "bundle " + request.BundleId + ": " + Result(response.Header, response.customError.ToString(), player));
+		return response;
+	}
+
+	static string Result(ResponseHeader header, string customError, Player player)
+	{
+		if (header.Status == Status.CUSTOM_ERROR)
+			return "CUSTOM_ERROR " + customError + ", hard currency " + player.HardCurrency;
+		if (header.Status != Status.OK)
+			return header.Status.ToString();
+		return "OK, hard currency " + player.HardCurrency;
+	}
+
+	IProtoBuf GetMessages(GetMessagesRequest request)
+	{
+		Player player = Find(request.Header);
+		List<PuzzlerMessage> messages = new List<PuzzlerMessage>();
+		if (player != null)
+			foreach (string id in new[] { player.SessionId, player.FacebookId })
+				if (id != null && _inboxes.ContainsKey(id))
+					messages.AddRange(_inboxes[id]);
+		Log((int)CoreCommands.GET_MESSAGES, player != null ? "player " + player.Id + ": " + messages.Count + " messages" : "INVALID_SESSION_ID");
+		return new GetMessagesResponse
+		{
+			Header = Header(player != null ? Status.OK : Status.INVALID_SESSION_ID, request.Header),
+			Messages = messages,
+		};
+	}
+
+	IProtoBuf SendMessage(SendPlatformMessageRequest request)
+	{
+		int commandId = (int)CoreCommands.SEND_PLATFORM_MESSAGE;
+		Player player = Find(request.Header);
+		SendPlatformMessageResponse response = new SendPlatformMessageResponse { FailedReceivers = new List<SendPlatformMessageResponse.ReceiverResult>() };
+		if (player == null)
+		{
+			Log(commandId, "INVALID_SESSION_ID");
+			response.Header = Header(Status.INVALID_SESSION_ID, request.Header);
+			return response;
+		}
+		PuzzlerMessage message = request.Message;
+		if (message.Sender == null)
+			message.Sender = Credential(player);
+		message.CreationTime = Now();
+		foreach (ExternalPlatformCredential receiver in request.Receivers ?? new List<ExternalPlatformCredential>())
+		{
+			List<PuzzlerMessage> inbox;
+			if (string.IsNullOrEmpty(receiver.PlatformUserId))
+			{
+				response.FailedReceivers.Add(new SendPlatformMessageResponse.ReceiverResult { Receiver = receiver, receiverStatus = SendPlatformMessageResponse.ReceiverResult.ReceiverStatus.NO_TARGET });
+				continue;
+			}
+			if (!_inboxes.TryGetValue(receiver.PlatformUserId, out inbox))
+				_inboxes[receiver.PlatformUserId] = inbox = new List<PuzzlerMessage>();
+			if (inbox.Any(m => m.Id.PlatformMessageId == message.Id.PlatformMessageId))
+			{
+				response.FailedReceivers.Add(new SendPlatformMessageResponse.ReceiverResult { Receiver = receiver, receiverStatus = SendPlatformMessageResponse.ReceiverResult.ReceiverStatus.DUPLICATED_MSG_ID });
+				continue;
+			}
+			inbox.Add(PuzzlerMessage.Deserialize(message.ToBytes()));
+		}
+		Log(commandId, "player " + player.Id + " " + message.Id.Type + " to " + (request.Receivers ?? new List<ExternalPlatformCredential>()).Count + ", failed " + response.FailedReceivers.Count);
+		response.Header = Header(Status.OK, request.Header);
+		return response;
+	}
+
+	IProtoBuf AcceptMessages(AcceptPlatformMessageRequest request)
+	{
+		Player player = Find(request.Header);
+		if (player == null)
+		{
+			Log(AcceptPlatformMessage, "INVALID_SESSION_ID");
+			return new AcceptPlatformMessageResponse { Header = Header(Status.INVALID_SESSION_ID, request.Header) };
+		}
+		int accepted = 0;
+		foreach (PuzzlerMessageIdentifier id in request.PlatformMessageIds ?? new List<PuzzlerMessageIdentifier>())
+			foreach (string owner in new[] { player.SessionId, player.FacebookId })
+			{
+				List<PuzzlerMessage> inbox;
+				if (owner == null || !_inboxes.TryGetValue(owner, out inbox))
+					continue;
+				int removed = inbox.RemoveAll(m => m.Id.PlatformMessageId == id.PlatformMessageId);
+				accepted += removed;
+				if (removed > 0 && (id.Type == PuzzlerMessageType.SEND_LIFE || id.Type == PuzzlerMessageType.SEND_LIFE_DIRECTLY))
+					player.Lives = Math.Min(player.Lives + 1, (uint)PuzzlerGameConstants.MAX_LIVES);
+			}
+		Log(AcceptPlatformMessage, "player " + player.Id + ": " + accepted + " accepted, lives " + player.Lives);
+		return new AcceptPlatformMessageResponse { Header = Header(Status.OK, request.Header) };
+	}
+
+	IProtoBuf FetchPublicPlayerInfo(FetchPublicPlayerInfoRequest request)
+	{
+		Player player = Find(request.Header);
+		List<PublicPlayerInfo> others = new List<PublicPlayerInfo>();
+		if (player != null)
+			foreach (string id in request.PlatformUserIds ?? new List<string>())
+			{
+				Player other;
+				if (_facebookUsers.TryGetValue(id, out other))
+					others.Add(new PublicPlayerInfo
+					{
+						Credentials = new ExternalPlatformCredential { Platform = request.Platform, PlatformUserId = id },
+						LevelData = State(other).CompletedLevels,
+					});
+			}
+		Log((int)CoreCommands.FETCH_PUBLIC_PLAYER_INFO, player != null ? (request.PlatformUserIds ?? new List<string>()).Count + " asked, " + others.Count + " known" : "INVALID_SESSION_ID");
+		return new FetchPublicPlayerInfoResponse
+		{
+			Header = Header(player != null ? Status.OK : Status.INVALID_SESSION_ID, request.Header),
+			PlayerData = new PublicPlayerInfoCollection { OtherPlayers = others },
+			Platform = request.Platform,
+		};
+	}
+
+	IProtoBuf GetRunningOffers(GetRunningOffersRequest request)
+	{
+		Player player = Find(request.Header);
+		Log((int)CoreCommands.GET_RUNNING_OFFERS, player != null ? "player " + player.Id + ": no offers" : "INVALID_SESSION_ID");
+		return new GetRunningOffersResponse
+		{
+			Header = Header(player != null ? Status.OK : Status.INVALID_SESSION_ID, request.Header),
+			StartedPrivateOffers = "[]",
+			RunningPrivateOffers = "[]",
+			FinishedPrivateOffers = "[]",
+		};
+	}
+
+	// the payments not yet fetched: hard currency the server set for the player (SET_HARD_CURRENCY)
+	IProtoBuf GetPayment(GetPaymentRequest request)
+	{
+		Player player = Find(request.Header);
+		List<Payment> payments = new List<Payment>();
+		if (player != null)
+		{
+			payments.AddRange(player.Payments);
+			player.Payments.Clear();
+		}
+		Log((int)CoreCommands.GET_PAYMENT, player != null ? "player " + player.Id + ": " + payments.Count + " payments" : "INVALID_SESSION_ID");
+		return new GetPaymentResponse
+		{
+			Header = Header(player != null ? Status.OK : Status.INVALID_SESSION_ID, request.Header),
+			Payments = payments,
+		};
+	}
+
+	IProtoBuf ResetData(ResetDataRequest request)
+	{
+		Player player = Find(request.Header);
+		if (player != null)
+		{
+			player.HardCurrency = PuzzlerGameConstants.INITIAL_HC;
+			player.Lives = (uint)PuzzlerGameConstants.MAX_LIVES;
+			player.Boosters.Clear();
+			player.Levels.Clear();
+			player.Payments.Clear();
+			if (request.DeleteEverything)
+				_sessions.Remove(player.SessionId);
+		}
+		Log((int)CoreCommands.RESET_DATA, player != null ? "player " + player.Id + (request.DeleteEverything ? ": deleted" : ": reset") : "INVALID_SESSION_ID");
+		return new ResetDataResponse { Header = Header(player != null ? Status.OK : Status.INVALID_SESSION_ID, request.Header) };
+	}
+
+	IProtoBuf SetHardCurrency(SetHardCurrencyRequest request)
+	{
+		Player player = Find(request.Header);
+		Status status = player == null ? Status.INVALID_SESSION_ID : request.Amount < 0 ? Status.GENERAL_ERROR : Status.OK;
+		if (status == Status.OK)
+		{
+			player.Payments.Add(new Payment { PaymentType = "payment", Details = new List<PaymentDetail>(), CurrencyFlow = Flow(player, request.Amount) });
+		}
+		Log((int)CoreCommands.SET_HARD_CURRENCY, "amount " + request.Amount + ": " + status);
+		return new SetHardCurrencyResponse { Header = Header(status, request.Header) };
+	}
+}
