@@ -149,7 +149,7 @@ public class MessageCenterPanelViewMediator : MediatorBase
             _hidden = true;
         }
 
-        if (GameModeModel.GameMode == Pz.Command.GameMode.Offline)
+        if (GameModeModel.GameMode == EGameMode.Offline)
         {
             OpenDialogSignal.Dispatch(new OpenDialogVO("ConnectionLostDialog"));
         }

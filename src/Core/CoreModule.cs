@@ -31,6 +31,11 @@ namespace Core
 
         public abstract void UnInitialize(IDependencyUnmapper unmapper);
 
+        public virtual ModuleVersion GetVersion()
+        {
+            return default(ModuleVersion);
+        }
+
         public virtual void Update()
         {
         }

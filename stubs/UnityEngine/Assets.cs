@@ -123,7 +123,8 @@ namespace UnityEngine
 			return null;
 		}
 
-		// Text assets in the folder; other asset kinds have no files here.
+		// Text assets in the folder; clips are blank placeholders named after the (empty) .wav files in the folder;
+		// other asset kinds have no files here.
 		public static T[] LoadAll<T>(string path) where T : Object
 		{
 			List<T> result = new List<T>();
@@ -135,6 +136,11 @@ namespace UnityEngine
 					if (Array.IndexOf(s_textExtensions, Path.GetExtension(file)) >= 0)
 						result.Add((T)(Object)new TextAsset(File.ReadAllText(file)) { name = Path.GetFileNameWithoutExtension(file) });
 				}
+			}
+			if (Root.Length > 0 && Directory.Exists(dir) && typeof(T) == typeof(AudioClip))
+			{
+				foreach (string file in Directory.GetFiles(dir, "*.wav"))
+					result.Add((T)(Object)new AudioClip { name = Path.GetFileNameWithoutExtension(file) });
 			}
 			return result.ToArray();
 		}
@@ -285,10 +291,19 @@ namespace UnityEngine
 
 	public sealed class AudioClip : Object
 	{
+		// Blank clips last no time.
+		public float length
+		{
+			get { return 0f; }
+		}
 	}
 
 	public class ScriptableObject : Object
 	{
+		public static T CreateInstance<T>() where T : ScriptableObject
+		{
+			return (T)Activator.CreateInstance(typeof(T), true);
+		}
 	}
 
 	public interface ISerializationCallbackReceiver

@@ -35,6 +35,18 @@ namespace UnityEngine
 			return m_gameObject.GetComponentsInChildren<T>();
 		}
 
+		// The first T on this GameObject or on one of its parents.
+		public T GetComponentInParent<T>()
+		{
+			for (Transform t = transform; t != null; t = t.parent)
+			{
+				T component = t.gameObject.GetComponent<T>();
+				if (component != null)
+					return component;
+			}
+			return default(T);
+		}
+
 		internal override void OnDestroyObject()
 		{
 			if (m_gameObject != null)

@@ -1,3 +1,5 @@
+using Match3.Candy.Features.Tutorial.Data;
+
 public class TrackTutorialStateVO
 {
     public int Level;

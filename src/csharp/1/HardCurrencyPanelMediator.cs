@@ -4,8 +4,6 @@ using com.elroria.ggLog;
 using UnityEngine;
 using UnityEngine.UI;
 
-using Com.Game.Utils;
-using Com.Game.Module.Video;
 
 public class HardCurrencyPanelMediator : Mediator
 {

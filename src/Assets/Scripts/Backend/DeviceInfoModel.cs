@@ -67,7 +67,7 @@ public class DeviceInfoModel : IDeviceInfoModel, IDeviceInfoModelSetter
 	{
 		get
 		{
-			return DeviceCategory == DeviceCategory.IPad || DeviceCategory == DeviceCategory.IPad || DeviceCategory == DeviceCategory.IPod;
+			return DeviceCategory == DeviceCategory.IPad || DeviceCategory == DeviceCategory.IPhone || DeviceCategory == DeviceCategory.IPod;
 		}
 	}
 

@@ -1,26 +1,5 @@
 using System;
-using com.elroria.board;
-using com.elroria.board.component;
-using com.elroria.board.controller.cheats;
-using com.elroria.board.model;
-using com.elroria.board.model.api;
-using com.elroria.board.model.data;
-using com.elroria.board.model.signals;
-using com.elroria.board.model.vo;
-using com.elroria.board.shared;
 using com.elroria.cyleNor;
-using com.elroria.isgame.components;
-using com.elroria.isgame.controller.signals;
-using com.elroria.isgame.model;
-using com.elroria.isgame.model.data;
-using com.elroria.isgame.model.vo;
-using com.elroria.isgame.shared;
-using com.elroria.isgame.view.element;
-using com.elroria.isgame.view.element.board;
-using com.elroria.isgame.view.element.board.compounds;
-using com.elroria.isgame.view.element.board.dialogs;
-using com.elroria.isgame.view.graphic.particles;
-using com.elroria.isgame.view.mediator.board.dialogs;
 using Opencoding.CommandHandlerSystem;
 using strange.extensions.injector.api;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using strange.extensions.mediation.impl;
 using strange.extensions.signal.impl;
 using Spine.Unity;
-using Pz.Protobuf.Raw.Client.Accounting;
 using com.elroria.ggLog;
 
 public class FireworksView : View

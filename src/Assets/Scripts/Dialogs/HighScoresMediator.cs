@@ -4,7 +4,6 @@ using Facebook.Unity;
 using com.elroria.ggLog;
 using System.Collections.Generic;
 using System.Linq;
-using com.gardelor.core.messages.richpresence;
 using Com.ElroRia.CasualUI;
 
 public class HighScoresMediator : Mediator

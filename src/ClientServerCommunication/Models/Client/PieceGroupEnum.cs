@@ -17,5 +17,8 @@ public enum PieceGroupEnum
 	CreaturePiece = 13,
 	OrbPiece = 14,
 	SpreadPiece = 15,
-	SwirlPiece = 16
+	SwirlPiece = 16,
+	NormalPiece = RegularPiece,
+	BombPieceSecondary = BombPieceFinal,
+	MegaBombPieceSecondary = BombPieceLargeFinal
 }

@@ -4,5 +4,7 @@ public enum PieceTypeEnum
 	PowerPiece = 1,
 	BlockerPiece = 2,
 	CreaturePiece = 3,
-	SpecialPiece = 4
+	SpecialPiece = 4,
+	GamePiece = RegularPiece,
+	MainPiece = RegularPiece
 }

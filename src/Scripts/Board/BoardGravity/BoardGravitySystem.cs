@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Puzzler.UI;
 
 public class BoardGravitySystem : IBoardGravitySystem, IUpdatable
 {

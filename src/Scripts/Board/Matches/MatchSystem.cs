@@ -117,9 +117,9 @@ public class MatchSystem : IMatchSystem
             {
                 for (int matchNumber = 0; matchNumber < matchTestResult.MatchOriginPositionList.Count; matchNumber++)
                 {
-                    Point mergeTarget = matchTestResult.MatchOriginPositionList[0];
+                    Point mergeTarget = matchTestResult.MatchOriginPositionList[matchNumber];
                     //first try pieces with more neighbours
-                    BoardPieceVO originalPiece = BoardDataModel.BoardVo.GetPieceAtTile(matchTestResult.MatchOriginPositionList[0]);
+                    BoardPieceVO originalPiece = BoardDataModel.BoardVo.GetPieceAtTile(matchTestResult.MatchOriginPositionList[matchNumber]);
                     if (BoardDataModel.SwitchPieces != null)
                     {
                         for (int pointNumber = 0; pointNumber < matchTestResult.MatchPointList[matchNumber].Count; pointNumber++)

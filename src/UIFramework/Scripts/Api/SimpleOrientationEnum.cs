@@ -5,6 +5,7 @@ namespace Com.ElroRia.CasualUI
     /// </summary>
     public enum SimpleOrientationEnum
     {
+        NONE = -1,
         Portrait = 0,
         Landscape = 1
     }

@@ -1,8 +1,6 @@
-using Elroria.Puzzler;
 using Elroria.Tracking;
 using strange.extensions.command.impl;
 using Elroria.Tracking.Game;
-using Elroria.Tracking.commonType;
 using com.elroria.ggLog;
 
 public class TrackBoardStateFinishEventCommand : Command
@@ -54,7 +52,7 @@ public class TrackBoardStateFinishEventCommand : Command
 	private EventBoardStateFinish_FinishType GetGameCompleteType()
 	{
 		EventBoardStateFinish_FinishType finishType = EventBoardStateFinish_FinishType.cancel;
-		finishType = BoardDataModel.LevelFinishState == BoardStateFinishType.WIN ? EventBoardStateFinish_FinishType.normal : EventBoardStateFinish_FinishType.fail;
+		finishType = BoardDataModel.LevelFinishState == Pz.Protobuf.Raw.Client.Puzzlergame.Game.Finishlevel.FinishLevelRequest.LevelFinishState.WON ? EventBoardStateFinish_FinishType.normal : EventBoardStateFinish_FinishType.fail;
 		return finishType;
 	}
 }

@@ -1,4 +1,3 @@
-using Elroria.Puzzler;
 using Elroria.Tracking;
 using strange.extensions.command.impl;
 using Elroria.Tracking.Game;
@@ -22,7 +21,7 @@ public class TrackTutorialStateCommand :  Command {
 		if (trackTutorialStateVo != null)
 		{
 			string idString = string.Format("{0}{1}{2}", trackTutorialStateVo.Level, trackTutorialStateVo.Step.ToString("D4"), ((int)trackTutorialStateVo.State).ToString("D3"));
-			id = int.Parse(idString);
+			int.TryParse(idString, out id);
 		}
 		return id;
 	}

@@ -47,7 +47,7 @@ public class FriendsModel : IFriendsModel
 
 	public bool IsInSendLivesCooldown(string platformId)
 	{
-		foreach (PublicPlayerInfo friendGiftOption in _friends)
+		foreach (PublicPlayerInfo friendGiftOption in Friends)
 		{
 			if (friendGiftOption.Credentials.PlatformUserId == platformId)
 			{

@@ -3,14 +3,9 @@ namespace Casual.GameServices.Facebook.Commands
 	using System.Collections.Generic;
 	using Com.Elroria.Echaplatformserver.Protobuf.Common;
 	using Core.Tracking;
-	using Core.Tracking.Enumerations;
 	using Facebook.Unity;
 	using Pz.Protobuf.Raw.Client.Puzzlercore.Messages.Messagecenter;
-	using Pz.Protobuf.Raw.Client.Xmpl.Messages.Eventattack;
-	using com.elroria.util;
 	using strange.extensions.command.impl;
-	using StaticData;
-	using Tracking;
 
 	/// <summary>
 	/// Do the Friend Gate request

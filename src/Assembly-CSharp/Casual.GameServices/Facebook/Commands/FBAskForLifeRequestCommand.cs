@@ -3,17 +3,11 @@ namespace Casual.GameServices.Facebook.Commands
 	using System.Collections.Generic;
 	using Com.Elroria.Echaplatformserver.Protobuf.Common;
 	using Core.Tracking;
-	using Core.Tracking.Enumerations;
-	using Core.Tracking.Events;
 	using com.elroria.ggLog;
 	using Facebook.Unity;
 	using Pz.Protobuf.Raw.Client.Puzzlercore.Corecommands;
 	using Pz.Protobuf.Raw.Client.Puzzlercore.Messages.Messagecenter;
-	using Pz.Protobuf.Raw.Client.Xmpl.Messages.Eventattack;
-	using com.elroria.util;
 	using strange.extensions.command.impl;
-	using StaticData;
-	using Tracking;
 
 	/// <summary>
 	/// It does the request in the Facebook SDK for send a  request for life

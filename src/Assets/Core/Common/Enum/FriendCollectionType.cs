@@ -8,6 +8,8 @@ namespace Com.Cytavik.Puzzler.Runtime
 		None = 0,
 		All = 1,
 		Ingame = 2,
-		Invitables = 4
+		Invitables = 4,
+		MyStream = All,
+		InviteableStream = Invitables
 	}
 }

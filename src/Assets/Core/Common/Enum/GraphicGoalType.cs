@@ -3,6 +3,7 @@ namespace Com.Cytavik.Puzzler.Runtime
 	public enum GraphicGoalType
 	{
 		Sprite,
-		Spine
+		Spine,
+		SPRITE = Sprite
 	}
 }

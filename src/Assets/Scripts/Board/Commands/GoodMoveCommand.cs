@@ -1,5 +1,4 @@
 using strange.extensions.command.impl;
-using Config;
 using System.Linq;
 using UnityEngine;
 

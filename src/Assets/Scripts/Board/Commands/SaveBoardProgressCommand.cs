@@ -16,7 +16,7 @@ public class SaveBoardProgressCommand : Command
 		{
 			var data = new LevelDataVo();
 			data.Ordinal = BoardDataModel.BalancingBoard.BalancingLevelVo.Id;
-			data.Score = BoardDataModel.CurrentScore;
+			data.Score = Mathf.Max(BoardDataModel.CurrentScore, LevelDataModel.SelectedLevelData.Score);
 
 			var levelStars = 0;
 			foreach (var treshold in BoardDataModel.BalancingBoard.BalancingLevelVo.StarThresholds)
@@ -30,7 +30,7 @@ public class SaveBoardProgressCommand : Command
 			LevelMapProgressHelper.GotStars = LevelDataModel.SelectedLevelData.Stars < levelStars;
             LevelMapProgressHelper.UnlockNext = BoardDataModel.BalancingBoard.BalancingLevelVo.Id == PlayerDataModel.GetCurrentLevel();
 
-            LevelDataModel.SelectedLevelData.Score = BoardDataModel.CurrentScore;
+            LevelDataModel.SelectedLevelData.Score = data.Score;
 			if (levelStars > LevelDataModel.SelectedLevelData.Stars)
 			{
                 LevelDataModel.SelectedLevelData.Stars = levelStars;

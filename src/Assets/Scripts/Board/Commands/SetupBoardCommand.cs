@@ -1,14 +1,10 @@
-using CasualUI;
 using Com.ElroRia.CasualUI;
-using Com.ElroRia.Sound;
 using DG.Tweening;
 using Helpers;
 using strange.extensions.command.impl;
 using UnityEngine;
 using UnityEngine.UI;
 using System;
-using Analytics;
-using Config;
 
 public class SetupBoardCommand : Command
 {

@@ -2,9 +2,7 @@ using strange.extensions.command.impl;
 using Com.ElroRia.CasualUI;
 using System.Collections.Generic;
 using UnityEngine;
-using Com.ElroRia.Sound;
 using UnityEngine.UI;
-using CasualUI;
 using DG.Tweening;
 using UnityEngine.Events;
 
@@ -80,7 +78,6 @@ public class ShuffleBoardCommand : Command
 
         IBoardEffect shuffleBoardEffect = BoardEffectFactory.ProduceBoardEffect("shuffleBoardEffect", 0);
         shuffleBoardEffect.Add(BoardEffectAttachableEnum.ShuffleOperationList, _boardOperationList);
-        BoardEffectSystem.AddEffect(shuffleBoardEffect);
         shuffleBoardEffect.OnComplete = result =>
         {
             BoardStateManager.Release(BoardStateEnum.Shuffling);
@@ -89,7 +86,7 @@ public class ShuffleBoardCommand : Command
 
             if (_boardOperationList.Count > 0)
             {
-                MatchHintTestResult matchFound = MatchTestCalculator.TestHintMatches(BoardDataModel.BoardVo);
+                MatchHintTestResult matchFound = MatchTestCalculator.TestHintMatches(BoardDataModel.BoardVo, 0);
                 if (matchFound == null || !matchFound.MatchFound)
                 {
                     TerminateGame();
@@ -102,6 +99,7 @@ public class ShuffleBoardCommand : Command
 
             Release();
         };
+        BoardEffectSystem.AddEffect(shuffleBoardEffect);
     }
 
     private void TerminateGame()

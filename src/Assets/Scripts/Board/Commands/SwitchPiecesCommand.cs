@@ -2,7 +2,6 @@ using System;
 using strange.extensions.command.impl;
 using UnityEngine;
 using DG.Tweening;
-using Config;
 
 public class SwitchPiecesCommand : Command
 {

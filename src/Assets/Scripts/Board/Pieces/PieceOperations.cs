@@ -1,4 +1,3 @@
-using Boards.Extensions;
 using UnityEngine;
 using strange.extensions.injector.api;
 

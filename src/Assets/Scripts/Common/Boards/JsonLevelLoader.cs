@@ -1,8 +1,6 @@
 using System;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Puzzler.Controller;
-using Puzzler.Legacy;
 using strange.extensions.injector.api;
 using UnityEngine;
 

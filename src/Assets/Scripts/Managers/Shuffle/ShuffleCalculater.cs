@@ -51,7 +51,9 @@ public class ShuffleCalculator : IShuffleCalculator
             _selectMatchHintNode.Update();
         }
 
-        if (_selectMatchHintNode.CalculationComplete && _onCompleteCallback != null)
+        if (!_selectMatchHintNode.CalculationComplete)
+            TerminateCalculations();
+        if (_onCompleteCallback != null)
         {
             var shuffleResultList = GetCalculationResult();
             _onCompleteCallback(shuffleResultList);

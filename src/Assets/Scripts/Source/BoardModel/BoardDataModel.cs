@@ -231,7 +231,7 @@ public class BoardDataModel
     {
         get
         {
-            return 100;
+            return _movesMax;
         }
         set
         {
@@ -244,7 +244,7 @@ public class BoardDataModel
     {
         get
         {
-            return 100;
+            return _movesMax - _movesMade;
         }
     }
 

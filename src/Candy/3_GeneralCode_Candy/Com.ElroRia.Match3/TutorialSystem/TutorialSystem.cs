@@ -1,11 +1,7 @@
 using System;
 using System.Collections;
 using Com.ElroRia.CasualUI;
-using Com.ElroRia.Match3;
-using Com.ElroRia.Match3.Views;
-using Match3.Candy.Features.GameMode.Model.SettingsManager;
 using Match3.Candy.Features.Tutorial.Data;
-using Match3.Candy.Features.Tutorial.Event;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -34,7 +30,7 @@ public class TutorialSystem : ITutorialSystem, IUpdatable
     {
         get
         {
-            return _index < CurrentTutorial.sequence.Count ? CurrentTutorial.sequence[_index] : null;
+            return CurrentTutorial != null && _index < CurrentTutorial.sequence.Count ? CurrentTutorial.sequence[_index] : null;
         }
     }
 

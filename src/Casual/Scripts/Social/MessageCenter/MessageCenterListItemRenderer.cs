@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using TMPro;
 using UnityEngine.Events;
 using strange.extensions.signal.impl;
-using Pz.Protobuf.Raw.Client.Puzzlercore.Gates;
 using Pz.Protobuf.Raw.Client.Puzzlercore.Messages.Messagecenter;
 
 public class MessageCenterListItemRenderer : RecyclingScrollViewCell, IMessageCenterListItemRenderer

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Pz.Protobuf.Raw.Client.Puzzlercore.Gates;
 using Pz.Protobuf.Raw.Client.Puzzlercore.Messages.Messagecenter;
 using strange.extensions.mediation.impl;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using System;
-using Assets.Scripts.Utils.XML;
 using UnityEngine;
 using Core.Payment;
 

@@ -3,5 +3,6 @@ public enum LastHurrahStateEnum
     None,
     Active,
     Waiting,
-    Complete
+    Complete,
+    NotPlaying = None
 }

@@ -8,12 +8,14 @@ namespace Com.ElroRia.CasualUI
         public IUIPropertiesVO propertiesVO;
         public bool disableHWButtons;
         public UnityAction CloseCallback;
+        public bool enqueue;
 
-        public OpenDialogVO(string dialogName, IUIPropertiesVO propertiesVO, bool disableHWButtons = true)
+        public OpenDialogVO(string dialogName, IUIPropertiesVO propertiesVO, bool disableHWButtons = true, bool enqueue = false)
         {
             DialogName = dialogName;
             this.propertiesVO = propertiesVO;
             this.disableHWButtons = disableHWButtons;
+            this.enqueue = enqueue;
 
             CloseCallback = null;
         }

@@ -14,6 +14,16 @@ namespace Com.ElroRia.CasualUI
         private static OrientationHelper _instance = null;
         public static event OrientationListener Listeners;
 
+        public static void AddListener(OrientationListener listener)
+        {
+            Listeners += listener;
+        }
+
+        public static void RemoveListener(OrientationListener listener)
+        {
+            Listeners -= listener;
+        }
+
         public static SimpleOrientationEnum ActiveOrientation
         {
             get { return _activeOrientation; }

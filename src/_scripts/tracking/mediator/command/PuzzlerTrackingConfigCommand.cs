@@ -1,12 +1,10 @@
-using Elroria.Puzzler;
 using strange.extensions.context.api;
-using com.pelsalia.utils;
 using Elroria.Tracking;
 using Elroria.Core;
-using Elroria.Core.Nanigans;
+using Core.Nanigans;
 using com.elroria.ggLog;
 using com.elroria.puzzlerone.common.preferences;
-using Elroria.Core.Utils;
+using Core;
 
 public class PuzzlerTrackingConfigCommand : BaseStartupCommand
 {

@@ -1,4 +1,3 @@
-using Boards.Extensions;
 using strange.extensions.injector.api;
 using UnityEngine;
 

@@ -5,10 +5,7 @@ namespace Casual.GameServices.Facebook.Commands
     using Com.Elroria.Echaplatformserver.Protobuf.Common;
     using Pz.Protobuf.Raw.Client.Puzzlercore.Corecommands;
 	using Pz.Protobuf.Raw.Client.Puzzlercore.Messages.Messagecenter;
-	using Pz.Protobuf.Raw.Client.Xmpl.Messages.Eventattack;
 	using com.elroria.ggLog;
-    using HudEvents;
-    using UI.Friends.FriendList;
 
 	/// <summary>
 	/// Command is called to Send life
@@ -90,7 +87,7 @@ namespace Casual.GameServices.Facebook.Commands
                 {
                     if (this.FriendsModel.Friends[index].Credentials.PlatformUserId == receiverUserCredential)
                     {
-                        this.FriendsModel.Friends[index].SendLifeEligibleSeconds = StaticData.EnvironmentConstants.SendMessageCooldownSeconds;
+                        this.FriendsModel.Friends[index].SendLifeEligibleSeconds = EnvironmentConstants.SendMessageCooldownSeconds;
                     }
                 }
             }

@@ -1,4 +1,3 @@
-using Assets.Scripts.Model;
 using Newtonsoft.Json.Linq;
 
 public class LevelDeactivateBoosterParser : JsonLevelParser

@@ -1,4 +1,3 @@
-using Assets.Scripts.Model;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

@@ -1,10 +1,7 @@
-using Puzzler.Controller;
 using UnityEngine;
 
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using Puzzler.Utils.Extensions;
-using Assets.Scripts.Controller.Boards.Commands;
 
 public class LevelLayoutV3Parser : JsonLevelParser
 {
@@ -217,6 +214,9 @@ public class LevelLayoutV3Parser : JsonLevelParser
 
         // Setup Board Elements
         Dictionary<string, BalancingPieceVO> elementsDictionary = BoardDataModel.BoardBalancingModel.GetBalancingPieceJsonDictionary();
+        // the n-th teleport enter of the layout leads to its n-th teleport exit
+        List <Point> teleportEnters = new List <Point> ();
+        List <Point> teleportExits = new List <Point> ();
 
         for (int i = 0; i < (levelLayout.indices.Length / 2); i ++)
         {
@@ -241,6 +241,12 @@ public class LevelLayoutV3Parser : JsonLevelParser
                     break;
                 case "ElementNames.DUST_SPAWNER_TARGET":
                     SwirlGameModeManager.Targets.Add(new SwirlGameModeManager.DustSpawnerTarget { Position = pos });
+                    break;
+                case "ElementNames.TELEPORT_ENTER":
+                    teleportEnters.Add(pos);
+                    break;
+                case "ElementNames.TELEPORT_EXIT":
+                    teleportExits.Add(pos);
                     break;
             }
             IValueProvider <BalancingPieceVO> provider = null;
@@ -284,6 +290,11 @@ public class LevelLayoutV3Parser : JsonLevelParser
             }
         }
         BoardDataModel.BoardVo.BalancingVo.GravityDirectionList = gravityList;
+        BoardDataModel.BoardVo.BalancingVo.TeleportGroupVo = new BalancingTeleportGroupVO ();
+        for (int i = 0; i < teleportEnters.Count; i ++)
+        {
+            BoardDataModel.BoardVo.BalancingVo.TeleportGroupVo.TeleportList.Add (new BalancingTeleportVO { EnterPosition = teleportEnters[i], ExitPosition = teleportExits[i] });
+        }
         
         CreateTiles (tileList);
         
@@ -325,7 +336,7 @@ public class LevelLayoutV3Parser : JsonLevelParser
                 if (pieceVo != null)
                 {
                     PieceOperations.CreatePiece(pos, pieceVo);
-                    int match = MatchTestCalculator.TestMatches (BoardDataModel.BoardVo).Count;
+                    int match = MatchTestCalculator.TestMatches (BoardDataModel.BoardVo, 0).Count;
 
                     if (match == 0)
                     {

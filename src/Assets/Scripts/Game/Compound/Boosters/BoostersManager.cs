@@ -37,9 +37,9 @@ public class BoostersManager : IBoostersManager
 			bool disabled;
 			BoardDataModel.DisabledBoosters.TryGetValue(booster.Kind, out disabled);
 
-			UpdateBoosterStateSignal.Dispatch(new BoosterStateVO(booster.Kind, false, booster.Count, !booster.Disabled && !disabled));
-
 			booster.Disabled = disabled;
+
+			UpdateBoosterStateSignal.Dispatch(new BoosterStateVO(booster.Kind, false, booster.Count, !booster.Disabled && !disabled));
 		}
 	}
 
@@ -142,7 +142,8 @@ public class BoostersManager : IBoostersManager
 			{
 				if (success)
 				{
-					UseBoosterValidated(boosterKind, position);
+					if (!UseBoosterValidated(boosterKind, position))
+						return;
 
 					var boosterId = -1; 
 					switch (boosterKind)
@@ -157,6 +158,9 @@ public class BoostersManager : IBoostersManager
 						boosterId = 400003;
 						break;
 					}
+
+					if (boosterId < 0)
+						return;
 
 					var attach = new NetworkAttachable();
 					attach.Add(NetworkAttachments.BoosterId, boosterId);
@@ -177,7 +181,7 @@ public class BoostersManager : IBoostersManager
 		BoardEntityFactory.ProduceAnimationEffectComponent(effect, position, animationName);
 	}
 		
-	void UseBoosterValidated(BoosterKindEnum boosterKind, Point? position = null) 
+	bool UseBoosterValidated(BoosterKindEnum boosterKind, Point? position = null) 
 	{
 		var booster = PlayerDataModel.Boosters[boosterKind]; 
 		var usedBooster = false;
@@ -230,6 +234,8 @@ public class BoostersManager : IBoostersManager
 			UpdateBoosterStateSignal.Dispatch(new BoosterStateVO(boosterKind, false, booster.Count));
 			PlayerDataModel.SaveUsedBoosterImedit();
 		}
+
+		return usedBooster;
 	}
 
 	private void ValidateBooster(BoosterKindEnum boosterKind, System.Action<bool> onComplete)

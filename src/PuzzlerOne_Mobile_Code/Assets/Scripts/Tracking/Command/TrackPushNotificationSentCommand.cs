@@ -1,5 +1,4 @@
 using Elroria.Core.Tracking;
-using Elroria.Puzzler;
 using Elroria.Tracking;
 using strange.extensions.command.impl;
 using com.elroria.ggLog;

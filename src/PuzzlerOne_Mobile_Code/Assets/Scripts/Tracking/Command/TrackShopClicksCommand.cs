@@ -1,4 +1,3 @@
-using Elroria.Puzzler;
 using Elroria.Tracking;
 using strange.extensions.command.impl;
 using Elroria.Core.Tracking;

@@ -20,6 +20,7 @@ public class PlayerDataLoader : IPlayerDataLoader
         PlayerDataModel.hardcurrency = loadPlayerData.hardCurrency;
         PlayerDataModel.lives = loadPlayerData.lives;
         PlayerDataModel.lastLife = loadPlayerData.lastLife;
+        PlayerDataModel.infiniteLivesTimeStamp = loadPlayerData.infiniteLivesTimeStamp;
 		PlayerDataModel.Boosters = loadPlayerData.Boosters;
         PlayerDataModel.Tutorials = loadPlayerData.Tutorials;
     }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Assets.Source.Client.Scripts.Gameplay.Signals.Outgoing;
-using Code.Source.Client.Scripts.Gameplay.Signals;
 using UnityEngine;
 using Random = UnityEngine.Random;
 

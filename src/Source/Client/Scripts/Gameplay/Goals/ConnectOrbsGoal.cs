@@ -93,7 +93,7 @@ internal class ConnectOrbsGoal : IGoalEvaluator, IGraphicGoal
     {
         get
         {
-            return (_totalOrbCount - _connectedOrbCount).ToString();
+            return (_connectedOrbCount < _totalOrbCount ? _totalOrbCount - _connectedOrbCount : 0).ToString();
         }
     }
 

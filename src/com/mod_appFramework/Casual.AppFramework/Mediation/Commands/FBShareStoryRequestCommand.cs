@@ -2,8 +2,6 @@ using System.Reflection;
 using com.elroria.ggLog;
 using Facebook.Unity;
 using Core.Tracking;
-using Core.Tracking.Enumerations;
-using Core.Tracking.Events;
 using strange.extensions.command.impl;
 
 namespace Casual.GameServices.Facebook.Commands
@@ -50,7 +48,7 @@ namespace Casual.GameServices.Facebook.Commands
 			else
 			{
 				this.ShareStory();
-				GGLog.Log("App " + FacebookSettings.AppId + " share story " + this.FbShareStoryRequestVo.OpenGraphObjectVo.FacebookId + " " + this.FbShareStoryRequestVo.OpenGraphObjectVo.Name + " " + this.FbShareStoryRequestVo.OpenGraphObjectVo.Number + " ",LogMessageType.FACEBOOK);
+				GGLog.Log("App " + FacebookSettings.AppId + " share story " + this.FbShareStoryRequestVo.OpenGraphObjectVo?.FacebookId + " " + this.FbShareStoryRequestVo.OpenGraphObjectVo?.Name + " " + this.FbShareStoryRequestVo.OpenGraphObjectVo?.Number + " ",LogMessageType.FACEBOOK);
 			}  
 		}
 		

@@ -1,10 +1,7 @@
 namespace Casual.GameServices.Facebook.Commands
 {
 	using Core.Tracking;
-	using Core.Tracking.Enumerations;
-	using com.elroria.util;
 	using strange.extensions.command.impl;
-	using Tracking;
 
 	/// <summary>
 	/// Do the invite request

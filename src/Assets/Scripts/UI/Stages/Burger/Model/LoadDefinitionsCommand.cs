@@ -1,5 +1,4 @@
 using strange.extensions.command.impl;
-using SimpleMatch.View.Boards.Balancing;
 using UnityEngine;
 
 public class LoadDefinitionsCommand : Command

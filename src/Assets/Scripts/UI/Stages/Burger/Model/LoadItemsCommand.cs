@@ -1,7 +1,6 @@
 using strange.extensions.command.impl;
 using System.Xml.Linq;
 using UnityEngine;
-using SimpleMatch.View.Boards.Balancing;
 
 public class LoadItemsCommand : Command
 {

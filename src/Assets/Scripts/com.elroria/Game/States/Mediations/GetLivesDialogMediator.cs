@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using Assets.Scripts.com.elroria.Game.States.Signals;
-using Assets.Scripts.com.elroria.puzzlerone.common.networking;
 using Com.ElroRia.CasualUI;
 using Facebook.Unity;
 using Pz.Protobuf.Raw.Client.Puzzlergame;
@@ -266,7 +265,7 @@ public class GetLivesDialogMediator : Mediator
                     CasualUIManager.Instance.CreateWindowFromDescriptor(new OpenDialogVO(UIDescriptorId.FacebookFriendsDialog, properties,true), true);                    
                     OnClose();
                 }
-                else if (GameModeModel.GameMode == GameMode.Offline)
+                else if (GameModeModel.GameMode == EGameMode.Offline)
                 {
                     OpenDialogSignal.Dispatch(new OpenDialogVO(UIDescriptorId.ConnectionLostDialog, new GenericUIPropertiesVO(), true));
                     OnClose();

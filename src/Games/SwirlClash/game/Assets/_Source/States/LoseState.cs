@@ -1,7 +1,6 @@
 using System.Collections;
 
 using Com.ElroRia.CasualUI;
-using Assets.Scripts.com.elroria.Game.States.SignalCommands;
 
 using Pz.Protobuf.Raw.Client.Puzzlergame.Gamecommands;
 

@@ -2,11 +2,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 
-using Assets.Scripts.com.elroria.Game.Messsages.Signals;
-using Assets.Scripts.com.elroria.Game.States.SignalCommands;
 
 using Com.ElroRia.CasualUI;
-using Com.ElroRia.CasualUI.Scripts.com.elroria.Game.Messsages.Signals;
 
 using Pz.Protobuf.Raw.Client.Puzzlergame.Gamecommands;
 using Pz.Protobuf.Raw.Client.Puzzlercore.Corecommands;

@@ -1,4 +1,3 @@
-using Assets.Source.Client.Scripts.Gameplay.Signals.Outgoing;
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using Islands.Localization.Impl;
 using UnityEngine.Events;
 using Com.ElroRia.CasualUI;
 using strange.extensions.mediation.impl;

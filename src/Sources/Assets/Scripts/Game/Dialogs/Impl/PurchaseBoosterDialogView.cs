@@ -1,4 +1,3 @@
-using Islands.Localization.Impl;
 using UnityEngine;
 using Com.ElroRia.CasualUI;
 using TMPro;

@@ -3,10 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.ObjectModel;
-using Com.ElroRia.CasualUI.HelperClasses;
-using com.elroria.eventSystem;
 using com.elroria.cyleNor;
-using com.elroria.utils;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;

@@ -1,5 +1,4 @@
 using com.elroria.cyleNor;
-using com.elroria.utils;
 using UnityEngine;
 
 namespace Com.ElroRia.CasualUI {

@@ -2,12 +2,8 @@ namespace Pz.UI.HardCurrencyShop
 {
 	using UnityEngine;
 	using UnityEngine.UI;
-	using Fenvimex.UI;
 	using strange.extensions.mediation.api;
 	using UnityEngine.Events;
-	using Pz.Contexts.GameContext.Models;
-	using Com.ElroRia.Visual;
-	using Pz.Common.Monetization;
 	using TMPro;
 	using com.elroria.ggLog;
 

@@ -1,7 +1,6 @@
 namespace Pz.UI.HardCurrencyShop
 {
 	using System.Collections.Generic;
-	using Fenvimex.UI;
 	using UnityEngine;
 	using UnityEngine.UI;
 	using strange.extensions.mediation.impl;
@@ -9,9 +8,6 @@ namespace Pz.UI.HardCurrencyShop
 	using Core.Payment;
 
 	using Com.ElroRia.CasualUI;
-	using Com.ElroRia.Visual;
-	using Pz.Contexts.GameContext.Models;
-	using Pz.Common.Monetization;
 
 	public class HardCurrencyShopDialog : View, IOrientationListener, IWindowListener, IHardCurrencyShopDialog
 	{

@@ -6,11 +6,7 @@ namespace Pz.UI.HardCurrencyShop
 	using Core.Payment;
 	using Com.ElroRia.CasualUI;
 
-	using Com.ElroRia.Emitter;
 
-	using Pz.Common.Monetization;
-	using Pz.Contexts.GameContext.Models;
-	using Pz.UI.ItemPopup;
     using com.elroria.ggLog;
 
     public class HardCurrencyShopDialogMediator : Mediator

@@ -1,3 +1,4 @@
+using Com.ElroRia.CasualUI;
 using UnityEngine;
 
 public abstract class UIAttachment : MonoBehaviour

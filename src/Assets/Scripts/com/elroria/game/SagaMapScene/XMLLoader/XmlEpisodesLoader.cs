@@ -83,7 +83,7 @@ public class XmlEpisodesLoader : IEpisodeLoader
             string splitRunGroupTarget = SplitrunManager.GetGroup(sETSN).ToString();
 
             if ((string.IsNullOrEmpty(levelSplitRunGroupName) && !uniqueLevels.ContainsKey(levelNodeVo.Id))
-                || levelTargetGroupName.Contains(splitRunGroupTarget))
+                || (levelTargetGroupName != null && levelTargetGroupName.Contains(splitRunGroupTarget)))
             {
                 uniqueLevels[levelNodeVo.Id] = levelNodeVo;
             }

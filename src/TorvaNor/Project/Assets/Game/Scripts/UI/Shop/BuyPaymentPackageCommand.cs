@@ -1,4 +1,3 @@
-using log4net;
 using strange.extensions.command.impl;
 using UnityEngine;
 using com.elroria.ggLog;
@@ -28,6 +27,7 @@ public class BuyPaymentPackageCommand : Command
         
         Service.OnPurchaseSuccess += OnPurchaseSuccess;
         Service.OnPurchaseFailed += OnPurchaseFailed;
+        Retain();
         Service.BuyPackage(GamePaymentPackage); 
     }
 
@@ -51,6 +51,8 @@ public class BuyPaymentPackageCommand : Command
         
         GGLog.Log("Purchase failed!", LogMessageType.NETWORK);
         GGLog.Log(paymentErrorVO.ErrorCode+": "+paymentErrorVO.Description, LogMessageType.NETWORK);
+        OpenDialogSignal.Dispatch(new OpenDialogVO(UIDescriptor.PurchaseDialog, vo));
+        Release();
     }
 
     private void OnPurchaseSuccess(string value)
@@ -58,17 +60,19 @@ public class BuyPaymentPackageCommand : Command
         CloseLockPanel();
         RemoveListeners();
 
-        PaymentPackageVO paymentPackageVO = (PaymentPackageVO) GamePaymentPackage;
+        PaymentPackage paymentPackageVO = (PaymentPackage) GamePaymentPackage;
 
         PaymentResultDialogVO vo = new PaymentResultDialogVO();
         vo.Title = Localize.Text("currencyShop_succesfulPayment_title");
-        vo.Description = Localize.Text("currencyShop_succesfulPayment_desc", new System.Collections.Hashtable { { "addedGold", paymentPackageVO.Currency2 } });
+        vo.Description = Localize.Text("currencyShop_succesfulPayment_desc", new System.Collections.Hashtable { { "addedGold", paymentPackageVO.currency2 } });
         vo.HardCurrencyPackageCellVO = GamePaymentPackage;
         vo.PaymentResult = true;
 
         GGLog.Log("Purchase succeded!", LogMessageType.NETWORK);
         UnityEngine.Analytics.Analytics.Transaction(paymentPackageVO.ShopData.Title,
             System.Convert.ToDecimal(paymentPackageVO.ShopData.PriceAsString), paymentPackageVO.ShopData.Currency);
+        OpenDialogSignal.Dispatch(new OpenDialogVO(UIDescriptor.PurchaseDialog, vo));
+        Release();
     }
 
     private void RemoveListeners()

@@ -27,6 +27,7 @@ public class GetPaymentPackageProductInfoCommand : Command
         if (gamePaymentPackages == null)
         {
             GGLog.Log("Core Payment did not pass a IGamePaymentPackage[]!", LogMessageType.NETWORK);
+            Release();
             return;
         }
 

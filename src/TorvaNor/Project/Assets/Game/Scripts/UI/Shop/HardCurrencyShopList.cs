@@ -19,7 +19,7 @@ public class HardCurrencyShopList : MonoBehaviour {
     private UnityAction<string> OnBuy;
     private ShopItemsModel _shopItemsModel;
 
-    public void SetPaymentPackages(List<IGamePaymentPackage> collection, UnityAction<string> buy, ShopItemsModel shopItemsModel)
+    public void SetPaymentPackages(List<IGamePaymentPackage> collection, UnityAction<string> buy, ShopItemsModel shopItemsModel = null)
     {
         ScrollRect scroll = GetComponent<ScrollRect>();
 

@@ -2,7 +2,6 @@ using Opencoding.CommandHandlerSystem;
 using Com.ElroRia.CasualUI;
 using strange.extensions.context.api;
 using UnityEngine.EventSystems;
-using Com.ElroRia.CasualUI.Attachments;
 using UnityEngine;
  
 public class ConfigCasualUICommand : BaseStartupCommand

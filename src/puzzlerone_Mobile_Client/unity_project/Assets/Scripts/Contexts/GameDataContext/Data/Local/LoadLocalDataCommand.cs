@@ -2,7 +2,6 @@ namespace Pz.Contexts.GameDataContext.Commands
 {
 	using System.Collections.Generic;
 	using UnityEngine;
-	using Pz.Contexts.GameContext.Models;
 	using Pz.Contexts.GameDataContext.Data.Local;
 	using common = com.elroria.puzzlerone.common;
 
@@ -31,7 +30,7 @@ namespace Pz.Contexts.GameDataContext.Commands
 			}
 			PlayerDataModel.SetLevelData(levelDataVos);
 
-			FacebookUserModel.PlatformUserId = common.preferences.Preferences.GetString("facebookId", string.Empty);
+			FacebookUserModel.PlatformUserId = common.preferences.Preferences.GetString("facebook_id", string.Empty);
 
 			LevelMapProgressHelper.LastPlayedLevel = PlayerDataModel.GetCurrentLevel();
 		}

@@ -5,7 +5,6 @@ namespace Pz.Contexts.GameDataContext.Commands
 	using UnityEngine;
 	using strange.extensions.command.impl;
 	using com.elroria.ggLog;
-	using Pz.Contexts.GameContext.Models;
 	using Pz.Contexts.GameDataContext.Data.Local;
 
 	/// <summary>

@@ -2,12 +2,7 @@ namespace Pz.Contexts.GameDataContext.Commands
 {
 	using strange.extensions.command.impl;
 	using com.elroria.puzzlerone.common.preferences;
-	using Pz.Contexts.GameContext.Models;
 	using Pz.Contexts.GameDataContext.Data.Local;
-	using Pz.Contexts.SocialContext;
-	using Pz.Contexts.SocialContext.Commands;
-	using Pz.Contexts.SocialContext.Data.Facebook;
-	using Pz.Network;
 	using Pz.Protobuf.Raw.Client.Puzzlercore.Corecommands;
     
 	public class ResetGameCommand : Command

@@ -46,7 +46,7 @@ public class LoseDialogView : View, IWindowListener
 			_tryAgainButton.Listener = OnTryAgain;
 		}
 
-		IAttachment starsBar = _window.GetAttachment("StarsBar");
+		GameObject starsBar = _window.GetAttachment("StarsBar");
 		starsBar.SetActive(false);
 	}
 

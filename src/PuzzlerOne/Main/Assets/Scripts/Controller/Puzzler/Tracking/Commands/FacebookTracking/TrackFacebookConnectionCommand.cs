@@ -19,7 +19,7 @@ public class TrackFacebookConnectionCommand : Command
 	{
 		var facebookConnection = PuzzlerTrackingService.GetEvent<FacebookConnection>();
 		facebookConnection.EventId = 98;
-		facebookConnection.PlayerId = TrackingSharedDataModel.PreMergePlayerId;
+		facebookConnection.PlayerId = TrackingSharedDataModel.PlayerId;
 		facebookConnection.InstanceId = TrackingSharedDataModel.InstanceId;
 		facebookConnection.NetworkId = TrackingSharedDataModel.NetworkId;
 		facebookConnection.GameId = TrackingSharedDataModel.GameId;

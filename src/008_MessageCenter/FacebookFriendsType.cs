@@ -1,0 +1,8 @@
+/// <summary>
+/// The friends tabs of the Facebook friends dialog as DisplayedCollections bits (FriendCollectionType.Ingame and .Invitables).
+/// </summary>
+public static class FacebookFriendsType
+{
+	public const int FRIENDS_PUZZLE = 2;
+	public const int FRIENDS_NON_PUZZLE = 4;
+}

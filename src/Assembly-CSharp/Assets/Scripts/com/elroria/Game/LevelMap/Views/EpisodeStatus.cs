@@ -1,0 +1,6 @@
+public enum EpisodeStatus
+{
+    Locked,
+    Unlocked,
+    Finished
+}

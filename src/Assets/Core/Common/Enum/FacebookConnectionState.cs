@@ -1,0 +1,10 @@
+namespace Com.Cytavik.Puzzler.Runtime
+{
+	public enum FacebookConnectionState
+	{
+		Connect,
+		Loading,
+		Success,
+		Failure
+	}
+}

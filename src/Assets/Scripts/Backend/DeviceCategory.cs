@@ -1,0 +1,6 @@
+public enum DeviceCategory
+{
+	IPhone,
+	IPad,
+	IPod
+}

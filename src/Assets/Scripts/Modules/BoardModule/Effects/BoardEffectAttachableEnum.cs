@@ -1,0 +1,12 @@
+public enum BoardEffectAttachableEnum
+{
+	LineEffectOrientation,
+	BombEffectRadius,
+	BombEffectSecondary,
+	MergePieceList,
+	SpreadPositionsList,
+	CollectDestination,
+	CollectDuration,
+	DestroyPositionsList,
+	ShuffleOperationList
+}

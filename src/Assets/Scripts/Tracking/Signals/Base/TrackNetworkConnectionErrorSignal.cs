@@ -1,0 +1,6 @@
+using Core.Net;
+using strange.extensions.signal.impl;
+
+public class TrackNetworkConnectionErrorSignal : Signal<ConnectionError, string>
+{
+}

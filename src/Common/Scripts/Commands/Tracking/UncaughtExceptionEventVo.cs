@@ -1,0 +1,5 @@
+public class UncaughtExceptionEventVo
+{
+	public string StackTrace { get; set; }
+	public string ExceptionName { get; set; }
+}

@@ -1,0 +1,7 @@
+public enum BoardOperationAttachableEnum
+{
+	BalancingPiece,
+	Color,
+	Group,
+	Sound
+}

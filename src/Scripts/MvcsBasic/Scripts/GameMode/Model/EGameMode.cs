@@ -1,0 +1,5 @@
+public enum EGameMode
+{
+	Offline,
+	Online
+}

@@ -1,0 +1,9 @@
+namespace Elroria.Tracking.Game
+{
+  public enum EventBoardStateFinish_FinishType
+  {
+    normal,
+    fail,
+    cancel,
+  }
+}

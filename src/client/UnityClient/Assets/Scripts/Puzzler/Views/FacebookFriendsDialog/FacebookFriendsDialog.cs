@@ -1,0 +1,6 @@
+/// <summary>
+/// Names the Facebook friends dialog (its descriptor id is the class name).
+/// </summary>
+public class FacebookFriendsDialog
+{
+}

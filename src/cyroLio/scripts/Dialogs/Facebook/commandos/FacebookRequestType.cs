@@ -1,0 +1,13 @@
+/// <summary>
+/// The kinds of Graph API requests FacebookGraphApiService makes.
+/// </summary>
+public enum FacebookRequestType
+{
+	UserInformation,
+	UserProfileUrl,
+	InvitableFriends,
+	AppUsers,
+	MoreFriends,
+	ShareStory,
+	AccessTokenValid
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// A booster item; its id is the booster's id
+/// </summary>
+public class MonetizationBoosterVO : MonetizationItemVO
+{
+	public BoosterTypeEnum BoosterType { get; set; }
+}
