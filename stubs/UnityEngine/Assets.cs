@@ -107,6 +107,8 @@ namespace UnityEngine
 				return new Texture2D(2, 2) { name = Path.GetFileName(path) };
 			if (type == typeof(AudioClip))
 				return new AudioClip { name = Path.GetFileName(path) };
+			if (type == typeof(Audio.AudioMixer))
+				return new Audio.AudioMixer { name = Path.GetFileName(path) };
 			return null;
 		}
 

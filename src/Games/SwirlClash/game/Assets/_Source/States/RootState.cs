@@ -14,7 +14,7 @@ internal class RootState : State<GameStates>
 
     public override void Enter()
     {
-        
+        Resume();
     }
 
     public override void Resume()
