@@ -34,11 +34,15 @@ public static class Program
 					Click(string.Join(" ", words, 1, words.Length - 1));
 					Run(0.2f);
 					break;
+				case "tap":
+					BoardScene.Tap(int.Parse(words[1]), int.Parse(words[2]));
+					Run(0.2f);
+					break;
 				case "screen":
 					Console.WriteLine(Screen());
 					break;
 				default:
-					Console.WriteLine("commands: click <name>, wait <seconds>, screen, quit");
+					Console.WriteLine("commands: click <name>, tap <column> <row>, wait <seconds>, screen, quit");
 					break;
 			}
 		}

@@ -7,6 +7,9 @@ public static class Scenes
 	public static void Register()
 	{
 		SceneManager.RegisterScene("Root", BuildRoot);
+		UiPrefabs.Register();
+		MapScenes.Register();
+		BoardScene.Register();
 	}
 
 	static void BuildRoot()
