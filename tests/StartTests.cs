@@ -29,7 +29,8 @@ public class StartTests
 		}
 
 		Assert.Same(PuzzlerRootContext.Instance, Context.firstContext);
-		Assert.Contains("Startup command: OffersConfig", log.ToString());
+		Assert.Contains("Startup command: ConnectToServerCommand", log.ToString());
 		Assert.True(Modularity.Initialized);
+		Assert.Equal(Com.Cytavik.Puzzler.Runtime.GameStates.Root, GameStatesManager.GetInstance().currentState);
 	}
 }
