@@ -1,9 +1,205 @@
 // The LoadingScreen and SagaMap scenes and the map's prefabs, holding only the GameObjects and components the code looks up.
+using System;
+using System.Reflection;
+using Assets.Scripts.com.elroria.Game.Board.Views;
+using TMPro;
 using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 public static class MapScenes
 {
+	// The level nodes of the first chapter: one per level the map balancing ships.
+	const int ChapterNodes = 5;
+	// The avatar walks the chapter's path from position 0 (before the first node) to 16 (the chapter's exit).
+	const int PathPositions = 16;
+	const float NodeSpacing = 100f;
+
 	public static void Register()
 	{
+		SceneManager.RegisterScene(SceneConstants.Loading, BuildLoadingScreen);
+		SceneManager.RegisterScene(SceneConstants.SagaMap, BuildSagaMap);
+		Resources.RegisterPrefab("SagaMap/EpisodesHolder", BuildEpisodesHolder);
+		Resources.RegisterPrefab("SagaMap/Episodes/Chapter 1", BuildChapter);
+		Resources.RegisterPrefab("SagaMap/LevelNode", BuildLevelNode);
+		Resources.RegisterPrefab("SagaMap/AvatarPlayer", BuildAvatarPlayer);
+		Resources.RegisterPrefab("SagaMap/AvatarFriend", BuildAvatarFriend);
+	}
+
+	// SceneLoader finds the GameObject "LoadingScreenContext" and shows or hides it around each load.
+	static void BuildLoadingScreen()
+	{
+		GameObject root = Inactive("LoadingScreenContext");
+		root.AddComponent<LoadingScreenBootstrap>();
+		LoadingScreenView view = Child(root, "LoadingScreen").AddComponent<LoadingScreenView>();
+		Set(view, "_text", Child(view.gameObject, "HintText").AddComponent<TextMeshProUGUI>());
+		Set(view, "_image", Child(view.gameObject, "HintImage").AddComponent<Image>());
+		Set(view, "_slider", Child(view.gameObject, "Slider").AddComponent<Slider>());
+		root.SetActive(true);
+	}
+
+	// The context view holds the labelled canvas (its label and transform as the scene keeps them), the scrolling map and the HUD panels.
+	static void BuildSagaMap()
+	{
+		GameObject camera = new GameObject("Main Camera");
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera>();
+
+		GameObject root = Inactive("SagaMapContext");
+		root.AddComponent<SagaMapBootstrap>();
+		GameObject canvas = Child(root, CanvasEnum.SagaMap.ToString());
+		canvas.AddComponent<Canvas>();
+		CanvasLabel label = canvas.AddComponent<CanvasLabel>();
+		label.Label = CanvasEnum.SagaMap;
+		label.CanvasTransform = canvas.transform;
+
+		GameObject map = Child(canvas, "Map");
+		MapView mapView = map.AddComponent<MapView>();
+		GameObject content = Child(map, "Content");
+		mapView.Content = content.AddComponent<RectTransform>();
+		map.AddComponent<ScrollRect>().content = mapView.Content;
+
+		GameObject hardCurrency = Child(canvas, "HardCurrencyPanel");
+		HardCurrencyPanelView hardCurrencyView = hardCurrency.AddComponent<HardCurrencyPanelView>();
+		Set(hardCurrencyView, "_button", hardCurrency.AddComponent<Button>());
+		Set(hardCurrencyView, "_text", Child(hardCurrency, "HardCurrencyAmount").AddComponent<TextMeshProUGUI>());
+
+		GameObject lives = Child(canvas, "LivesPanel");
+		LivesPanelView livesView = lives.AddComponent<LivesPanelView>();
+		Set(livesView, "_button", ClickCalls(lives, livesView, "OnPanelClick"));
+		GameObject timer = Child(lives, "LivesTimer");
+		Set(livesView, "_timerPanel", timer);
+		Set(livesView, "_endlessIcon", Child(lives, "LivesEndless"));
+		Set(livesView, "_amountTxt", Child(lives, "LivesAmount").AddComponent<TextMeshProUGUI>());
+		Set(livesView, "_timeTxt", Child(timer, "LivesTime").AddComponent<TextMeshProUGUI>());
+
+		GameObject settings = Child(canvas, "SettingsButton");
+		ClickCalls(settings, settings.AddComponent<SettingsButtonView>(), "OnPressedDispatcher");
+		GameObject social = Child(canvas, "SocialButton");
+		ClickCalls(social, social.AddComponent<SocialButtonView>(), "OnPressedDispatcher");
+
+		GameObject xPromo = Child(canvas, "XPromoPanel");
+		Set(xPromo.AddComponent<XPromoPanelView>(), "_button", xPromo.AddComponent<Button>());
+
+		GameObject offers = Child(canvas, "OfferPanel");
+		OfferPanelView offerView = offers.AddComponent<OfferPanelView>();
+		GameObject offerContent = Child(offers, "OfferContent");
+		Set(offerView, "_content", offerContent.transform);
+		GameObject item = Child(offerContent, "OfferItem");
+		item.SetActive(false);
+		StarterPackListItemRenderer itemRenderer = item.AddComponent<StarterPackListItemRenderer>();
+		ClickCalls(item, itemRenderer, "SelectItem");
+		Set(itemRenderer, "DesscriptionText", Child(item, "OfferDescription").AddComponent<TextMeshProUGUI>());
+		Set(itemRenderer, "TimeCounter", Child(item, "OfferTime").AddComponent<TextMeshProUGUI>());
+		Set(offerView, "_itemTemplate", itemRenderer);
+
+		root.SetActive(true);
+	}
+
+	// One per episode under the map's content: the episode's button, its folded preview and the place its chapter loads into.
+	static GameObject BuildEpisodesHolder()
+	{
+		GameObject holder = new GameObject("EpisodesHolder");
+		holder.AddComponent<LayoutElement>();
+		EpisodeView view = holder.AddComponent<EpisodeView>();
+		ClickCalls(holder, view, "DispatchOnPressed");
+		GameObject chapterContent = Child(holder, "ChapterContent");
+		chapterContent.SetActive(false);
+		view.ChapterContent = chapterContent.transform;
+		GameObject selection = Child(holder, "ChapterSelection");
+		selection.AddComponent<CanvasGroup>();
+		view.ChapterSelection = selection.transform;
+		Set(view, "_buttonBackGround", selection.AddComponent<Image>());
+		Set(view, "_buttonCheckmark", Child(selection, "Checkmark").AddComponent<Image>());
+		Set(view, "_buttonLock", Child(selection, "Lock").AddComponent<Image>());
+		Set(view, "_unfoldedWidths", new float[0]);
+		return holder;
+	}
+
+	// The first chapter's map: the places of its level nodes and the path the avatar walks, a node every third spline point.
+	static GameObject BuildChapter()
+	{
+		GameObject chapter = new GameObject("Chapter 1");
+		GameObject nodes = Child(chapter, "LevelNodes");
+		for (int i = 1; i <= ChapterNodes; i++)
+			Child(nodes, "Node " + i).transform.localPosition = new Vector3(i * NodeSpacing, 0f, 0f);
+		BezierSpline spline = Child(chapter, "Path").AddComponent<BezierSpline>();
+		spline.points = new Vector3[PathPositions * 3 + 1];
+		for (int i = 0; i < spline.points.Length; i++)
+			spline.points[i] = new Vector3(i * NodeSpacing / 3f, 0f, 0f);
+		return chapter;
+	}
+
+	static GameObject BuildLevelNode()
+	{
+		GameObject node = new GameObject("LevelNode");
+		LevelNodeView view = node.AddComponent<LevelNodeView>();
+		ClickCalls(node, view, "OnPressedDispatcher");
+		view.GoalMaterials = new LevelNodeView.GoalOutlineMaterial[0];
+		Set(view, "_label", Child(node, "Label").AddComponent<TextMeshPro>());
+		Set(view, "_skeletonAnimation", Child(node, "Node").AddComponent<SkeletonAnimation>());
+		return node;
+	}
+
+	static GameObject BuildAvatarPlayer()
+	{
+		GameObject avatar = new GameObject("AvatarPlayer");
+		GameObject picture = Child(avatar, "picture");
+		picture.AddComponent<Image>();
+		picture.AddComponent<SpriteRenderer>();
+		return avatar;
+	}
+
+	static GameObject BuildAvatarFriend()
+	{
+		GameObject avatar = new GameObject("AvatarFriend");
+		FriendsAvatarView view = avatar.AddComponent<FriendsAvatarView>();
+		Set(view, "_button", ClickCalls(avatar, view, "OnPanelClick"));
+		Set(view, "_checkMark", Child(avatar, "CheckMark"));
+		Set(view, "_plusIcon", Child(avatar, "PlusIcon"));
+		Set(view, "_userImage", Child(avatar, "UserImage").AddComponent<Image>());
+		return avatar;
+	}
+
+	static GameObject Inactive(string name)
+	{
+		GameObject go = new GameObject(name);
+		go.SetActive(false);
+		return go;
+	}
+
+	static GameObject Child(GameObject parent, string name)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.SetParent(parent.transform, false);
+		return go;
+	}
+
+	// A serialized field as the scene or prefab holds it.
+	static void Set(object target, string field, object value)
+	{
+		target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
+	}
+
+	// A Button whose click calls a method of a component, as the scene wires it in the inspector.
+	static Button ClickCalls(GameObject go, Component target, string method)
+	{
+		OnClickCall call = go.AddComponent<OnClickCall>();
+		call.Target = target;
+		call.Method = method;
+		return go.AddComponent<Button>();
+	}
+
+	// The inspector's persistent click listener: a copy made by Instantiate wires its own button to its own target.
+	class OnClickCall : MonoBehaviour
+	{
+		public Component Target;
+		public string Method;
+
+		void Awake()
+		{
+			MethodInfo method = Target.GetType().GetMethod(Method);
+			GetComponent<Button>().onClick.AddListener(() => method.Invoke(Target, null));
+		}
 	}
 }

@@ -95,6 +95,7 @@ public class StrangeIocTests
 		panelObject.transform.SetParent(scene.contextView.transform);
 		var panel = panelObject.AddComponent<PanelView>();
 		var dialog = new GameObject("dialog").AddComponent<DialogView>();
+		PlayerLoop.Frame(0f); // a view with no context view above it goes to the first context on Start
 
 		var mediator = panelObject.GetComponent<PanelMediator>();
 		Assert.Same(panel, mediator.View);

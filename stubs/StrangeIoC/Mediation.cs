@@ -29,8 +29,8 @@ namespace strange.extensions.mediation.impl
 {
 	using strange.extensions.mediation.api;
 
-	// Registers on Awake with the context of the nearest ContextView above it (or, with none, Context.firstContext);
-	// when that ContextView has no context yet, it tries again on Start, then falling back to Context.firstContext.
+	// Registers on Awake with the context of the nearest ContextView above it; with none (or none with a context yet,
+	// as for a view instantiated and then parented), it tries again on Start, then falling back to Context.firstContext.
 	public class View : MonoBehaviour, IView
 	{
 		MVCSContext m_context;
@@ -53,17 +53,15 @@ namespace strange.extensions.mediation.impl
 
 		void RegisterWithContext(bool finalTry)
 		{
-			bool foundView = false;
 			for (Transform t = transform; t != null && m_context == null; t = t.parent)
 			{
 				ContextView contextView = t.gameObject.GetComponent<ContextView>();
 				if (contextView != null)
 				{
-					foundView = true;
 					m_context = contextView.context as MVCSContext;
 				}
 			}
-			if (m_context == null && (finalTry || !foundView))
+			if (m_context == null && finalTry)
 				m_context = Context.firstContext as MVCSContext;
 			if (m_context != null)
 				m_context.AddView(this);
