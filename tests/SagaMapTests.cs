@@ -55,7 +55,7 @@ public class SagaMapTests
 	static void Run(float seconds)
 	{
 		TextWriter console = Console.Error;
-		Console.SetError(Environment.GetEnvironmentVariable("MAPDEBUG") != null ? console : TextWriter.Null);
+		Console.SetError(TextWriter.Null);
 		try { Program.Run(seconds); }
 		finally { Console.SetError(console); }
 	}
@@ -176,6 +176,29 @@ public class SagaMapTests
 		// The level is selected and the start dialog asked for (its template comes with the dialogs)
 		Record.Exception(() => GameObject.Find("LevelNode 1").GetComponent<UnityEngine.UI.Button>().onClick.Invoke());
 		Assert.Equal(2, levelData.SelectedLevel.Id);
+	}
+
+	[Fact]
+	public void AfterAWinTheMapEarnsTheStarsAndWalksToTheUnlockedLevel()
+	{
+		IInjectionBinder binder = StartNewPlayer();
+		// As a won first level leaves them (SaveBoardProgressCommand)
+		binder.GetInstance<IPlayerDataModel>().SetLevelData(new LevelDataVo { Ordinal = 1, Score = 2100, Stars = 2 });
+		LevelMapProgressHelper progress = binder.GetInstance<LevelMapProgressHelper>();
+		progress.LastPlayedLevel = 1;
+		progress.GotStars = true;
+		progress.UnlockNext = true;
+
+		GameStatesManager.GetInstance().Push(GameStates.SagaMap);
+		Run(5f);
+
+		LevelNodeView[] nodes = UnityEngine.Object.FindObjectsOfType<LevelNodeView>().OrderBy(n => n.name).ToArray();
+		Assert.Equal(LevelStatusEnum.COMPLETED, nodes[0].Status);
+		Assert.Equal("star_2", nodes[0].GetComponentInChildren<SkeletonAnimation>().state.GetCurrent(0).AnimationName);
+		Assert.Equal(LevelStatusEnum.CURRENT, nodes[1].Status);
+		Assert.Equal(2, UnityEngine.Object.FindObjectOfType<AvatarView>().currentPosition);
+		Assert.Equal(2, binder.GetInstance<ILevelDataModel>().SelectedLevel.Id);
+		Assert.False(progress.UnlockNext);
 	}
 
 	[Fact]
