@@ -16,7 +16,7 @@ public static class Scenes
 	{
 		// The UI manager with its canvas (tagged as CasualUIManager looks it up)
 		GameObject ui = new GameObject("CasualUIManager");
-		ui.AddComponent<Com.ElroRia.CasualUI.CasualUIManager>();
+		UiPrefabs.Wire(ui.AddComponent<Com.ElroRia.CasualUI.CasualUIManager>());
 		GameObject canvas = new GameObject("Canvas");
 		canvas.tag = "CasualUICanvas";
 		canvas.AddComponent<Canvas>();

@@ -1,9 +1,323 @@
 // The casual UI's window templates and dialog contents, holding only the objects and components the code looks up.
+// Contents are Resources prefabs at the UIContent paths, each with its view; the window and action templates are the
+// CasualUIManager's inspector lists (windowTemplates / actionTemplates, by UITemplate name), wired by Wire.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using Com.ElroRia.CasualUI;
+using TMPro;
 using UnityEngine;
+using UnityEngine.UI;
 
 public static class UiPrefabs
 {
+	const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+
+	// Content prefab path -> view type name (none: the content is a plain panel with an image)
+	static readonly string[,] s_contents =
+	{
+		{ UIContent.ObjectiveFloaterMessage, "ObjectiveFloaterView" },
+		{ UIContent.OutOfMovesFloaterMessage, "OutOfMovesFloaterView" },
+		{ UIContent.LastHurrahImage, null },
+		{ UIContent.ShuffleImage, null },
+		{ UIContent.WelcomeScreenDialog, "WelcomeScreenView" },
+		{ UIContent.StartDialog, "StartDialogView" },
+		{ UIContent.ShopScroll, "Pz.UI.HardCurrencyShop.HardCurrencyShopDialog" },
+		{ UIContent.PurchaseDialog, "PurchaseDialogView" },
+		{ UIContent.TutorialDialog, "TutorialDialogView" },
+		{ UIContent.ErrorDialog, "ErrorView" },
+		{ UIContent.UpdateDialog, null },
+		{ UIContent.LoseDialog, "LoseDialogView" },
+		{ UIContent.WinDialog, "WinDialogView" },
+		{ UIContent.SettingsDialog, "SettingsDialogView" },
+		{ UIContent.CloseAppDialog, "CloseAppDialogView" },
+		{ UIContent.FacebookFriends, "FacebookFriendsDialogView" },
+		{ UIContent.FacebookConnectionDialog, "FacebookConnectionDialog" },
+		{ UIContent.ConnectionLostDialog, "ConnectionLostDialog" },
+		{ UIContent.GetLivesDialog, "GetLivesDialog" },
+		{ UIContent.CrossPromotionDialog, "XPromoDialogView" },
+		{ UIContent.RewardDialog, "RewardDialogView" },
+		{ UIContent.SuggestAppRatingDialog, "SuggestAppRatingDialog" },
+		{ UIContent.ThanksForVotingDialog, "ThanksForVotingDialog" },
+		{ UIContent.BoosterPurchaseMultipackageDialog, "PurchaseBoosterDialogView" },
+		{ UIContent.StarterPackageDialog, "OfferStarterPackageDialogView" },
+	};
+
+	// Window template name -> the attachments its dialogs' views ask for
+	static readonly Dictionary<string, string[]> s_windowTemplates = new Dictionary<string, string[]>
+	{
+		{ UITemplate.GenericDialog, new string[0] },
+		{ UITemplate.SmallDialog, new[] { "StarsBar", "HCPanel" } },
+		{ UITemplate.HighscoreDialog, new[] { "StarsBar" } },
+		{ UITemplate.WelcomeScreenDialog, new string[0] },
+		{ UITemplate.TutorialDialog, new[] { "AnimalImage" } },
+		{ UITemplate.FriendSelectorDialog, new string[0] },
+		{ UITemplate.SmallDialogStarterPackage, new string[0] },
+		{ UITemplate.ObjectiveFloater, new[] { "Character", "Background" } },
+		{ UITemplate.OutOfMovesFloater, new[] { "Character", "Background", "HCPanel" } },
+		{ UITemplate.ImageFloater, new string[0] },
+	};
+
+	// Action template name -> the action component it carries
+	static readonly Dictionary<string, Type> s_actionTemplates = new Dictionary<string, Type>
+	{
+		{ UITemplate.GreenButton, typeof(ActionButton) },
+		{ UITemplate.BlueButton, typeof(ActionButton) },
+		{ UITemplate.BlueConnectButton, typeof(ActionButton) },
+		{ UITemplate.CloseAppButton, typeof(ActionButton) },
+		{ UITemplate.WelcomePlayButton, typeof(ActionButton) },
+		{ UITemplate.WelcomeFacebookButton, typeof(ActionButton) },
+		{ UITemplate.IconButtonBlue, typeof(ActionButtonIcon) },
+		{ UITemplate.ActionBuyButton, typeof(ActionButtonSecondaryText) },
+		{ UITemplate.ActionShareToggle, typeof(ActionToggle) },
+	};
+
 	public static void Register()
 	{
+		for (int i = 0; i < s_contents.GetLength(0); i++)
+		{
+			string path = s_contents[i, 0];
+			string view = s_contents[i, 1];
+			Resources.RegisterPrefab(path, () => BuildContent(path, view));
+		}
+		foreach (KeyValuePair<string, string[]> template in s_windowTemplates)
+			Resources.RegisterPrefab(TemplatePath + template.Key, () => BuildWindow(template.Key, template.Value));
+		foreach (KeyValuePair<string, Type> template in s_actionTemplates)
+			Resources.RegisterPrefab(TemplatePath + template.Key, () => BuildAction(template.Key, template.Value));
+
+		// The sound pool's prefab: the dialogs' open, close and button sounds play through it
+		Resources.RegisterPrefab("Audio/AudioPrefab", () =>
+		{
+			GameObject go = new GameObject("AudioPrefab");
+			go.AddComponent<AudioSource>();
+			go.AddComponent<AudioClipComponent>();
+			return go;
+		});
+	}
+
+	// Where the templates the inspector lists refer to live (prefab assets, not scene objects)
+	const string TemplatePath = "UI/Templates/";
+
+	// Sets the CasualUIManager's inspector lists: its window and action templates.
+	public static void Wire(CasualUIManager manager)
+	{
+		FieldInfo windows = typeof(CasualUIManager).GetField("windowTemplates", Fields);
+		Array windowEntries = Array.CreateInstance(windows.FieldType.GetElementType(), s_windowTemplates.Count);
+		int i = 0;
+		foreach (KeyValuePair<string, string[]> template in s_windowTemplates)
+			windowEntries.SetValue(Entry(windows.FieldType.GetElementType(), template.Key, Resources.Load<GameObject>(TemplatePath + template.Key)), i++);
+		windows.SetValue(manager, windowEntries);
+
+		FieldInfo actions = typeof(CasualUIManager).GetField("actionTemplates", Fields);
+		Array actionEntries = Array.CreateInstance(actions.FieldType.GetElementType(), s_actionTemplates.Count);
+		i = 0;
+		foreach (KeyValuePair<string, Type> template in s_actionTemplates)
+			actionEntries.SetValue(Entry(actions.FieldType.GetElementType(), template.Key, Resources.Load<GameObject>(TemplatePath + template.Key)), i++);
+		actions.SetValue(manager, actionEntries);
+	}
+
+	static object Entry(Type entryType, string name, GameObject template)
+	{
+		object entry = Activator.CreateInstance(entryType);
+		entryType.GetField("name").SetValue(entry, name);
+		entryType.GetField("template").SetValue(entry, template);
+		return entry;
+	}
+
+	// A window: canvas, blocker, title, close button, the content area (content above, actions below), attachments.
+	static GameObject BuildWindow(string name, string[] attachmentNames)
+	{
+		GameObject go = Template(name);
+		go.AddComponent<RectTransform>();
+		go.AddComponent<Canvas>();
+		Window window = go.AddComponent<Window>();
+
+		GameObject blocker = Child(go, "Blocker");
+		blocker.AddComponent<Image>().color = new Color(0, 0, 0, 0.5f);
+		GameObject title = Child(go, "Title");
+		Set(window, "blocker", blocker);
+		Set(window, "title", title.GetComponent<RectTransform>());
+		Set(window, "titleText", Child(title, "TitleText").AddComponent<TextMeshProUGUI>());
+		Set(window, "closeButton", Button(Child(go, "Close"), typeof(ActionButton)));
+
+		GameObject area = Child(go, "ContentArea");
+		ContentHandler handler = area.AddComponent<ContentHandler>();
+		RectTransform content = Child(area, "Content").GetComponent<RectTransform>();
+		content.anchorMin = new Vector2(0, 0.25f);
+		RectTransform actions = Child(area, "Actions").GetComponent<RectTransform>();
+		actions.anchorMax = new Vector2(1, 0.25f);
+		Set(handler, "contentArea", area.GetComponent<RectTransform>());
+		Set(handler, "contentContainer", content);
+		Set(handler, "actionsContainer", actions);
+		Set(window, "contentHandler", handler);
+
+		FieldInfo field = typeof(Window).GetField("attachments", Fields);
+		Array attachments = Array.CreateInstance(field.FieldType.GetElementType(), attachmentNames.Length);
+		for (int i = 0; i < attachmentNames.Length; i++)
+		{
+			GameObject attachment = Child(go, attachmentNames[i]);
+			if (attachmentNames[i] == "Character" || attachmentNames[i] == "Background")
+				attachment.AddComponent<Image>();
+			if (attachmentNames[i] == "HCPanel" && name == UITemplate.OutOfMovesFloater)
+				attachment.AddComponent<HardCurrencyPanelView>();
+			attachments.SetValue(Entry(field.FieldType.GetElementType(), attachmentNames[i], attachment, "attachment"), i);
+		}
+		field.SetValue(window, attachments);
+		return go;
+	}
+
+	static object Entry(Type entryType, string name, GameObject go, string goField)
+	{
+		object entry = Activator.CreateInstance(entryType);
+		entryType.GetField("name").SetValue(entry, name);
+		entryType.GetField(goField).SetValue(entry, go);
+		return entry;
+	}
+
+	// An action: a button (or toggle) with its action component and a text.
+	static GameObject BuildAction(string name, Type actionType)
+	{
+		GameObject go = Template(name);
+		go.AddComponent<RectTransform>();
+		Button(go, actionType);
+		return go;
+	}
+
+	static Component Button(GameObject go, Type actionType)
+	{
+		if (actionType == typeof(ActionToggle))
+			go.AddComponent<Toggle>();
+		else
+			go.AddComponent<Button>();
+		Component action = Add(go, actionType);
+		Set(action, "text", Child(go, "Text").AddComponent<TextMeshProUGUI>());
+		if (actionType == typeof(ActionButtonIcon))
+			((ActionButtonIcon)action).IconHolder = Child(go, "Icon").AddComponent<Image>();
+		if (actionType == typeof(ActionButtonSecondaryText))
+			Set(action, "secondaryText", Child(go, "SecondaryText").AddComponent<TextMeshProUGUI>());
+		return action;
+	}
+
+	// A dialog content: its view with the objects its fields name, and the buttons the prefab wires to the view.
+	static GameObject BuildContent(string path, string viewName)
+	{
+		GameObject go = Template(path.Substring(path.LastIndexOf('/') + 1));
+		go.AddComponent<RectTransform>();
+		if (viewName == null)
+		{
+			go.AddComponent<Image>();
+			return go;
+		}
+		Component view = Add(go, typeof(WelcomeScreenView).Assembly.GetType(viewName, true));
+		WireFields(view, 0);
+
+		// Buttons and toggles the prefab wires to the view's methods
+		switch (viewName)
+		{
+			case "OutOfMovesFloaterView":
+				OnClick(go, "Buy", view, "OnButtonClicked");
+				OnClick(go, "CloseFloater", view, "OnCloseClicked");
+				break;
+			case "SuggestAppRatingDialog":
+				IList stars = (IList)Get(view, "stars");
+				for (int i = 1; i <= 5; i++)
+				{
+					Toggle star = Child(go, "Star" + i).AddComponent<Toggle>();
+					star.onValueChanged.AddListener(on => ((SuggestAppRatingDialog)view).CheckSubmitButtonState());
+					stars.Add(star);
+				}
+				break;
+		}
+		return go;
+	}
+
+	static void OnClick(GameObject parent, string name, Component view, string method)
+	{
+		MethodInfo m = view.GetType().GetMethod(method);
+		Child(parent, name).AddComponent<Button>().onClick.AddListener(() => m.Invoke(view, null));
+	}
+
+	// As the prefab's inspector sets them: each serialized field naming an object gets a child of that name holding
+	// it (the game's own components get theirs in turn); lists, arrays and serializable classes are never null.
+	static void WireFields(Component c, int depth)
+	{
+		for (Type t = c.GetType(); t != null && t.Assembly == typeof(WelcomeScreenView).Assembly && t.Namespace?.StartsWith("strange") != true && t.Namespace?.StartsWith("UnityEngine") != true; t = t.BaseType)
+		{
+			foreach (FieldInfo f in t.GetFields(Fields))
+			{
+				if (f.IsInitOnly || f.IsNotSerialized || !(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.GetValue(c) != null)
+					continue;
+				Type ft = f.FieldType;
+				if (ft == typeof(GameObject))
+					f.SetValue(c, Child(c.gameObject, f.Name));
+				else if (ft == typeof(Transform) || ft == typeof(RectTransform))
+					f.SetValue(c, Child(c.gameObject, f.Name).transform);
+				else if (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract)
+				{
+					GameObject child = Child(c.gameObject, f.Name);
+					if (f.Name.Contains("Prefab", StringComparison.OrdinalIgnoreCase))
+						child.SetActive(false);
+					Component component = Add(child, ft);
+					f.SetValue(c, component);
+					if (depth < 2 && !IsEngineType(ft))
+						WireFields(component, depth + 1);
+				}
+				else if (ft.IsArray)
+					f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+				else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
+					f.SetValue(c, Activator.CreateInstance(ft));
+				else if (ft.IsClass && ft.IsDefined(typeof(SerializableAttribute)) && ft.GetConstructor(Type.EmptyTypes) != null)
+					f.SetValue(c, Activator.CreateInstance(ft));
+			}
+		}
+	}
+
+	static bool IsEngineType(Type t)
+	{
+		string ns = t.Namespace ?? "";
+		return ns.StartsWith("UnityEngine") || ns.StartsWith("TMPro") || ns.StartsWith("Spine") || t == typeof(SkeletonAnimation);
+	}
+
+	static GameObject Template(string name)
+	{
+		return new GameObject(name);
+	}
+
+	static GameObject Child(GameObject parent, string name)
+	{
+		GameObject go = new GameObject(name);
+		go.AddComponent<RectTransform>();
+		go.transform.SetParent(parent.transform, false);
+		return go;
+	}
+
+	// AddComponent by type; a component that needs a Button (the action buttons) gets it first
+	static Component Add(GameObject go, Type type)
+	{
+		if (typeof(ActionButton).IsAssignableFrom(type) && go.GetComponent<Button>() == null)
+			go.AddComponent<Button>();
+		return (Component)typeof(GameObject).GetMethod("AddComponent", Type.EmptyTypes).MakeGenericMethod(type).Invoke(go, null);
+	}
+
+	static FieldInfo Field(Type t, string name)
+	{
+		for (; t != null; t = t.BaseType)
+		{
+			FieldInfo f = t.GetField(name, Fields);
+			if (f != null)
+				return f;
+		}
+		throw new MissingFieldException(name);
+	}
+
+	static void Set(object target, string name, object value)
+	{
+		Field(target.GetType(), name).SetValue(target, value);
+	}
+
+	static object Get(object target, string name)
+	{
+		return Field(target.GetType(), name).GetValue(target);
 	}
 }

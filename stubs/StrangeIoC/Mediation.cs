@@ -53,17 +53,14 @@ namespace strange.extensions.mediation.impl
 
 		void RegisterWithContext(bool finalTry)
 		{
-			bool foundView = false;
 			for (Transform t = transform; t != null && m_context == null; t = t.parent)
 			{
 				ContextView contextView = t.gameObject.GetComponent<ContextView>();
 				if (contextView != null)
-				{
-					foundView = true;
 					m_context = contextView.context as MVCSContext;
-				}
 			}
-			if (m_context == null && (finalTry || !foundView))
+			// Like strange: a view under no ready context waits for its Start to fall back on the first context
+			if (m_context == null && finalTry)
 				m_context = Context.firstContext as MVCSContext;
 			if (m_context != null)
 				m_context.AddView(this);

@@ -330,6 +330,25 @@ namespace UnityEngine
 						f.SetValue(target, arrCopy);
 						continue;
 					}
+					// Serialized structs in an array (e.g. name/object entries) keep their references within the copy too
+					if (arr != null && f.FieldType.GetElementType().IsValueType && !f.FieldType.GetElementType().IsPrimitive)
+					{
+						Array arrCopy = (Array)arr.Clone();
+						for (int i = 0; i < arrCopy.Length; i++)
+						{
+							object e = arrCopy.GetValue(i);
+							foreach (FieldInfo ef in e.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+							{
+								Object eo = ef.GetValue(e) as Object;
+								Object mapped;
+								if (!ReferenceEquals(eo, null) && map.TryGetValue(eo, out mapped))
+									ef.SetValue(e, mapped);
+							}
+							arrCopy.SetValue(e, i);
+						}
+						f.SetValue(target, arrCopy);
+						continue;
+					}
 					IList list = value as IList;
 					if (list != null && f.FieldType.IsGenericType && typeof(Object).IsAssignableFrom(f.FieldType.GetGenericArguments()[0]))
 					{
