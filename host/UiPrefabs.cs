@@ -292,12 +292,21 @@ public static class UiPrefabs
 		return go;
 	}
 
-	// AddComponent by type; a component that needs a Button (the action buttons) gets it first
+	// AddComponent by type; the components it requires come first (as Unity adds them), and a progress bar gets the slider it drives
 	static Component Add(GameObject go, Type type)
 	{
-		if (typeof(ActionButton).IsAssignableFrom(type) && go.GetComponent<Button>() == null)
-			go.AddComponent<Button>();
+		for (Type t = type; t != null; t = t.BaseType)
+			foreach (CustomAttributeData a in t.GetCustomAttributesData())
+				if (a.AttributeType == typeof(RequireComponent) && !Has(go, (Type)a.ConstructorArguments[0].Value) && (Type)a.ConstructorArguments[0].Value != typeof(RectTransform))
+					Add(go, (Type)a.ConstructorArguments[0].Value);
+		if (type == typeof(ProgressBar))
+			go.AddComponent<Slider>();
 		return (Component)typeof(GameObject).GetMethod("AddComponent", Type.EmptyTypes).MakeGenericMethod(type).Invoke(go, null);
+	}
+
+	static bool Has(GameObject go, Type type)
+	{
+		return typeof(GameObject).GetMethod("GetComponent", Type.EmptyTypes).MakeGenericMethod(type).Invoke(go, null) != null;
 	}
 
 	static FieldInfo Field(Type t, string name)

@@ -161,7 +161,12 @@ namespace UnityEngine
 
 		public T GetComponentInChildren<T>()
 		{
-			T[] all = GetComponentsInChildren<T>(false);
+			return GetComponentInChildren<T>(false);
+		}
+
+		public T GetComponentInChildren<T>(bool includeInactive)
+		{
+			T[] all = GetComponentsInChildren<T>(includeInactive);
 			return all.Length > 0 ? all[0] : default(T);
 		}
 

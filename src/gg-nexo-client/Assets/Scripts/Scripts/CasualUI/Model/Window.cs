@@ -411,7 +411,7 @@ namespace Com.ElroRia.CasualUI {
         public T GetAttachmentComponent<T>(string attachmentName) {
             var attachment = GetAttachment(attachmentName);
             if (attachment != null) {
-                return GetAttachment(attachmentName).GetComponentInChildren<T>();
+                return GetAttachment(attachmentName).GetComponentInChildren<T>(true);
             }
             return default(T);
         }
