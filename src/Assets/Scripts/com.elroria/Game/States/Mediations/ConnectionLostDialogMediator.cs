@@ -51,6 +51,8 @@ public class ConnectionLostDialogMediator : Mediator
 
     private void Close()
     {
+        OpenPreviousDialog();
+
         switch (View.Type)
         {
             case ConnectionLostDialog.ErrorType.ServerConnectionLost:
@@ -63,8 +65,6 @@ public class ConnectionLostDialogMediator : Mediator
                 CloseDialogSignal.Dispatch(new CloseDialogVO(UIDescriptorId.ConnectionLostDialog));
                 break;
         }
-
-        OpenPreviousDialog();
     }
 
     private void OnReconnect()
