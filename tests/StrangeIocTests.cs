@@ -95,6 +95,8 @@ public class StrangeIocTests
 		panelObject.transform.SetParent(scene.contextView.transform);
 		var panel = panelObject.AddComponent<PanelView>();
 		var dialog = new GameObject("dialog").AddComponent<DialogView>();
+		Assert.Null(dialog.GetComponent<DialogMediator>());
+		PlayerLoop.Frame(0.1f); // a view under no context falls back on the first one at its Start
 
 		var mediator = panelObject.GetComponent<PanelMediator>();
 		Assert.Same(panel, mediator.View);
