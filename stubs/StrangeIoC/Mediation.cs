@@ -29,8 +29,8 @@ namespace strange.extensions.mediation.impl
 {
 	using strange.extensions.mediation.api;
 
-	// Registers on Awake with the context of the nearest ContextView above it; with none (or none with a context yet,
-	// as for a view instantiated and then parented), it tries again on Start, then falling back to Context.firstContext.
+	// Registers on Awake with the context of the nearest ContextView above it (or, with none, Context.firstContext);
+	// when that ContextView has no context yet, it tries again on Start, then falling back to Context.firstContext.
 	public class View : MonoBehaviour, IView
 	{
 		MVCSContext m_context;
@@ -57,10 +57,9 @@ namespace strange.extensions.mediation.impl
 			{
 				ContextView contextView = t.gameObject.GetComponent<ContextView>();
 				if (contextView != null)
-				{
 					m_context = contextView.context as MVCSContext;
-				}
 			}
+			// Like strange: a view under no ready context waits for its Start to fall back on the first context
 			if (m_context == null && finalTry)
 				m_context = Context.firstContext as MVCSContext;
 			if (m_context != null)

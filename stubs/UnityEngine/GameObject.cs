@@ -161,7 +161,12 @@ namespace UnityEngine
 
 		public T GetComponentInChildren<T>()
 		{
-			T[] all = GetComponentsInChildren<T>(false);
+			return GetComponentInChildren<T>(false);
+		}
+
+		public T GetComponentInChildren<T>(bool includeInactive)
+		{
+			T[] all = GetComponentsInChildren<T>(includeInactive);
 			return all.Length > 0 ? all[0] : default(T);
 		}
 
@@ -326,6 +331,25 @@ namespace UnityEngine
 							Object mapped;
 							if (!ReferenceEquals(e, null) && map.TryGetValue(e, out mapped))
 								arrCopy.SetValue(mapped, i);
+						}
+						f.SetValue(target, arrCopy);
+						continue;
+					}
+					// Serialized structs in an array (e.g. name/object entries) keep their references within the copy too
+					if (arr != null && f.FieldType.GetElementType().IsValueType && !f.FieldType.GetElementType().IsPrimitive)
+					{
+						Array arrCopy = (Array)arr.Clone();
+						for (int i = 0; i < arrCopy.Length; i++)
+						{
+							object e = arrCopy.GetValue(i);
+							foreach (FieldInfo ef in e.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+							{
+								Object eo = ef.GetValue(e) as Object;
+								Object mapped;
+								if (!ReferenceEquals(eo, null) && map.TryGetValue(eo, out mapped))
+									ef.SetValue(e, mapped);
+							}
+							arrCopy.SetValue(e, i);
 						}
 						f.SetValue(target, arrCopy);
 						continue;
