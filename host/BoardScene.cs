@@ -1,14 +1,241 @@
-// The Board scene and the board's prefabs, holding only the GameObjects and components the code looks up.
+// The Board scene and the board's prefabs, holding only the GameObjects and components the code looks up;
+// the host's hooks into the board: start a level, tap a cell, describe the board, run a cheat.
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using Com.Cytavik.Puzzler.Runtime;
+using strange.extensions.context.impl;
+using strange.extensions.injector.api;
 using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 public static class BoardScene
 {
+	static readonly string[] Effects = { "ScoreTextEffect", "BombLine", "LastHurrah", "HighlightTile", "BombBlock", "LineBlockCombo",
+		"LockRemove", "ColorBombBeam", "ColoringBombBeam", "LastHurrahParticle", "GoodMove", "CollectEffect", "MatchGlowEffect",
+		"ColorColoringCombo", "InvalidBoosterPosition" };
+
 	public static void Register()
 	{
+		SceneManager.RegisterScene("Board", BuildBoard);
+
+		Resources.RegisterPrefab("Board/BoardPiece", () =>
+		{
+			GameObject piece = new GameObject("BoardPiece");
+			piece.AddComponent<BoxCollider>();
+			piece.AddComponent<SpriteRenderer>();
+			PieceDisplay display = piece.AddComponent<PieceDisplay>();
+			display.SkeletonRoot = Child(piece, "Skeleton");
+			piece.AddComponent<PieceCreatureComponent>().enabled = false;
+			return piece;
+		});
+		foreach (string tile in new[] { "Regular", "Water", "Dust", "Lock", "Teleport" })
+			Resources.RegisterPrefab("Board/Tiles/" + tile, () =>
+			{
+				GameObject go = new GameObject("Tile");
+				Child(go, "Skeleton").AddComponent<SkeletonAnimation>();
+				go.AddComponent<TileDisplayComponent>();
+				return go;
+			});
+		foreach (string skeleton in new[] { "pieces", "power_pieces", "objectives", "blockers" })
+			Resources.RegisterPrefab(BoardConstants.BoardPieceSkeletonFolder + skeleton, () =>
+			{
+				GameObject go = new GameObject(skeleton);
+				go.AddComponent<MeshRenderer>();
+				go.AddComponent<SkeletonAnimation>();
+				return go;
+			});
+		foreach (string creature in new[] { "elephant", "parrot", "armadillo", "koala", "blob" })
+			Resources.RegisterPrefab("Board/Creatures/" + creature, () =>
+			{
+				GameObject go = new GameObject(creature);
+				Set(go.AddComponent<CreatureView>(), "_animator", go.AddComponent<Animator>());
+				return go;
+			});
+		Resources.RegisterPrefab("Board/CreatureMovementIndicator", () =>
+		{
+			GameObject go = new GameObject("CreatureMovementIndicator");
+			CreatureMovementIndicatorView view = go.AddComponent<CreatureMovementIndicatorView>();
+			foreach (string side in new[] { "right", "up", "left", "down" })
+				Set(view, "_" + side + "Indicator", Child(go, side));
+			return go;
+		});
+		foreach (string effect in Effects)
+			Resources.RegisterPrefab("Board/Effects/" + effect, () =>
+			{
+				GameObject go = new GameObject(effect);
+				go.AddComponent<RectTransform>();
+				go.AddComponent<SkeletonAnimation>();
+				go.AddComponent<AnimationEffectComponent>();
+				go.AddComponent<MultipleAnimationEffectComponent>();
+				go.AddComponent<ScoreEffectComponent>();
+				return go;
+			});
+	}
+
+	// The Board scene: the entity container and the board canvas (looked up while the context binds), then the
+	// context view with the views its mediators drive.
+	static void BuildBoard()
+	{
+		GameObject board = new GameObject("Board");
+		board.SetActive(false);
+		board.AddComponent<BoardBootstrap>();
+		Child(board, "BoardUnityHelper").AddComponent<BoardUnityHelper>().EntityContainer = Child(board, "EntityContainer").transform;
+		GameObject canvas = Child(board, "BoardUI");
+		canvas.AddComponent<Canvas>();
+		CanvasLabel label = canvas.AddComponent<CanvasLabel>();
+		label.Label = CanvasEnum.BoardUI;
+		label.CanvasTransform = canvas.transform;
+
+		Child(board, "BoardView").AddComponent<BoardView>();
+		Child(board, "BoardInput").AddComponent<BoardInputView>();
+		GameObject background = Child(canvas, "Background");
+		Set(background.AddComponent<BoardBackgroundView>(), "_background", background.AddComponent<Image>());
+
+		GameObject moves = Child(canvas, "MovesPanel");
+		moves.AddComponent<RectTransform>();
+		BoardMovesPanelView movesView = moves.AddComponent<BoardMovesPanelView>();
+		Set(movesView, "movesCountText", Child(moves, "Moves").AddComponent<TMPro.TextMeshPro>());
+		Set(movesView, "lastHurrahAnimation", Child(moves, "LastHurrah").AddComponent<SkeletonAnimation>());
+
+		GameObject score = Child(canvas, "Score");
+		GameObject bar = Child(score, "ProgressBar");
+		bar.AddComponent<Slider>();
+		GameObject starsBar = Child(score, "Stars");
+		starsBar.AddComponent<RectTransform>();
+		StarsScoreBarView stars = starsBar.AddComponent<StarsScoreBarView>();
+		stars._stars = Enumerable.Range(1, 3).Select(i => { GameObject s = Child(starsBar, "Star" + i); s.AddComponent<RectTransform>(); s.AddComponent<Star>().image = s.AddComponent<Image>(); return s; }).ToArray();
+		ScoreView scoreView = score.AddComponent<ScoreView>();
+		Set(scoreView, "_progressBar", bar.AddComponent<ProgressBar>());
+		Set(scoreView, "_stars", stars);
+
+		GameObject goalPrefab = new GameObject("Goal");
+		goalPrefab.SetActive(false);
+		GoalView goal = goalPrefab.AddComponent<GoalView>();
+		goal.Image = Child(goalPrefab, "Image").AddComponent<Image>();
+		goal.Animation = Child(goalPrefab, "Animation").AddComponent<SkeletonAnimation>();
+		goal.Text = Child(goalPrefab, "Text").AddComponent<TMPro.TextMeshPro>();
+		Set(Child(canvas, "Goals").AddComponent<GoalsView>(), "GoalPrefab", goal);
+
+		GameObject boosters = Child(canvas, "Boosters");
+		foreach (BoosterKindEnum kind in new[] { BoosterKindEnum.Hammer, BoosterKindEnum.Cross, BoosterKindEnum.Star })
+		{
+			GameObject b = Child(boosters, "Booster" + kind);
+			BoosterView view = b.AddComponent<BoosterView>();
+			view.BoosterKind = kind;
+			view.Toggle = b.AddComponent<Toggle>();
+			view.Highlight = Child(b, "Highlight").AddComponent<Image>();
+			view.AddButton = Child(b, "Add" + kind).AddComponent<Button>();
+			view.AddButtonText = Child(view.AddButton.gameObject, "Text").AddComponent<Text>();
+		}
+		boosters.AddComponent<BoostersView>();
+		Child(canvas, "Settings").AddComponent<Assets.Scripts.com.elroria.Game.Board.Views.SettingsButtonView>();
+		Child(board, "Animals").AddComponent<AnimalsView>();
+		Child(board, "Gate").AddComponent<BoardGateView>();
+
+		board.SetActive(true);
+	}
+
+	static GameObject Child(GameObject parent, string name)
+	{
+		GameObject child = new GameObject(name);
+		child.transform.SetParent(parent.transform, false);
+		return child;
+	}
+
+	// Sets a component's [SerializeField] field, as the Unity editor wires it in a scene or prefab.
+	static void Set(object target, string field, object value)
+	{
+		for (Type type = target.GetType(); type != null; type = type.BaseType)
+		{
+			FieldInfo info = type.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			if (info != null)
+			{
+				info.SetValue(target, value);
+				return;
+			}
+		}
+		throw new MissingFieldException(target.GetType().Name, field);
+	}
+
+	static BoardContext Context
+	{
+		get
+		{
+			BoardBootstrap bootstrap = UnityEngine.Object.FindObjectOfType<BoardBootstrap>();
+			return bootstrap != null ? bootstrap.context as BoardContext : null;
+		}
+	}
+
+	// Starts the level of that ordinal as the player does from the map: its node is selected (SelectLevelCommand's
+	// LevelDataModel.SelectLevel) and the start dialog's Play dispatches LoadLevelSignal(name_vVersion, id).
+	public static void StartLevel(int ordinal)
+	{
+		IInjectionBinder root = ((CrossContext)strange.extensions.context.impl.Context.firstContext).injectionBinder;
+		BalancingLevelNodeVo level = root.GetInstance<IEpisodesModel>().GetLevelByOrdinal(ordinal);
+		root.GetInstance<ILevelDataModel>().SelectLevel(level);
+		root.GetInstance<LoadLevelSignal>().Dispatch(level.Name + "_v" + level.Version, level.Id);
 	}
 
 	// A tap on the board cell, as the player's finger would give it.
 	public static void Tap(int column, int row)
 	{
+		BoardInputView input = UnityEngine.Object.FindObjectOfType<BoardInputView>();
+		if (input == null)
+			Console.WriteLine("no board");
+		else
+			input.Tap(column, row);
+	}
+
+	// The board as text: one row of pieces a line (a piece's jsonName without its prefix; "." an empty cell,
+	// " " no tile), then the state, moves left, goals and score. Null while no board is set up.
+	public static string Describe()
+	{
+		BoardContext context = Context;
+		if (context == null)
+			return null;
+		BoardDataModel model = context.injectionBinder.GetInstance<BoardDataModel>();
+		BoardVO vo = model.BoardVo;
+		if (vo == null)
+			return null;
+		var text = new StringBuilder();
+		text.Append("    ");
+		for (int column = 0; column < vo.Width; column++)
+			text.Append(column.ToString().PadRight(9));
+		text.AppendLine();
+		for (int row = 0; row < vo.Height; row++)
+		{
+			text.Append(row.ToString().PadRight(4));
+			for (int column = 0; column < vo.Width; column++)
+				text.Append(Cell(vo, column, row).PadRight(9));
+			text.AppendLine();
+		}
+		text.AppendLine("state: " + context.injectionBinder.GetInstance<IBoardStateManager>().CurrentState);
+		text.AppendLine("moves left: " + model.MovesLeft + " of " + model.MovesMax);
+		GoalsView goals = UnityEngine.Object.FindObjectOfType<GoalsView>();
+		if (goals != null)
+			text.AppendLine("goals: " + string.Join(", ", goals.Goals.Select(g => g.Goal.GetType().Name + " " + g.Text.text)));
+		text.AppendLine("score: " + model.CurrentScore);
+		return text.ToString();
+	}
+
+	static string Cell(BoardVO vo, int column, int row)
+	{
+		BoardTileVO tile = vo.GetTileAt(column, row);
+		if (tile == null || tile.BalancingTileVo == null || tile.BalancingTileVo.TileType == TileTypeEnum.Hole)
+			return " ";
+		BoardPieceVO piece = vo.GetPieceAtTileExact(column, row);
+		if (piece == null)
+			return ".";
+		string name = piece.BalancingPieceVo.JsonName ?? piece.BalancingPieceVo.Id.ToString();
+		return name.Replace("ElementNames.", "").Replace("ELEMENT_", "").ToLowerInvariant();
+	}
+
+	// Runs a console cheat by its name (BoardCheats' commands), as the Opencoding console would.
+	public static void Cheat(string name, string[] args)
+	{
+		Console.WriteLine(Opencoding.CommandHandlerSystem.CommandHandlers.Run(name, args));
 	}
 }

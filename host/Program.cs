@@ -2,6 +2,7 @@
 // runs the player loop and reads typed commands on standard input; everything else is the game's own code.
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Text;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -38,11 +39,19 @@ public static class Program
 					BoardScene.Tap(int.Parse(words[1]), int.Parse(words[2]));
 					Run(0.2f);
 					break;
+				case "level":
+					BoardScene.StartLevel(int.Parse(words[1]));
+					Run(1f);
+					break;
+				case "cheat":
+					BoardScene.Cheat(words[1], words.Skip(2).ToArray());
+					Run(0.2f);
+					break;
 				case "screen":
 					Console.WriteLine(Screen());
 					break;
 				default:
-					Console.WriteLine("commands: click <name>, tap <column> <row>, wait <seconds>, screen, quit");
+					Console.WriteLine("commands: click <name>, tap <column> <row>, level <ordinal>, cheat <name> [args], wait <seconds>, screen, quit");
 					break;
 			}
 		}
@@ -74,6 +83,9 @@ public static class Program
 			text.AppendLine(label.gameObject.name + ": " + label.text);
 		foreach (TMPro.TMP_Text label in UnityEngine.Object.FindObjectsOfType<TMPro.TMP_Text>())
 			text.AppendLine(label.gameObject.name + ": " + label.text);
+		string board = BoardScene.Describe();
+		if (board != null)
+			text.Append(board);
 		return text.ToString();
 	}
 }

@@ -1,5 +1,7 @@
 // Stand-in for the Opencoding console (Opencoding.CommandHandlerSystem): the registry of objects whose [CommandHandler] methods are console commands.
+using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace Opencoding.CommandHandlerSystem
 {
@@ -16,6 +18,27 @@ namespace Opencoding.CommandHandlerSystem
 		public static void UnregisterCommandHandlers(object obj)
 		{
 			s_handlers.Remove(obj);
+		}
+
+		// Runs the registered command of that name (case-insensitive) with the typed arguments, as the console's
+		// command line does; says what happened.
+		public static string Run(string name, params string[] args)
+		{
+			foreach (object handler in s_handlers.ToArray())
+				foreach (MethodInfo method in handler.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				{
+					if (!string.Equals(method.Name, name, StringComparison.OrdinalIgnoreCase) || method.GetCustomAttribute<CommandHandlerAttribute>() == null)
+						continue;
+					ParameterInfo[] parameters = method.GetParameters();
+					if (parameters.Length != args.Length)
+						return name + " takes " + parameters.Length + " argument(s)";
+					object[] values = new object[args.Length];
+					for (int i = 0; i < args.Length; i++)
+						values[i] = Convert.ChangeType(args[i], parameters[i].ParameterType, System.Globalization.CultureInfo.InvariantCulture);
+					method.Invoke(method.IsStatic ? null : handler, values);
+					return "ran " + name;
+				}
+			return "no command " + name;
 		}
 	}
 }
