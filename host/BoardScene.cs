@@ -13,8 +13,8 @@ using UnityEngine.UI;
 
 public static class BoardScene
 {
-	static readonly string[] Effects = { "ScoreTextEffect", "BombLine", "LastHurrah", "HighlightTile", "BombBlock", "LineBlockCombo",
-		"LockRemove", "ColorBombBeam", "ColoringBombBeam", "LastHurrahParticle", "GoodMove", "CollectEffect", "MatchGlowEffect",
+	static readonly string[] Effects = { "BombLine", "LastHurrah", "HighlightTile", "BombBlock", "LineBlockCombo",
+		"LockRemove", "ColorBombBeam", "ColoringBombBeam", "LastHurrahParticle", "GoodMove", "MatchGlowEffect",
 		"ColorColoringCombo", "InvalidBoosterPosition" };
 
 	public static void Register()
@@ -62,17 +62,41 @@ public static class BoardScene
 				Set(view, "_" + side + "Indicator", Child(go, side));
 			return go;
 		});
+		// The pooled sound object SoundEntitySystem plays the board's sound effects on.
+		Resources.RegisterPrefab("Audio/AudioPrefab", () =>
+		{
+			GameObject go = new GameObject("AudioPrefab");
+			go.AddComponent<AudioSource>();
+			go.AddComponent<AudioClipComponent>();
+			return go;
+		});
+		Resources.RegisterPrefab("Board/Effects/ScoreTextEffect", () =>
+		{
+			GameObject go = new GameObject("ScoreTextEffect");
+			go.AddComponent<RectTransform>();
+			go.AddComponent<TMPro.TextMeshProUGUI>();
+			go.AddComponent<ScoreEffectComponent>();
+			return go;
+		});
 		foreach (string effect in Effects)
 			Resources.RegisterPrefab("Board/Effects/" + effect, () =>
 			{
 				GameObject go = new GameObject(effect);
 				go.AddComponent<RectTransform>();
+				go.AddComponent<MeshRenderer>();
 				go.AddComponent<SkeletonAnimation>();
 				go.AddComponent<AnimationEffectComponent>();
-				go.AddComponent<MultipleAnimationEffectComponent>();
-				go.AddComponent<ScoreEffectComponent>();
 				return go;
 			});
+		// The creature's collect effect: two skeletons played together.
+		Resources.RegisterPrefab("Board/Effects/CollectEffect", () =>
+		{
+			GameObject go = new GameObject("CollectEffect");
+			Child(go, "Front").AddComponent<SkeletonAnimation>();
+			Child(go, "Back").AddComponent<SkeletonAnimation>();
+			go.AddComponent<MultipleAnimationEffectComponent>();
+			return go;
+		});
 	}
 
 	// The Board scene: the entity container and the board canvas (looked up while the context binds), then the
@@ -214,9 +238,8 @@ public static class BoardScene
 		}
 		text.AppendLine("state: " + context.injectionBinder.GetInstance<IBoardStateManager>().CurrentState);
 		text.AppendLine("moves left: " + model.MovesLeft + " of " + model.MovesMax);
-		GoalsView goals = UnityEngine.Object.FindObjectOfType<GoalsView>();
-		if (goals != null)
-			text.AppendLine("goals: " + string.Join(", ", goals.Goals.Select(g => g.Goal.GetType().Name + " " + g.Text.text)));
+		text.AppendLine("goal: " + context.injectionBinder.GetInstance<ILevelDataModel>().SelectedLevel.Goal + ", " + model.ObjectivesLeft + " left ("
+			+ context.injectionBinder.GetInstance<IGoalsTracker>().GetGoalsStatus() + ")");
 		text.AppendLine("score: " + model.CurrentScore);
 		return text.ToString();
 	}

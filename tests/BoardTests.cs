@@ -21,6 +21,9 @@ public class BoardTests
 	{
 		PlayerLoop.Reset();
 		Context.firstContext = null;
+		// A fresh app: the singletons of the last one go with its objects.
+		foreach (Type type in new[] { typeof(PuzzlerRootContext), typeof(PuzzlerRootContextView), typeof(GameStatesManager) })
+			type.GetField("_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
 		Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "Game-BoardTests"));
 		TextWriter console = Console.Error;
 		Console.SetError(TextWriter.Null);
@@ -51,14 +54,132 @@ public class BoardTests
 	T Get<T>() { return _board.GetInstance<T>(); }
 	BoardDataModel Model { get { return Get<BoardDataModel>(); } }
 
+	// A level file in the format the levels ship in: one row of cells a string (r g b y o: plain pieces, h: a red
+	// horizontal line piece, c: chocolate, x: the creature, ?: random), a spawner over each column, gravity down.
+	static string Level(int moves, string goal, int goalValue, params string[] rows)
+	{
+		string[] names = { "TILE", "DIRECTION_DOWN", "SPAWNER_DOWN", "RANDOM", "ELEMENT_RED", "ELEMENT_GREEN", "ELEMENT_BLUE",
+			"ELEMENT_YELLOW", "ELEMENT_ORANGE", "ELEMENT_RED_HORIZONTAL", "CHOCOLATE", "CREATURE" };
+		const string letters = "?rgbyohcx";
+		var indices = new System.Collections.Generic.List<int>();
+		var random = new System.Collections.Generic.List<int>();
+		int width = rows[0].Length;
+		for (int i = 0; i < width * rows.Length; i++)
+		{
+			indices.AddRange(new[] { 0, i, 1, i });
+			if (i < width)
+				indices.AddRange(new[] { 2, i });
+			int element = letters.IndexOf(rows[i / width][i % width]) + 3;
+			(element == 3 ? random : indices).AddRange(new[] { element, i });
+		}
+		return "[{\"type\":\"version\",\"data\":3},{\"type\":\"level\",\"data\":[{\"type\":\"randomConfig\",\"data\":{\"name\":\"ElementNames.RANDOM\",\"elements\":"
+			+ "[[\"ElementNames.ELEMENT_RED\",1],[\"ElementNames.ELEMENT_GREEN\",1],[\"ElementNames.ELEMENT_BLUE\",1],[\"ElementNames.ELEMENT_YELLOW\",1],[\"ElementNames.ELEMENT_ORANGE\",1]]}},"
+			+ "{\"type\":\"stars\",\"data\":[100,200,300]},{\"type\":\"moves\",\"data\":" + moves + "},{\"type\":\"layout\",\"data\":{\"w\":" + width + ",\"h\":" + rows.Length
+			+ ",\"indices\":[" + string.Join(",", indices) + "],\"elements\":[" + string.Join(",", names.Select(n => "\"ElementNames." + n + "\""))
+			+ "],\"randomElementsIndices\":[" + string.Join(",", random) + "]}},{\"type\":\"goals\",\"data\":[{\"name\":\"" + goal + "\",\"goalValue\":" + goalValue
+			+ ",\"crystalsOnBoardInitially\":0}]}]}]";
+	}
+
+	// One swap makes a red row at row 2 (columns 0-2); (0,0)-(1,0) matches nothing.
+	static readonly string[] OneMatch = { "rgbyo", "gbyor", "rrgby", "byrog", "yobgx" };
+
+	void Swap(int x1, int y1, int x2, int y2)
+	{
+		BoardScene.Tap(x1, y1);
+		Program.Run(0.2f);
+		BoardScene.Tap(x2, y2);
+		Program.Run(3f);
+	}
+
+	BoardPieceVO Piece(int x, int y) { return Model.BoardVo.GetPieceAtTileExact(x, y); }
+	int Pieces { get { return Model.BoardVo.PieceList.Count; } }
+
 	[Fact]
-	public void ALevelLoadsAndSetsUpFromItsFile()
+	public void AShippedLevelLoadsAndSetsUpFromItsFile()
 	{
 		Start(2);
 		Assert.Equal(7, Model.BoardVo.Width);
 		Assert.Equal(7, Model.BoardVo.Height);
 		Assert.Equal(25, Model.MovesLeft);
+		Assert.Equal(3, Model.ObjectivesLeft);
 		Assert.Equal(BoardStateEnum.Idle, Get<IBoardStateManager>().CurrentState);
-		Console.WriteLine(BoardScene.Describe());
+		Assert.Contains("moves left: 25 of 25", BoardScene.Describe());
+	}
+
+	[Fact]
+	public void AMatchingSwapScoresAndRefillsAndAnInvalidOneIsRevertedForFree()
+	{
+		Start(1, Level(25, "collect", 4, OneMatch));
+		BoardPieceVO red = Piece(0, 0);
+		Swap(0, 0, 1, 0);
+		Assert.Same(red, Piece(0, 0));
+		Assert.Equal(25, Model.MovesLeft);
+
+		BoardPieceVO left = Piece(0, 2);
+		Swap(2, 2, 2, 3);
+		Assert.Equal(24, Model.MovesLeft);
+		Assert.True(Model.CurrentScore > 0);
+		Assert.False(Model.BoardVo.HasPiece(left));
+		Assert.Equal(25, Pieces);
+		Assert.Equal(BoardStateEnum.Idle, Get<IBoardStateManager>().CurrentState);
+	}
+
+	[Fact]
+	public void ALinePieceInAMatchClearsItsRow()
+	{
+		Start(1, Level(25, "collect", 4, "rgbyo", "gbyor", "hrgby", "byrog", "yobgx"));
+		BoardPieceVO farEnd = Piece(4, 2);
+		Swap(2, 2, 2, 3);
+		Assert.False(Model.BoardVo.HasPiece(farEnd));
+		Assert.Equal(25, Pieces);
+	}
+
+	[Fact]
+	public void ABoardWithNoMoveIsShuffled()
+	{
+		Start(1, Level(25, "collect", 4, "rgbyo", "byorg", "orgby", "gbyor", "yorgb"));
+		Program.Run(5f);
+		Assert.Equal(1, Model.Shuffles);
+		Assert.Equal(25, Pieces);
+	}
+
+	[Fact]
+	public void UsingTheLastMoveWithoutTheGoalLosesTheLevel()
+	{
+		Start(1, Level(25, "collect", 4, OneMatch));
+		Assert.Equal("ran moves", Opencoding.CommandHandlerSystem.CommandHandlers.Run("moves", "1"));
+		Swap(2, 2, 2, 3);
+		Assert.Equal(BoardStateEnum.Lost, Get<IBoardStateManager>().CurrentState);
+		Assert.Equal(GameStates.LoseGame, GameStatesManager.GetInstance().currentState);
+	}
+
+	[Fact]
+	public void MeetingTheGoalPlaysTheLastHurrahAndWins()
+	{
+		Start(3, Level(10, "smash", 0, "rgbyo", "gbyor", "rrgby", "bcrog", "yobgx"));
+		Swap(2, 2, 2, 3);
+		Assert.Equal(GoalStatus.Fullfilled, Get<IGoalsTracker>().GetGoalsStatus());
+		Assert.Equal(BoardStateEnum.PlayingLastHurrah, Get<IBoardStateManager>().CurrentState);
+		// The last hurrah floater closes (a UI template), and the moves left turn into power pieces that fire.
+		typeof(LastHurrah).GetMethod("StartEffect", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Get<ILastHurrah>(), null);
+		Program.Run(15f);
+		Assert.Equal(9, Model.MovesLeftBeforeHurray);
+		Assert.Equal(BoardStateEnum.Won, Get<IBoardStateManager>().CurrentState);
+		Assert.Equal(GameStates.WinGame, GameStatesManager.GetInstance().currentState);
+	}
+
+	[Fact]
+	public void TheHammerBoosterDestroysTheTappedPiece()
+	{
+		Start(1, Level(25, "collect", 4, OneMatch));
+		Opencoding.CommandHandlerSystem.CommandHandlers.Run("setBoosters", "3");
+		BoardPieceVO target = Piece(3, 4);
+		UnityEngine.Object.FindObjectsOfType<BoosterView>().First(b => b.BoosterKind == BoosterKindEnum.Hammer).Toggle.isOn = true;
+		Program.Run(0.2f);
+		BoardScene.Tap(3, 4);
+		Program.Run(3f);
+		Assert.False(Model.BoardVo.HasPiece(target));
+		Assert.Equal(25, Model.MovesLeft);
+		Assert.Equal(25, Pieces);
 	}
 }
