@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Text;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -43,11 +44,19 @@ public static class Program
 					PlayerLoop.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1]));
 					Run(0.2f);
 					break;
+				case "level":
+					BoardScene.StartLevel(int.Parse(words[1]));
+					Run(1f);
+					break;
+				case "cheat":
+					BoardScene.Cheat(words[1], words.Skip(2).ToArray());
+					Run(0.2f);
+					break;
 				case "screen":
 					Console.WriteLine(Screen());
 					break;
 				default:
-					Console.WriteLine("commands: click <name>, tap <column> <row>, key <KeyCode>, wait <seconds>, screen, quit");
+					Console.WriteLine("commands: click <name>, tap <column> <row>, key <KeyCode>, level <ordinal>, cheat <name> [args], wait <seconds>, screen, quit");
 					break;
 			}
 		}
@@ -125,6 +134,9 @@ public static class Program
 		foreach (TMPro.TMP_Text label in UnityEngine.Object.FindObjectsOfType<TMPro.TMP_Text>())
 			if (!shown.Contains(label.gameObject) && !string.IsNullOrEmpty(label.text))
 				text.AppendLine(label.gameObject.name + ": " + label.text);
+		string board = BoardScene.Describe();
+		if (board != null)
+			text.Append(board);
 		return text.ToString();
 	}
 

@@ -7,6 +7,14 @@ public static class Scenes
 	public static void Register()
 	{
 		SceneManager.RegisterScene("Root", BuildRoot);
+		// The pooled sound object SoundEntitySystem plays its effects on
+		Resources.RegisterPrefab("Audio/AudioPrefab", () =>
+		{
+			GameObject go = new GameObject("AudioPrefab");
+			go.AddComponent<AudioSource>();
+			go.AddComponent<AudioClipComponent>();
+			return go;
+		});
 		UiPrefabs.Register();
 		MapScenes.Register();
 		BoardScene.Register();

@@ -85,15 +85,6 @@ public static class UiPrefabs
 			Resources.RegisterPrefab(TemplatePath + template.Key, () => BuildWindow(template.Key, template.Value));
 		foreach (KeyValuePair<string, Type> template in s_actionTemplates)
 			Resources.RegisterPrefab(TemplatePath + template.Key, () => BuildAction(template.Key, template.Value));
-
-		// The sound pool's prefab: the dialogs' open, close and button sounds play through it
-		Resources.RegisterPrefab("Audio/AudioPrefab", () =>
-		{
-			GameObject go = new GameObject("AudioPrefab");
-			go.AddComponent<AudioSource>();
-			go.AddComponent<AudioClipComponent>();
-			return go;
-		});
 	}
 
 	// Where the templates the inspector lists refer to live (prefab assets, not scene objects)
