@@ -7,6 +7,7 @@ public static class Scenes
 	public static void Register()
 	{
 		SceneManager.RegisterScene("Root", BuildRoot);
+		Resources.RegisterPrefab("Audio/AudioPrefab", () => { GameObject clipPlayer = new GameObject("AudioPrefab"); clipPlayer.AddComponent<AudioSource>(); clipPlayer.AddComponent<AudioClipComponent>(); return clipPlayer; });
 		UiPrefabs.Register();
 		MapScenes.Register();
 		BoardScene.Register();
