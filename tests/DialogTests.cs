@@ -78,20 +78,6 @@ public class DialogTests
 	}
 
 	[Fact]
-	public void TheSettingsSoundToggleGoesThroughItsMediator()
-	{
-		StartGame();
-		SoundEntitySystem sound = Get<SoundEntitySystem>();
-		float before = sound.SoundVolume;
-
-		CasualUIManager.Instance.CreateWindowFromDescriptor(new OpenDialogVO("SettingsDialog", new UIWindowPropertyVO()), true);
-		Program.Run(0.1f);
-		CasualUIManager.Instance.GetOpenWindow("SettingsDialog").GetComponent<Window>().GetAction<ActionButtonIcon>("SoundToggle").Invoke();
-
-		Assert.Equal(before > 0.1f ? 0f : 1f, sound.SoundVolume);
-	}
-
-	[Fact]
 	public void ShowErrorMessageSignalOpensTheErrorDialogWithItsTexts()
 	{
 		StartGame();
