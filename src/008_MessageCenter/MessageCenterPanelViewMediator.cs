@@ -160,7 +160,7 @@ public class MessageCenterPanelViewMediator : MediatorBase
         else
         {
             FacebookFriendsDialogVO properties = new FacebookFriendsDialogVO();
-            properties.DisplayedCollections = FacebookFriendsType.FRIENDS_PUZZLE & FacebookFriendsType.FRIENDS_NON_PUZZLE;
+            properties.DisplayedCollections = FacebookFriendsType.FRIENDS_PUZZLE | FacebookFriendsType.FRIENDS_NON_PUZZLE;
             properties.Title = Localize.Text("invite_inviteMultiFriendSelectorDialog_title");
             properties.Description = Localize.Text("invite_inviteMultiFriendSelectorDialog_desc");
             properties.OnUsersSelected = (friends) =>

@@ -52,6 +52,7 @@ public class WelcomeScreenMediator : Mediator
 
     private void SocialManager_Connected(string facebookId)
     {
+        FacebookConnectDialogSuccessSignal.Dispatch();
         FacebookIncentivize.AwardReward(OnPlay);
     }
 
@@ -79,7 +80,6 @@ public class WelcomeScreenMediator : Mediator
             }
 
             LoginWithSocialFeatureSignal.Dispatch();
-            FacebookConnectDialogSuccessSignal.Dispatch();
         }
     }
 

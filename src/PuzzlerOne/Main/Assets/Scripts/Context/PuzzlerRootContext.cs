@@ -340,6 +340,13 @@ public class PuzzlerRootContext : BaseContext
 
 		injectionBinder.GetInstance<IShopHandler>();
 
+		// The server's other players (FETCH_PUBLIC_PLAYER_INFO) are the friends whose scores and lives the dialogs show
+		injectionBinder.GetInstance<INetworkHandler>().setOtherPlayersDataEventHandler += players =>
+		{
+			injectionBinder.GetInstance<IFriendsModel>().Friends = players;
+			injectionBinder.GetInstance<PublicPlayerInfoUpdatedSignal>().Dispatch();
+		};
+
 		injectionBinder.injector.Inject(contextView.gameObject.AddComponent<PuzzlerRootUpdater>(), false);
 	}
 }

@@ -445,6 +445,7 @@ public class FacebookGraphApiService : IFacebookGraphApiService
       	if (FB.IsLoggedIn == false)
 		{
 			CasualUIManager.Instance.CreateWindowFromDescriptor(new OpenDialogVO("FacebookConnectionDialog", new GenericUIPropertiesVO(), true), true);
+			return;
 		}
 		
 		GGLog.Log("Performing SendLife request with appId " + FB.AppId, LogMessageType.FACEBOOK);
@@ -685,6 +686,10 @@ public class FacebookGraphApiService : IFacebookGraphApiService
 					if( callback != null ){
 						callback(false);
 					}
+				}
+				else if (callback != null)
+				{
+					callback(String.IsNullOrEmpty(response.Error));
 				}
 	      	});
 	}

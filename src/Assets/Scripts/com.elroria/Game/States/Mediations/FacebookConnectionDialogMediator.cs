@@ -104,6 +104,7 @@ public class FacebookConnectionDialogMediator : Mediator
     private void OnCloseButton()
     {
         this.CloseDialogSignal.Dispatch(new CloseDialogVO(UIDescriptorId.FacebookConnectionDialog));
+        this.FacebookConnectDialogCloseSignal.Dispatch(_connectSuccess);
     }
 
     private void OnReconnectButton()

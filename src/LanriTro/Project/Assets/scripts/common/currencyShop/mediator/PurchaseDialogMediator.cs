@@ -8,6 +8,16 @@ public class PurchaseDialogMediator : Mediator {
     [Inject]
     public ShopItemsModel ShopItemsModel { get; set; }
 
+    // The store purchase's result (BuyPaymentPackageCommand opens this dialog with it)
+    public override void OnRegister()
+    {
+        PaymentResultDialogVO result = Com.ElroRia.CasualUI.CasualUIManager.Instance.GetProperties(UIDescriptor.PurchaseDialog) as PaymentResultDialogVO;
+        if (result != null)
+        {
+            ShowPurchaseMessage(result.PaymentResult, result.Description, "hc");
+        }
+    }
+
     private Sprite GetSprite(ShopItem shopItem)
     {
         Sprite sprite = null;

@@ -59,7 +59,7 @@ public class FacebookFriendsDialogView : strange.extensions.mediation.impl.View,
 		_allToggle.Listener = OnAllToggleClick;
 		tabAll.Text = Localize.Text("multiFriendSelector_tab_allFriends");
 		tabIngame.Text = Localize.Text("multiFriendSelector_tab_gameFriends");
-		tabInvitables.Text = Localize.Text("multiFriendSelector_tab_allFriends");
+		tabInvitables.Text = Localize.Text("multiFriendSelector_inviteFriends_title");
 		searchFriendsText.text = Localize.Text("multiFriendSelector_search_desc");
 		findingFriendsText.text = Localize.Text("multiFriendSelector_askForLife_waitForFriends");
 		noFriendsHereText.text = Localize.Text("multiFriendSelector_askForLife_noFriends");

@@ -32,8 +32,8 @@ public class FacebookFriendsList : RecyclingScrollView {
 		bool empty = collection == null || collection.Users.Count == 0;
 		SetShowEmpty(empty);
 
-        List<object> cells = new List<object>(collection.Users.Count);
-        foreach( FacebookUser user in collection.Users ) {
+        List<object> cells = new List<object>();
+        foreach( FacebookUser user in empty ? new List<FacebookUser>() : collection.Users ) {
             FacebookFriendCellVO vo = new FacebookFriendCellVO(user);
             cells.Add(vo);
         }

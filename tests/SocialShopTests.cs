@@ -1,0 +1,201 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Assets.Scripts.com.elroria.Game.MessageCenter;
+using Casual.GameServices.Facebook.Commands;
+using Com.Cytavik.Puzzler.Runtime;
+using Com.Elroria.Echaplatformserver.Protobuf.Common;
+using Core.Payment;
+using Facebook.Unity;
+using Pz.Protobuf.Raw.Client.Puzzlercore.Friends.Fetchpublicplayerinfo;
+using Pz.Protobuf.Raw.Client.Puzzlercore.Messages.Messagecenter;
+using Pz.Protobuf.Raw.Client.Puzzlercore.Levelstate;
+using strange.extensions.context.impl;
+using strange.extensions.injector.api;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+// Facebook (the local sign-in stand-in), friends, app requests, messages, high scores, the connect reward, the shop
+[Collection("Contexts")]
+public class SocialShopTests : IDisposable
+{
+	private readonly GameServer _server = new GameServer(0);
+	private readonly TextWriter _console = Console.Error;
+	private readonly TextWriter _out = Console.Out;
+	private readonly StringWriter _log = new StringWriter();
+	private readonly IInjectionBinder _binder;
+
+	public SocialShopTests()
+	{
+		_server.Start();
+		Environment.SetEnvironmentVariable("GAME_SERVER_PORT", _server.Port.ToString());
+		// a fresh persistent-data folder (PlayerPrefs, the stored session) for each test
+		Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "Game-social-" + Guid.NewGuid().ToString("N")));
+		typeof(Application).GetField("s_persistentDataPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		typeof(PlayerPrefs).GetField("s_values", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		FB.LogOut();
+		PlayerLoop.Reset();
+		Context.firstContext = null;
+		// the game starts once in a player's life: forget the one an earlier test started
+		typeof(PuzzlerRootContextView).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		typeof(PuzzlerRootContext).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		Console.SetError(_log);
+		Console.SetOut(_log);
+		Scenes.Register();
+		SceneManager.LoadSceneAsync("Root");
+		Program.Run(1f);
+		_binder = PuzzlerRootContext.Instance.injectionBinder;
+		// the server answers on its own thread: play on until the player has a session and the shop its packages
+		System.Threading.SpinWait.SpinUntil(() => { Program.Run(0.1f); return !string.IsNullOrEmpty(Get<ISessionModel>().SessionId) && Get<IShopHandler>().PaymentPackages != null; }, 5000);
+	}
+
+	public void Dispose()
+	{
+		Console.SetError(_console);
+		Console.SetOut(_out);
+		PlayerLoop.Reset();
+		_server.Stop();
+		Directory.Delete(Application.persistentDataPath, true);
+		Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null);
+	}
+
+	private T Get<T>()
+	{
+		return _binder.GetInstance<T>();
+	}
+
+	private void SignIn()
+	{
+		Get<ConnectFacebookRequestSignal>().Dispatch();
+		Get<FbUserInformationRequestSignal>().Dispatch();
+		Program.Run(0.5f);
+	}
+
+	[Fact]
+	public void FacebookSignInFillsTheUserAndAuthModels()
+	{
+		SignIn();
+
+		Assert.Equal("local_user", Get<IFacebookUserModel>().PlatformUserId);
+		Assert.Equal("Local Player", Get<IFacebookUserModel>().PlatformPlayerName);
+		Assert.True(Get<IFacebookAuthModel>().TokenReceived);
+		Assert.True(Get<SocialManager>().IsConnected());
+	}
+
+	[Fact]
+	public void FriendsCollectionRequestFillsTheModelAndDispatchesTheUpdate()
+	{
+		SignIn();
+		var updates = new List<FacebookUserCollection>();
+		Get<FBFriendsCollectionUpdateSignal>().AddListener((collection, type) => { if (type == FriendCollectionType.All) updates.Add(collection); });
+
+		Get<FBFriendsCollectionRequestSignal>().Dispatch(FriendCollectionType.All);
+
+		Assert.Equal(new[] { "Anna Friend", "Ben Friend", "Clara Invitable", "David Invitable" }, updates.Single().Users.Select(u => u.Name));
+		Assert.Equal(new List<string> { "local_friend_1", "local_friend_2" }, Get<IFacebookUserModel>().IngameFriendIds);
+		Assert.Equal(2, Get<IFacebookUserModel>().InvitableFriends.Users.Count);
+	}
+
+	[Fact]
+	public void AskForLifeSetsTheCooldownSoTheFriendIsNotOfferedAgain()
+	{
+		SignIn();
+		var cooldowns = Get<PlayerCooldownsModel>();
+
+		Get<FBAskForLifeRequestSignal>().Dispatch(new List<string> { "local_friend_1" });
+		Program.Run(0.5f);
+
+		Assert.True(cooldowns.HasRequestLifeCooldown("local_friend_1"));
+		Assert.False(cooldowns.HasRequestLifeCooldown("local_friend_2"));
+		// the game server stand-in logs the message it took on standard output
+		Assert.True(System.Threading.SpinWait.SpinUntil(() => _log.ToString().Contains("ASK_FOR_LIFE to 1, failed 0"), 3000));
+	}
+
+	[Fact]
+	public void MessageCenterAcceptAllEmptiesTheModelAndAcceptsEveryMessageOnTheServer()
+	{
+		// SagaMapContext binds the message-center signals the same way
+		PuzzlerRootContext.Instance.commandBinder.Bind<AcceptAllMessagesSignal>().To<AcceptAllMessagesCommand>();
+		var model = Get<IMessagesModel>();
+		model.UpdateMessages(new List<PuzzlerMessage>
+		{
+			new PuzzlerMessage { Id = new PuzzlerMessageIdentifier { PlatformMessageId = "r1", Type = PuzzlerMessageType.SEND_LIFE } },
+			new PuzzlerMessage { Id = new PuzzlerMessageIdentifier { PlatformMessageId = "r2", Type = PuzzlerMessageType.ASK_FOR_LIFE } },
+		});
+		var accepted = new List<string>();
+		Get<AcceptPlatformMessageRequestSignal>().AddListener(ids => accepted.AddRange(ids.Select(id => id.PlatformMessageId)));
+
+		Get<AcceptAllMessagesSignal>().Dispatch();
+
+		Assert.Empty(model.GetMessages());
+		Assert.Equal(new[] { "r1", "r2" }, accepted);
+	}
+
+	[Fact]
+	public void HighScoresOfTheServersFriendsAreSortedForALevel()
+	{
+		Get<INetworkHandler>().SetOtherPlayersData(new List<PublicPlayerInfo> { Friend("a", 100), Friend("b", 300), Friend("c", 200) });
+
+		Assert.Equal(new[] { "b", "c", "a" }, Get<IFriendsModel>().HighScoreByLevelId(1).Select(s => s.FacebookUserId));
+	}
+
+	private static PublicPlayerInfo Friend(string id, uint score)
+	{
+		return new PublicPlayerInfo
+		{
+			Credentials = new ExternalPlatformCredential { Platform = ExternalPlatform.FACEBOOK, PlatformUserId = id },
+			LevelData = new List<LevelState> { new LevelState { Ordinal = 1, Score = score } },
+		};
+	}
+
+	[Fact]
+	public void TheConnectRewardIsGivenOnce()
+	{
+		var rewards = new List<RewardDialogVo>();
+		Get<ShowRewardDialogSignal>().AddListener(rewards.Add);
+		var incentivize = Get<FacebookIncentivize>();
+
+		incentivize.AwardReward();
+		incentivize.AwardReward();
+
+		Assert.Equal(PuzzlerGameConstants.MOBILE_CONNECT_BONUS_HC, rewards.Single().RewardCount);
+		Assert.True(incentivize.RewardReceived);
+	}
+
+	[Fact]
+	public void ShopListsTheServersPackagesWithTheStoresProductInfos()
+	{
+		PaymentPackage[] packages = Get<IShopHandler>().PaymentPackages;
+		Assert.NotEmpty(packages);
+		Assert.All(packages, p => Assert.Equal(p.ProductIdentifier, p.ShopData.Title));
+	}
+
+	[Fact]
+	public void StorePurchaseFailsUnpaidUnlessTheTestPays()
+	{
+		var shop = Get<IShopHandler>();
+		var results = new List<string>();
+		Get<Com.ElroRia.CasualUI.OpenDialogSignal>().AddListener(vo => results.Add(vo.DialogName + ": " + ((dynamic)vo.propertiesVO).Description));
+		string product = shop.PaymentPackages[0].ProductIdentifier;
+
+		// the dialog itself needs the UI's window templates, which this test's Root scene lacks
+		Record.Exception(() => shop.BuyProduct(product));
+		Assert.Equal(new[] { "PurchaseDialog: Your purchase could not be completed." }, results);
+
+		PaymentShopGooglePlay.PayNextPurchaseForTest();
+		Record.Exception(() => shop.BuyProduct(product));
+		Program.Run(0.5f);
+		Assert.Single(results);
+	}
+
+	[Fact]
+	public void MonetizationDefinitionsGiveTheBoosterBundles()
+	{
+		List<MonetizationBoosterBundleVO> bundles = Get<BoosterModel>().GetBundleByBooster(400000);
+
+		Assert.Equal(401000, bundles.Single().Id);
+	}
+}
