@@ -37,6 +37,7 @@ public class SocialShopTests : IDisposable
 		typeof(Application).GetField("s_persistentDataPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		typeof(PlayerPrefs).GetField("s_values", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		FB.LogOut();
+		typeof(FB).GetProperty("IsInitialized").SetValue(null, false);
 		PlayerLoop.Reset();
 		Context.firstContext = null;
 		// the game starts once in a player's life: forget the one an earlier test started
@@ -60,6 +61,9 @@ public class SocialShopTests : IDisposable
 		_server.Stop();
 		Directory.Delete(Application.persistentDataPath, true);
 		Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null);
+		Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", null);
+		typeof(Application).GetField("s_persistentDataPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		typeof(PlayerPrefs).GetField("s_values", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 	}
 
 	private T Get<T>()
