@@ -28,7 +28,7 @@ public static class Program
 					PlayerLoop.Reset();
 					return;
 				case "wait":
-					Run(float.Parse(words[1], CultureInfo.InvariantCulture));
+					Run(float.Parse(words[1], CultureInfo.InvariantCulture), true);
 					break;
 				case "click":
 					Click(string.Join(" ", words, 1, words.Length - 1));
@@ -49,11 +49,15 @@ public static class Program
 		PlayerLoop.Reset();
 	}
 
-	// Runs the player loop for the given game time.
-	public static void Run(float seconds)
+	// Runs the player loop for the given game time (in real time too, as a player does, when asked: the game server answers in real time).
+	public static void Run(float seconds, bool realTime = false)
 	{
 		for (float t = 0; t < seconds; t += FrameTime)
+		{
 			PlayerLoop.Frame(FrameTime);
+			if (realTime)
+				System.Threading.Thread.Sleep((int)(FrameTime * 1000));
+		}
 	}
 
 	static void Click(string name)

@@ -3,6 +3,8 @@
 // protobuf message), decodes each request with the game's own protobuf classes and answers with the matching
 // response under the same command id, from a small in-memory state per player: the session ids it hands out,
 // hard currency that purchases spend, lives, boosters, completed levels and the messages sent between players.
+// The store receipt commands come on negative ids (VPP -1, OTL -2, FTA -3) without a session: they count for the
+// player last registered or linked on the connection.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,6 +24,7 @@ using Com.Elroria.Echaplatformserver.Protobuf.Ping;
 using Com.Elroria.Echaplatformserver.Protobuf.Pullgamestate;
 using Com.Elroria.Echaplatformserver.Protobuf.Pushgamestate;
 using Com.Elroria.Echaplatformserver.Protobuf.Versioncheck;
+using Com.Quabeto.Core.Protocol.Payment.Mobile;
 using Com.Quabeto.Core.Protocol.Player;
 using Pz.Protobuf.Raw.Client.Puzzlercore.Cheat.Resetdata;
 using Pz.Protobuf.Raw.Client.Puzzlercore.Cheat.Sethardcurrency;
@@ -56,9 +59,18 @@ public class GameServer
 	const int ExtraMovesBundleId = 402000;
 	const int ExtraMovesBundleCost = 9;
 	const string PaymentStore = "googleplay";
+	// the hard-currency packages: the shop lists those without "custom" and shows "currency2"
 	const string PackageListJson =
-		"[{\"packageName\":\"hc_small\",\"basePackageName\":\"hc_small\",\"bonusInPercent\":0,\"currency1\":50,\"currency1_regular\":50,\"custom\":[]}," +
-		"{\"packageName\":\"hc_large\",\"basePackageName\":\"hc_large\",\"bonusInPercent\":20,\"currency1\":120,\"currency1_regular\":100,\"custom\":[]}]";
+		"[{\"packageName\":\"hc_small\",\"basePackageName\":\"hc_small\",\"bonusInPercent\":0,\"currency2\":50,\"currency2_regular\":50}," +
+		"{\"packageName\":\"hc_large\",\"basePackageName\":\"hc_large\",\"bonusInPercent\":20,\"currency2\":120,\"currency2_regular\":100}]";
+	static readonly Dictionary<string, int> PackageCurrency = new Dictionary<string, int> { { "hc_small", 50 }, { "hc_large", 120 } };
+	// the payment receipt commands (PuzzlerRootContext's NetworkSettings): they carry no session, so they are the
+	// player's last linked on the connection
+	const int VerifyPaymentReceipt = -1;
+	const int OpenTransactionList = -2;
+	const int FinishTransaction = -3;
+	const int PhpAlreadyCompleted = -1;
+	const int PhpBadParameters = -22;
 
 	// booster bundles BUY_BOOSTER may name: bundle id -> booster id, amount, cost in hard currency
 	static readonly Dictionary<int, int[]> BoosterBundles = new Dictionary<int, int[]>
@@ -80,6 +92,14 @@ public class GameServer
 		public Dictionary<int, uint> Boosters = new Dictionary<int, uint>();
 		public Dictionary<int, LevelState> Levels = new Dictionary<int, LevelState>();
 		public List<Payment> Payments = new List<Payment>();
+		// open store transactions (verified, not finished): order id -> product id
+		public Dictionary<string, string> OpenTransactions = new Dictionary<string, string>();
+	}
+
+	// what the server knows of one connection
+	class Connection
+	{
+		public Player Player;
 	}
 
 	readonly int _requestedPort;
@@ -88,6 +108,7 @@ public class GameServer
 	readonly Dictionary<string, Player> _facebookUsers = new Dictionary<string, Player>();
 	readonly Dictionary<string, List<PuzzlerMessage>> _inboxes = new Dictionary<string, List<PuzzlerMessage>>();
 	readonly List<TcpClient> _clients = new List<TcpClient>();
+	readonly HashSet<string> _completedOrders = new HashSet<string>();
 	TcpListener _listener;
 	uint _nextPlayerId = 1;
 	uint _nextTrackingId = 1;
@@ -143,6 +164,7 @@ public class GameServer
 		NetworkStream stream = client.GetStream();
 		byte[] buffer = new byte[4096];
 		int count = 0;
+		Connection connection = new Connection();
 		try
 		{
 			while (true)
@@ -165,9 +187,8 @@ public class GameServer
 					byte[] payload = new byte[length - 4];
 					Array.Copy(buffer, offset + 8, payload, 0, payload.Length);
 					offset += 4 + length;
-					IProtoBuf response = Answer(commandId, payload);
-					if (response != null)
-						Write(stream, commandId, response.ToBytes());
+					foreach (KeyValuePair<int, IProtoBuf> response in Answer(connection, commandId, payload))
+						Write(stream, response.Key, response.Value.ToBytes());
 				}
 				Array.Copy(buffer, offset, buffer, 0, count - offset);
 				count -= offset;
@@ -224,9 +245,98 @@ public class GameServer
 		return new ResponseHeader { Status = status, ServerTime = Now(), ClientCallbackId = request != null ? request.ClientCallbackId : -1 };
 	}
 
+	// the frames that answer one request: the response under the request's id (none for FTA), after a
+	// verified receipt also the open transactions
+	List<KeyValuePair<int, IProtoBuf>> Answer(Connection connection, int commandId, byte[] payload)
+	{
+		List<KeyValuePair<int, IProtoBuf>> frames = new List<KeyValuePair<int, IProtoBuf>>();
+		lock (_lock)
+		{
+			if (commandId < 0)
+				return Payment(connection, commandId, payload, frames);
+			IProtoBuf response = Answer(commandId, payload);
+			if (response != null)
+				frames.Add(new KeyValuePair<int, IProtoBuf>(commandId, response));
+			AutoregisterResponse registered = response as AutoregisterResponse;
+			LinkPlatformResponse linked = response as LinkPlatformResponse;
+			if (registered != null)
+				connection.Player = _sessions[registered.SessionId];
+			else if (linked != null && linked.Header.Status == Status.OK)
+				connection.Player = Find(LinkPlatformRequest.Deserialize(payload).Header);
+		}
+		return frames;
+	}
+
+	// VPP: a receipt (JSON or base64 of JSON with "productId" and "orderId") credits the package's hard currency once
+	// and stays open until FTA; OTL lists the open transactions; FTA finishes one
+	List<KeyValuePair<int, IProtoBuf>> Payment(Connection connection, int commandId, byte[] payload, List<KeyValuePair<int, IProtoBuf>> frames)
+	{
+		Player player = connection.Player;
+		switch (commandId)
+		{
+			case VerifyPaymentReceipt:
+				VerifyPaymentReceiptRequestMsg verify = VerifyPaymentReceiptRequestMsg.Deserialize(payload);
+				string productId, orderId;
+				int php = 0;
+				if (player == null || !ReadReceipt(verify.Receipt, out productId, out orderId) || !PackageCurrency.ContainsKey(productId))
+					php = PhpBadParameters;
+				else if (!_completedOrders.Add(orderId))
+					php = PhpAlreadyCompleted;
+				else
+				{
+					player.Payments.Add(new Payment { PaymentType = "payment", Details = new List<PaymentDetail>(), CurrencyFlow = Flow(player, player.HardCurrency + PackageCurrency[productId]) });
+					player.OpenTransactions[orderId] = productId;
+				}
+				Log(commandId, "VPP store " + verify.Store + ": PHP " + php + (player != null ? ", hard currency " + player.HardCurrency : ", no player on the connection"));
+				frames.Add(new KeyValuePair<int, IProtoBuf>(commandId, new VerifyPaymentReceiptResponseMsg { ResponseCode = php == 0 ? 0u : 1u, PhpResponse = php.ToString() }));
+				if (php == 0)
+					frames.Add(new KeyValuePair<int, IProtoBuf>(OpenTransactionList, OpenTransactions(player)));
+				break;
+			case OpenTransactionList:
+				Log(commandId, "OTL store " + OpenTransactionListRequestMsg.Deserialize(payload).Store + ": " + (player != null ? player.OpenTransactions.Count : 0) + " open");
+				frames.Add(new KeyValuePair<int, IProtoBuf>(commandId, OpenTransactions(player)));
+				break;
+			case FinishTransaction:
+				FinishTransationRequestMsg finish = FinishTransationRequestMsg.Deserialize(payload);
+				bool finished = player != null && player.OpenTransactions.Remove(finish.TransactionId);
+				Log(commandId, "FTA store " + finish.Store + " order " + finish.TransactionId + (finished ? ": finished" : ": not open"));
+				break;
+			default:
+				Log(commandId, "unknown command, not answered");
+				break;
+		}
+		return frames;
+	}
+
+	static bool ReadReceipt(string receipt, out string productId, out string orderId)
+	{
+		productId = orderId = null;
+		try
+		{
+			string json = receipt.TrimStart().StartsWith("{") ? receipt : System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(receipt));
+			Newtonsoft.Json.Linq.JObject fields = Newtonsoft.Json.Linq.JObject.Parse(json);
+			productId = (string)fields["productId"];
+			orderId = (string)fields["orderId"];
+		}
+		catch (Exception)
+		{
+			return false;
+		}
+		return productId != null && orderId != null;
+	}
+
+	// each transaction one JSON object {"N": product id, "ID": order id}, as OpenTransactionsParser reads them
+	static OpenTransactionListResponseMsg OpenTransactions(Player player)
+	{
+		List<string> transactions = new List<string>();
+		if (player != null)
+			foreach (KeyValuePair<string, string> open in player.OpenTransactions)
+				transactions.Add(Newtonsoft.Json.JsonConvert.SerializeObject(new Dictionary<string, string> { { "N", open.Value }, { "ID", open.Key } }));
+		return new OpenTransactionListResponseMsg { ResponseCode = 0, Transactions = transactions };
+	}
+
 	IProtoBuf Answer(int commandId, byte[] payload)
 	{
-		lock (_lock)
 		{
 			if (commandId == AcceptPlatformMessage)
 				return AcceptMessages(AcceptPlatformMessageRequest.Deserialize(payload));

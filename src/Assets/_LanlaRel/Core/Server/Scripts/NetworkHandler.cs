@@ -266,6 +266,7 @@ internal class NetworkHandler : INetworkHandler
         _service = Core.Modularity.GetService<ISocketService>();
         _service.OnConnectedHandler += OnConnectSuccess;
         _service.OnConnectionFailedHandler += OnConnectFail;
+        _service.OnConnectionLostHandler += () => OnConnectFail(new ConnectionError(SocketConnectionErrors.SOCKET_ERROR, "Connection lost"));
         _service.OnMessageReceivedHandler += OnMessageReceived;
 
 
