@@ -90,6 +90,7 @@ public class TrackingAudioTests : IDisposable
 	public void BiEventReachesTheEndpointWithTheSharedData()
 	{
 		StartGame();
+		Assert.True(RunUntil(() => Get<TrackingSharedDataModel>().PlayerId != 0)); // logged in
 		Get<TrackMobileDeviceInformationSignal>().Dispatch((SessionType)0);
 
 		Assert.True(RunUntil(() => Received<MobileDeviceInformation>()));
