@@ -123,6 +123,8 @@ public static class UiPrefabs
 		go.AddComponent<RectTransform>();
 		go.AddComponent<Canvas>();
 		Window window = go.AddComponent<Window>();
+		Set(window, "animator", go.AddComponent<Animator>());
+		go.AddComponent<AutoClosingAnimation>();
 
 		GameObject blocker = Child(go, "Blocker");
 		blocker.AddComponent<Image>().color = new Color(0, 0, 0, 0.5f);
@@ -319,5 +321,31 @@ public static class UiPrefabs
 	static object Get(object target, string name)
 	{
 		return Field(target.GetType(), name).GetValue(target);
+	}
+}
+
+// The windows' animator controllers: an "...Auto" appear animation (the floaters') plays for a while and then
+// closes its window, as its last animation event does in the game's assets.
+public class AutoClosingAnimation : MonoBehaviour
+{
+	const float Duration = 2f;
+
+	float _shown = -1f;
+
+	void Update()
+	{
+		Animator animator = GetComponent<Animator>();
+		if (_shown < 0f)
+		{
+			foreach (string trigger in animator.m_triggers)
+				if (trigger.EndsWith("Auto"))
+					_shown = Time.time;
+			animator.m_triggers.Clear();
+		}
+		else if (Time.time - _shown >= Duration)
+		{
+			_shown = float.MaxValue;
+			Com.ElroRia.CasualUI.CasualUIManager.Instance.DestroyWindow(gameObject.name);
+		}
 	}
 }
