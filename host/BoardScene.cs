@@ -104,6 +104,7 @@ public static class BoardScene
 		CanvasLabel label = canvas.AddComponent<CanvasLabel>();
 		label.Label = CanvasEnum.BoardUI;
 		label.CanvasTransform = canvas.transform;
+		Child(canvas, "Panels").AddComponent<CanvasGroup>(); // blocks the board's UI while a tutorial or the last hurrah shows
 
 		Child(board, "BoardView").AddComponent<BoardView>();
 		Child(board, "BoardInput").AddComponent<BoardInputView>();

@@ -41,9 +41,7 @@ public class BoardTests
 			}
 			Program.Run(1f);
 			_board = ((BoardContext)UnityEngine.Object.FindObjectOfType<BoardBootstrap>().context).injectionBinder;
-			Get<IBoardStateManager>().Release(BoardStateEnum.ShowingObjective);
-			GameStatesManager.GetInstance().Pop();
-			Program.Run(1f);
+			Program.Run(2.5f); // the objective floater closes itself
 		}
 		finally
 		{
@@ -160,9 +158,8 @@ public class BoardTests
 		Swap(2, 2, 2, 3);
 		Assert.Equal(GoalStatus.Fullfilled, Get<IGoalsTracker>().GetGoalsStatus());
 		Assert.Equal(BoardStateEnum.PlayingLastHurrah, Get<IBoardStateManager>().CurrentState);
-		// The last hurrah floater closes (a UI template), and the moves left turn into power pieces that fire.
-		typeof(LastHurrah).GetMethod("StartEffect", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Get<ILastHurrah>(), null);
-		Program.Run(15f);
+		// The last hurrah floater closes, and the moves left turn into power pieces that fire.
+		Program.Run(17f);
 		Assert.Equal(9, Model.MovesLeftBeforeHurray);
 		Assert.Equal(BoardStateEnum.Won, Get<IBoardStateManager>().CurrentState);
 		Assert.Equal(GameStates.WinGame, GameStatesManager.GetInstance().currentState);
