@@ -3,14 +3,15 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using Assets.Scripts.com.elroria.Game.States.Signals;
 using Assets.ServerCom.Scripts.Network.Requests.Game;
 using Com.Elroria.Echaplatformserver.Protobuf.Common;
-using Com.Quabeto.Core.Protocol.Payment.Mobile;
 using com.elroria.puzzlerone.common.preferences;
 using Com.Cytavik.Puzzler.Runtime;
 using Core;
+using Core.Commons.Modularity;
 using Core.Net;
 using Pz.Protobuf.Raw.Client.Puzzlercore.Corecommands;
 using Pz.Protobuf.Raw.Client.Puzzlercore.Messages.Messagecenter;
@@ -236,21 +237,27 @@ public class NetworkTests : IDisposable
 	}
 
 	[Fact]
-	public void ReceiptCommandsOnNegativeIdsGoThroughTheCoreNetworkProxy()
+	public void NegativeCommandIdsGoThroughTheCoreNetworkProxy_OthersToTheSocketService()
 	{
-		StartGame();
-		var answers = new List<string>();
-		ISocketServiceProxy proxy = Modularity.GetService<ISocketServiceProxy>();
-		proxy.Map(-1, bytes => answers.Add("VPP " + VerifyPaymentReceiptResponseMsg.Deserialize(bytes).PHPResponse));
-		proxy.Map(-2, bytes => answers.Add("OTL " + string.Join(",", OpenTransactionListResponseMsg.Deserialize(bytes).Transactions)));
-		string receipt = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("{\"productId\":\"hc_small\",\"orderId\":\"o1\"}"));
-		proxy.Send(new BinaryServerCommand(-1, new VerifyPaymentReceiptRequestMsg { Store = "googleplay", Receipt = receipt }.ToBytes()));
-		proxy.Send(new BinaryServerCommand(-1, new VerifyPaymentReceiptRequestMsg { Store = "googleplay", Receipt = receipt }.ToBytes()));
-		proxy.Send(new BinaryServerCommand(-3, new FinishTransationRequestMsg { Store = "googleplay", TransactionId = "o1" }.ToBytes()));
-		proxy.Send(new BinaryServerCommand(-2, new OpenTransactionListRequestMsg { Store = "googleplay" }.ToBytes()));
-		Handler.Request(GameCommands.SYNC_GAME_DATA);
-		Until(() => answers.Count == 4 && Player.hardcurrency == PuzzlerGameConstants.INITIAL_HC + 50);
-		Assert.Equal(new[] { "VPP 0", "OTL {\"N\":\"hc_small\",\"ID\":\"o1\"}", "VPP -1", "OTL " }, answers);
+		var listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		var module = new CoreNetworkModule { Name = "proxy" };
+		var services = new DependencyManager();
+		module.Initialize(services);
+		ISocketService socket = services.Get<ISocketService>("proxy");
+		var received = new List<string>();
+		services.Get<ISocketServiceProxy>("proxy").Map(-7, bytes => received.Add("proxy " + bytes[0]));
+		socket.OnMessageReceivedHandler += msg => received.Add("socket " + msg.CommandID);
+		socket.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+		using (TcpClient server = listener.AcceptTcpClient())
+		{
+			// LEBA frames: length (4 + payload) and command id, both big-endian, then the payload
+			server.GetStream().Write(new byte[] { 0, 0, 0, 5, 0xFF, 0xFF, 0xFF, 0xF9, 42, 0, 0, 0, 5, 0, 0, 0, 7, 1 });
+			Until(() => { module.Update(); return received.Count == 2; });
+		}
+		module.OnDestroy();
+		listener.Stop();
+		Assert.Equal(new[] { "proxy 42", "socket 7" }, received);
 	}
 
 	[Fact]

@@ -178,21 +178,31 @@ public class SocialShopTests : IDisposable
 	}
 
 	[Fact]
-	public void StorePurchaseFailsUnpaidUnlessTheTestPays()
+	public void StorePurchaseFailsUnpaid()
 	{
-		var shop = Get<IShopHandler>();
-		var results = new List<string>();
-		Get<Com.ElroRia.CasualUI.OpenDialogSignal>().AddListener(vo => results.Add(vo.DialogName + ": " + ((dynamic)vo.propertiesVO).Description));
-		string product = shop.PaymentPackages[0].ProductIdentifier;
+		Get<IShopHandler>().BuyProduct("hc_small");
+		Program.Run(0.5f);
 
-		// the dialog itself needs the UI's window templates, which this test's Root scene lacks
-		Record.Exception(() => shop.BuyProduct(product));
-		Assert.Equal(new[] { "PurchaseDialog: Your purchase could not be completed." }, results);
+		Assert.Contains("Your purchase could not be completed.", Program.Screen());
+		Assert.DoesNotContain("VPP", _log.ToString());
+	}
+
+	[Fact]
+	public void PaidPurchaseIsVerifiedByTheServer_FinishedAndCredited()
+	{
+		var player = Get<IPlayerDataModel>();
+		int before = player.hardcurrency, updates = 0;
+		Get<UpdateHardCurrencySignal>().AddListener(() => updates++);
 
 		PaymentShopGooglePlay.PayNextPurchaseForTest();
-		Record.Exception(() => shop.BuyProduct(product));
-		Program.Run(0.5f);
-		Assert.Single(results);
+		Get<IShopHandler>().BuyProduct("hc_small");
+		System.Threading.SpinWait.SpinUntil(() => { Program.Run(0.1f); return player.hardcurrency == before + 50 && Program.Screen().Contains("50 gold were added") && _log.ToString().Contains("FTA"); }, 5000);
+
+		Assert.Equal(before + 50, player.hardcurrency);
+		Assert.Contains("50 gold were added to your account.", Program.Screen());
+		Assert.True(updates > 0);
+		Assert.Contains("VPP store googleplay: PHP 0", _log.ToString());
+		Assert.Matches("FTA store googleplay order GPA.standin.[0-9]+: finished", _log.ToString());
 	}
 
 	[Fact]

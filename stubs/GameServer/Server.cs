@@ -3,7 +3,7 @@
 // protobuf message), decodes each request with the game's own protobuf classes and answers with the matching
 // response under the same command id, from a small in-memory state per player: the session ids it hands out,
 // hard currency that purchases spend, lives, boosters, completed levels and the messages sent between players.
-// The store receipt commands come on negative ids (VPP -1, OTL -2, FTA -3) without a session: they count for the
+// The store receipt commands come on ids of their own (VPP 200, OTL 201, FTA 202) without a session: they count for the
 // player last registered or linked on the connection.
 using System;
 using System.Collections.Generic;
@@ -66,9 +66,9 @@ public class GameServer
 	static readonly Dictionary<string, int> PackageCurrency = new Dictionary<string, int> { { "hc_small", 50 }, { "hc_large", 120 } };
 	// the payment receipt commands (PuzzlerRootContext's NetworkSettings): they carry no session, so they are the
 	// player's last linked on the connection
-	const int VerifyPaymentReceipt = -1;
-	const int OpenTransactionList = -2;
-	const int FinishTransaction = -3;
+	const int VerifyPaymentReceipt = 200;
+	const int OpenTransactionList = 201;
+	const int FinishTransaction = 202;
 	const int PhpAlreadyCompleted = -1;
 	const int PhpBadParameters = -22;
 
@@ -252,7 +252,7 @@ public class GameServer
 		List<KeyValuePair<int, IProtoBuf>> frames = new List<KeyValuePair<int, IProtoBuf>>();
 		lock (_lock)
 		{
-			if (commandId < 0)
+			if (commandId >= VerifyPaymentReceipt && commandId <= FinishTransaction)
 				return Payment(connection, commandId, payload, frames);
 			IProtoBuf response = Answer(commandId, payload);
 			if (response != null)

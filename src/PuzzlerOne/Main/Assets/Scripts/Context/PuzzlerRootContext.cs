@@ -13,10 +13,10 @@ using Pz.Contexts.GameDataContext.Commands;
 
 public class PuzzlerRootContext : BaseContext
 {
-	// Payment receipts go to the game server through the core (negative) command ids
-	private const int VERIFY_PAYMENT_RECEIPT = -1;
-	private const int OPEN_TRANSACTION_LIST = -2;
-	private const int FINISH_TRANSACTION = -3;
+	// Payment receipts go to the game server on ids of their own, non-negative: NetworkController hears no others
+	private const int VERIFY_PAYMENT_RECEIPT = 200;
+	private const int OPEN_TRANSACTION_LIST = 201;
+	private const int FINISH_TRANSACTION = 202;
 
 	private static PuzzlerRootContext _instance = null;
 
