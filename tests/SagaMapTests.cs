@@ -213,4 +213,25 @@ public class SagaMapTests
 		Assert.InRange(picks.Count(h => h.textId == "loadingHint_match"), 40, 110);
 		Assert.Equal("LoadingScreen/Hints/hint_match", picks.First(h => h.textId == "loadingHint_match").spritePath);
 	}
+	[Fact]
+	public void TheSplitRunVariantOfTheRunsGroupReplacesTheLevel()
+	{
+		string dir = Path.Combine(Path.GetTempPath(), "Game-SplitRunResources");
+		Directory.CreateDirectory(Path.Combine(dir, "Levels"));
+		File.WriteAllText(Path.Combine(dir, "Levels", "levelMapBalancing.xml"), "<levelMapBalancing><levels>"
+			+ "<level ordinal='1' version='1'/><level ordinal='1' version='2' splitRunName='DUMMY_NAME' splitRunGroup='A,B'/>"
+			+ "<level ordinal='2' version='1'/><level ordinal='2' version='3' splitRunName='DUMMY_NAME' splitRunGroup='C'/>"
+			+ "<level ordinal='3' version='1'/><level ordinal='3' version='4' splitRunName='DUMMY_NAME'/></levels></levelMapBalancing>");
+		var splitruns = new SplitrunManager();
+		typeof(SplitrunManager).GetMethod("OnPlayerTestCaseUpdated", BindingFlags.NonPublic | BindingFlags.Instance)
+			.Invoke(splitruns, new object[] { Pz.Protobuf.Raw.Client.Puzzlergame.Game.Splitrundata.SplitrunTestScenarioNames.DUMMY_NAME, "B" });
+		var loader = new XmlEpisodesLoader { EpisodesModel = new EpisodesModel(), SplitrunManager = splitruns };
+		FieldInfo root = typeof(Resources).GetField("s_root", BindingFlags.NonPublic | BindingFlags.Static);
+		object shipped = root.GetValue(null);
+		root.SetValue(null, dir);
+		try { loader.LoadData(); }
+		finally { root.SetValue(null, shipped); }
+
+		Assert.Equal(new[] { 2, 1, 1 }, loader.EpisodesModel.Levels.OrderBy(l => l.Id).Select(l => l.Version));
+	}
 }
