@@ -29,7 +29,7 @@ public class BoardTeleporterTile : IBoardTile
 
         if (teleport != null)
         {
-            result = BoardMover.GetPiece(teleport.EnterPosition, path);
+            result = board.GetPieceAtTile(position) ?? BoardMover.GetPiece(teleport.EnterPosition, path);
         }
         else
         {
