@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Xml.Linq;
+using Facebook.Unity;
 using Com.ElroRia.CasualUI;
 using strange.extensions.context.impl;
 using UnityEngine;
@@ -137,5 +139,50 @@ public class DialogTests
 		Assert.Equal(3 * 1000 + 200, settings.GetComponent<Canvas>().sortingOrder);
 		Assert.Equal(2 * 1000 + 100, floater.GetComponent<Canvas>().sortingOrder);
 		Assert.Same(settings, ui.WindowOnTop);
+	}
+
+	[Fact]
+	public void WelcomeConnectWhileOfflineOpensTheConnectionLostDialog()
+	{
+		Environment.SetEnvironmentVariable("GAME_SERVER_PORT", "1"); // nothing listens there
+		try { StartGame(); }
+		finally { Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null); }
+		FB.LogOut();
+
+		CasualUIManager.Instance.GetOpenWindow("WelcomeScreenDialog").GetComponent<Window>().GetAction<IActionButton>("FBConnect").Invoke();
+		Program.Run(0.1f);
+
+		Assert.Same(CasualUIManager.Instance.GetOpenWindow("ConnectionLostDialog"), CasualUIManager.Instance.WindowOnTop);
+		Assert.Contains("button Reconnect: " + Localize.Text("dialog_errorNoConnection_button"), Program.Screen());
+		Assert.False(FB.IsLoggedIn);
+	}
+
+	[Fact]
+	public void ALevelFinishTriggerWhileLoggedOutOpensNoDialogAndRunsTheCallback()
+	{
+		StartGame();
+		FB.LogOut();
+		bool called = false;
+		UnityEngine.Events.UnityEvent callback = new UnityEngine.Events.UnityEvent();
+		callback.AddListener(() => called = true);
+
+		// trigger_definitions: level 3 finished -> the invite friends dialog, which needs Facebook
+		Get<DialogTriggerSignal>().Dispatch(new DialogTriggerVO { TriggerType = DialogTriggerEnum.LEVEL_FINISH, TriggerParams = new DialogTriggerLevelFinishParamsVO(3), callback = callback });
+		Program.Run(0.1f);
+
+		Assert.True(called);
+		Assert.False(CasualUIManager.Instance.ExistOpenWindow("FacebookFriendsDialog"));
+	}
+
+	[Fact]
+	public void LevelLoseTriggersKeepTheirLoseCount()
+	{
+		XElement root = XElement.Parse("<d><dialogTriggers><t id='1' triggerId='level_lose' loseCount='2' dialogId='dialog_invites' probability='50'/></dialogTriggers></d>");
+		DialogTriggerModel model = new DialogTriggerModel();
+		foreach (DialogTriggerDialogVO dialog in new DialogTriggersParser().Parse(root))
+			model.AddDialog(dialog.TriggerType, dialog);
+
+		Assert.Single(model.GetDialogs(DialogTriggerEnum.LEVEL_LOSE, new DialogTriggerLevelLoseParamsVO(2)));
+		Assert.Empty(model.GetDialogs(DialogTriggerEnum.LEVEL_LOSE, new DialogTriggerLevelLoseParamsVO(1)));
 	}
 }

@@ -39,6 +39,7 @@ public class DialogTriggerCommand : Command
         // Check if player is logged in
         if (!FB.IsLoggedIn)
         {
+            TriggerCallback();
         }
         else if (selectedDialogVo != null && isOnline && isLoggedIn)
         {

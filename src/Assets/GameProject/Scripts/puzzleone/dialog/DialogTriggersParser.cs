@@ -63,6 +63,7 @@ public class DialogTriggersParser : IDialogTriggersParser
 
                 if (loseCount > 0)
                 {
+                    return new DialogTriggerLevelLoseParamsVO(loseCount);
                 }
                 break;
         }

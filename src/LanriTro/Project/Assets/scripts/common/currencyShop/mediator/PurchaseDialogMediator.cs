@@ -25,7 +25,7 @@ public class PurchaseDialogMediator : Mediator {
         {
             sprite = shopItem.Image;
         }
-        if (sprite == null)
+        if (sprite == null && shopItem != ShopItemsModel.GetItem("generic"))
         {
             sprite = GetSprite(ShopItemsModel.GetItem("generic"));
         }
