@@ -103,8 +103,76 @@ public class TrackingAudioTests : IDisposable
 		Assert.Equal(SystemInfo.operatingSystem, sent.Os);
 		Assert.Equal(SystemInfo.deviceModel, sent.PRODUCT_MODEL);
 		Assert.Equal("en", sent.Lang);
-		// the startup sequence's client load and the network handler's connection went the same way
-		Assert.True(RunUntil(() => Received<ClientLoad>() && Received<Connection>()));
+	}
+
+	[Fact]
+	public void ClientLoadConnectionAndFirstInstanceCarryTheSessionData()
+	{
+		PlayerPrefs.DeleteKey("SessionCount"); // the device's first session
+		PlayerPrefs.DeleteKey("LEVEL1_PLAYBTN_CLICKED");
+		StartGame();
+		Assert.True(RunUntil(() => Get<TrackingSharedDataModel>().PlayerId != 0));
+		Get<TrackFirstInstanceSignal>().Dispatch("LEVEL1_PLAYBTN_CLICKED");
+		Get<TrackFirstInstanceSignal>().Dispatch("LEVEL1_PLAYBTN_CLICKED"); // once a device
+
+		Assert.True(RunUntil(() => Received<FirstInstance>() && Received<ClientLoad>() && Received<Connection>()));
+		TrackingSharedDataModel shared = Get<TrackingSharedDataModel>();
+		FirstInstance first = _endpoint.Events.OfType<FirstInstance>().Single();
+		Assert.Equal("LEVEL1_PLAYBTN_CLICKED", first.Gamestate);
+		Assert.Equal(shared.PlayerId, first.PlayerId);
+		Assert.Equal(Get<ISessionModel>().SessionId, first.SessionId);
+		Assert.Equal(30, _endpoint.Events.OfType<ClientLoad>().Single().EventId);
+		Connection connection = _endpoint.Events.OfType<Connection>().Single();
+		Assert.Equal(2, connection.EventId);
+		Assert.Equal(shared.AccountHash.ToString(), connection.AccountHash);
+	}
+
+	// The level's start (SetupBoardCommand) and its end (BoardState, on the board's Lost state) as BoardContext joins them
+	[Fact]
+	public void BoardStartAndFinishEventsOfALevelPlayed()
+	{
+		StartGame();
+		BoardScene.StartLevel(2);
+		Assert.True(RunUntil(() => Received<Elroria.Tracking.Game.EventBoardStateStart>()));
+		var start = _endpoint.Events.OfType<Elroria.Tracking.Game.EventBoardStateStart>().Single();
+		Assert.Equal(2, start.Game_level);
+		Assert.Equal(Get<TrackingGameDataModel>().AttemptId, start.Attempt_id);
+
+		BoardDataModel board = ((BoardContext)UnityEngine.Object.FindObjectOfType<BoardBootstrap>().context).injectionBinder.GetInstance<BoardDataModel>();
+		Assert.True(RunUntil(() => GameStatesManager.GetInstance().currentState == GameStates.Board)); // the objectives floater gone
+		board.CurrentState = BoardStateEnum.Lost;
+		Assert.True(RunUntil(() => Received<Elroria.Tracking.Game.EventBoardStateFinish>()));
+		var finish = _endpoint.Events.OfType<Elroria.Tracking.Game.EventBoardStateFinish>().Single();
+		Assert.Equal(Elroria.Tracking.Game.EventBoardStateFinish_FinishType.fail, finish.Finish_type);
+		Assert.Equal(start.Attempt_id, finish.Attempt_id);
+		Assert.Equal(board.MovesMax, finish.Moves);
+	}
+
+	[Fact]
+	public void ShopClickCarriesTheShopAndTheClick()
+	{
+		StartGame();
+		Get<TrackShopClicksSignal>().Dispatch(new TrackShopClicksVO { ParamType = TrackShopClicksVO.TYPE_CATEGORY, ParamValue = TrackShopClicksVO.PARAM_PHONE });
+
+		Assert.True(RunUntil(() => Received<ShopClick>()));
+		ShopClick click = _endpoint.Events.OfType<ShopClick>().Single();
+		Assert.Equal(ShopType.Shop1, click.ShopId);
+		Assert.Equal("CATEGORY", click.ParamType);
+		Assert.Equal("phone", click.ParamValue);
+		Assert.Equal(Get<PaymentShopTrackingModel>().SessionId.ToString(), click.SessionId);
+	}
+
+	[Fact]
+	public void FacebookConnectionEventNamesTheConnectionState()
+	{
+		StartGame();
+		Get<TrackFacebookConnectionSignal>().Dispatch();
+
+		Assert.True(RunUntil(() => Received<FacebookConnection>()));
+		FacebookConnection sent = _endpoint.Events.OfType<FacebookConnection>().Single();
+		Assert.Equal(98, sent.EventId);
+		Assert.Equal("CREATE_CONNECTION", sent.Facebook_connection_state);
+		Assert.Equal(Get<TrackingGameDataModel>().PlayerLevel, sent.Game_level);
 	}
 
 	[Fact]
@@ -209,16 +277,17 @@ public class TrackingAudioTests : IDisposable
 		Assert.Equal(1, playing());
 	}
 
+	// SagaMapContext's and BoardContext's start commands change the music
 	[Fact]
 	public void MapAndBoardMusicPlayOnTheMusicChannel()
 	{
 		StartGame();
-		GameThemeAudioManager music = Get<GameThemeAudioManager>();
-		music.PlayMusicMap();
-		Assert.Equal("MU_WorldMap", Channel("Music").clip.name);
-		music.PlayMusicBoard(LevelGoalEnum.Collect);
-		Assert.Equal("MU_Gameplay", Channel("Music").clip.name);
+		GameStatesManager.GetInstance().Push(GameStates.SagaMap);
+		Assert.True(RunUntil(() => Channel("Music").clip != null && Channel("Music").clip.name == "MU_WorldMap"));
 		Assert.True(Channel("Music").isPlaying && Channel("Music").loop);
+		BoardScene.StartLevel(2);
+		Assert.True(RunUntil(() => Channel("Music").clip.name == "MU_Gameplay"));
+		Assert.True(Channel("Music").isPlaying);
 	}
 
 	static void SetField(object target, string field, object value)
