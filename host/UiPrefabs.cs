@@ -221,6 +221,15 @@ public static class UiPrefabs
 					stars.Add(star);
 				}
 				break;
+			case "FacebookFriendsDialogView":
+				// the tabs move between two holders beside them, not under them
+				RectTransform active = Child(go, "ActiveTabs").GetComponent<RectTransform>(), inactive = Child(go, "InactiveTabs").GetComponent<RectTransform>();
+				foreach (string tab in new[] { "tabAll", "tabIngame", "tabInvitables" })
+				{
+					Set(Get(view, tab), "activeTabHolder", active);
+					Set(Get(view, tab), "inactiveTabHolder", inactive);
+				}
+				break;
 		}
 		return go;
 	}

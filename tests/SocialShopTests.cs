@@ -6,6 +6,7 @@ using System.Reflection;
 using Assets.Scripts.com.elroria.Game.MessageCenter;
 using Casual.GameServices.Facebook.Commands;
 using Com.Cytavik.Puzzler.Runtime;
+using Com.ElroRia.CasualUI;
 using Com.Elroria.Echaplatformserver.Protobuf.Common;
 using Core.Payment;
 using Facebook.Unity;
@@ -116,6 +117,76 @@ public class SocialShopTests : IDisposable
 		Assert.False(cooldowns.HasRequestLifeCooldown("local_friend_2"));
 		// the game server stand-in logs the message it took on standard output
 		Assert.True(System.Threading.SpinWait.SpinUntil(() => _log.ToString().Contains("ASK_FOR_LIFE to 1, failed 0"), 3000));
+	}
+
+	[Fact]
+	public void TheAskForLifeDialogOffersAFriendAgainOnlyAfterTheCooldown()
+	{
+		SignIn();
+		var cooldowns = Get<PlayerCooldownsModel>();
+
+		cooldowns.SetRequestLifeCooldown("local_friend_1", TimeStampUtil.GetCurrentTime() + 60);
+		Assert.DoesNotContain("Anna Friend", OfferedInAskForLifeDialog());
+		cooldowns.SetRequestLifeCooldown("local_friend_1", TimeStampUtil.GetCurrentTime() - 1);
+		Assert.Contains("Anna Friend", OfferedInAskForLifeDialog());
+	}
+
+	// opens the friends dialog as the get-lives dialog's ask does and reads the names its list shows
+	private List<string> OfferedInAskForLifeDialog()
+	{
+		var properties = new FacebookFriendsDialogVO { DisplayedCollections = 3, SelectionResult = FacebookFriendsDialogVO.SelectionResultEnum.REQUEST_LIVES };
+		CasualUIManager.Instance.CreateWindowFromDescriptor(new OpenDialogVO(UIDescriptorId.FacebookFriendsDialog, properties, true), true);
+		Program.Run(0.5f);
+		var view = CasualUIManager.Instance.Canvas.GetComponentsInChildren<FacebookFriendsDialogView>().Last();
+		var list = typeof(FacebookFriendsDialogView).GetField("friendlist", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+		var cells = (List<object>)typeof(RecyclingScrollView).GetField("dataModels", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list);
+		view.GetComponentInParent<Window>().Close();
+		Program.Run(1f);
+		return cells.Cast<FacebookFriendCellVO>().Select(c => c.Name).ToList();
+	}
+
+	[Fact]
+	public void SendLifeMessagesTheServerAndPutsTheFriendInTheSendLifeCooldown()
+	{
+		SignIn();
+		Get<INetworkHandler>().SetOtherPlayersData(new List<PublicPlayerInfo> { Friend("local_friend_1", 0), Friend("local_friend_2", 0) });
+
+		Get<FBSendLifeRequestSignal>().Dispatch(new List<string> { "local_friend_1" });
+		Program.Run(0.5f);
+
+		Assert.True(Get<IFriendsModel>().IsInSendLivesCooldown("local_friend_1"));
+		Assert.False(Get<IFriendsModel>().IsInSendLivesCooldown("local_friend_2"));
+		Assert.True(System.Threading.SpinWait.SpinUntil(() => _log.ToString().Contains("SEND_LIFE to 1, failed 0"), 3000));
+	}
+
+	[Fact]
+	public void TheFriendGateCooldownIsKeptInThePreferences()
+	{
+		Get<PlayerCooldownsModel>().SetFriendGateCooldown(1234);
+		Get<PlayerCooldownsModel>().Reset();
+
+		Assert.Equal(1234u, Get<PlayerCooldownsModel>().GetFriendGateCoolDown());
+	}
+
+	[Fact]
+	public void FriendsCollectionFollowsTheGraphPagesToTheLast()
+	{
+		// 60 friends who play and 60 to invite: the Graph answers 50 a page
+		Environment.SetEnvironmentVariable("FACEBOOK_FRIENDS", string.Join(",", Enumerable.Range(1, 120).Select(i => "f" + i + ":F" + i + ":L:" + (i <= 60 ? 1 : 0))));
+		try
+		{
+			SignIn();
+			FacebookUserCollection all = null;
+			Get<FBFriendsCollectionUpdateSignal>().AddListener((collection, type) => { if (type == FriendCollectionType.All) all = collection; });
+
+			Get<FBFriendsCollectionRequestSignal>().Dispatch(FriendCollectionType.All);
+
+			Assert.Equal(Enumerable.Range(1, 120).Select(i => "f" + i), all.Users.Select(u => u.Id));
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("FACEBOOK_FRIENDS", null);
+		}
 	}
 
 	[Fact]

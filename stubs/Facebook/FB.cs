@@ -61,6 +61,25 @@ namespace Facebook.Unity
 			new object[] { "local_invitable_2", "David", "Invitable", false },
 		};
 
+		// The local people with the user's friends from setting FACEBOOK_FRIENDS when given
+		// ("id:first:last:1" for a friend who plays, ":0" for an invitable one, comma-separated)
+		private static object[][] LocalPeople
+		{
+			get
+			{
+				string friends = Environment.GetEnvironmentVariable("FACEBOOK_FRIENDS");
+				if (string.IsNullOrEmpty(friends))
+					return s_localPeople;
+				List<object[]> people = new List<object[]> { s_localPeople[0] };
+				foreach (string friend in friends.Split(','))
+				{
+					string[] parts = friend.Split(':');
+					people.Add(new object[] { parts[0], parts[1], parts[2], parts[3] == "1" });
+				}
+				return people.ToArray();
+			}
+		}
+
 		// The signed-in local user: setting FACEBOOK_USER_ID, else the first local person
 		private static string LocalUserId
 		{
@@ -164,7 +183,7 @@ namespace Facebook.Unity
 			int limit = args.TryGetValue("limit", out value) ? int.Parse(value) : DefaultLimit;
 			int offset = args.TryGetValue("offset", out value) ? int.Parse(value) : 0;
 			List<object> friends = new List<object>();
-			foreach (object[] person in s_localPeople)
+			foreach (object[] person in LocalPeople)
 			{
 				if ((string)person[0] != me && (bool)person[3] == appFriends)
 					friends.Add(Person((string)person[0]));
@@ -187,7 +206,7 @@ namespace Facebook.Unity
 		// A local person as the Graph API lists a user, with a picture that is a blank placeholder
 		private static Dictionary<string, object> Person(string id)
 		{
-			object[] found = Array.Find(s_localPeople, person => (string)person[0] == id);
+			object[] found = Array.Find(LocalPeople, person => (string)person[0] == id);
 			if (found == null && id != LocalUserId)
 				return null;
 			Dictionary<string, object> pictureData = new Dictionary<string, object> { { "url", "local://picture/" + id }, { "is_silhouette", true } };
