@@ -78,6 +78,8 @@ public static class MapScenes
 		GameObject social = Child(canvas, "SocialButton");
 		ClickCalls(social, social.AddComponent<SocialButtonView>(), "OnPressedDispatcher");
 
+		BuildMessageCenter(canvas);
+
 		GameObject xPromo = Child(canvas, "XPromoPanel");
 		Set(xPromo.AddComponent<XPromoPanelView>(), "_button", xPromo.AddComponent<Button>());
 
@@ -94,6 +96,46 @@ public static class MapScenes
 		Set(offerView, "_itemTemplate", itemRenderer);
 
 		root.SetActive(true);
+	}
+
+	// The message center panel (portrait and landscape halves alike): its tab, list, unread count, accept-all and status.
+	static void BuildMessageCenter(GameObject canvas)
+	{
+		GameObject panel = Child(canvas, "MessageCenterPanel");
+		MessageCenterPanelView view = panel.AddComponent<MessageCenterPanelView>();
+		view.blocker = Child(panel, "Blocker");
+		view.blocker.AddComponent<CanvasGroup>();
+		view.blocker.AddComponent<Animator>();
+		ClickCalls(view.blocker, view, "OnBlockerClicked");
+		ClickCalls(Child(panel, "MessageCenterButton"), view, "OnMessageCenterClicked");
+		foreach (string side in new[] { "Portrait", "Landscape" })
+		{
+			GameObject half = Child(panel, side);
+			Set(view, "animator" + side, half.AddComponent<Animator>());
+			GameObject tab = Child(half, "MessageCenterTab" + side);
+			MessageCenterTab tabView = tab.AddComponent<MessageCenterTab>();
+			Set(tabView, "Tab", tab.AddComponent<Image>());
+			Set(tabView, "Background", Child(tab, "Background"));
+			GameObject content = Child(tab, "Content");
+			Set(tabView, "Content", content);
+			Set(view, "TabMessageCenter" + side, tabView);
+			MessageCenterList list = Child(content, "MessageList" + side).AddComponent<MessageCenterList>();
+			Set(list, "objectLoading", Child(list.gameObject, "Loading"));
+			Set(list, "objectEmpty", Child(list.gameObject, "Empty"));
+			typeof(RecyclingScrollView).GetField("rootTransform", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(list, Child(list.gameObject, "Cells").AddComponent<RectTransform>());
+			Set(view, "DataList" + side, list);
+			GameObject count = Child(half, "NotificationCount" + side);
+			Child(count, "UnreadCount").AddComponent<TextMeshProUGUI>();
+			Set(view, "NotificationCount" + side, count);
+			Set(view, "AcceptAll" + side, ClickCalls(Child(content, "AcceptAll" + side), view, "OnAcceptAllClicked"));
+			Set(view, "OnlinePanel" + side, Child(content, "Online" + side));
+			GameObject offline = Child(content, "Offline" + side);
+			Set(view, "OfflinePanel" + side, offline);
+			GameObject connect = Child(offline, "FacebookConnect" + side);
+			ClickCalls(connect, view, "OnConnectClicked");
+			Set(view, "OfflinePanel" + side + "FacebookButton", connect);
+			Set(view, "LabelStatus" + side, Child(content, "Status" + side).AddComponent<TextMeshProUGUI>());
+		}
 	}
 
 	// One per episode under the map's content: the episode's button, its folded preview and the place its chapter loads into.
