@@ -28,7 +28,6 @@ public static class BoardScene
 			piece.AddComponent<SpriteRenderer>();
 			PieceDisplay display = piece.AddComponent<PieceDisplay>();
 			display.SkeletonRoot = Child(piece, "Skeleton");
-			piece.AddComponent<PieceCreatureComponent>().enabled = false;
 			return piece;
 		});
 		foreach (string tile in new[] { "Regular", "Water", "Dust", "Lock", "Teleport" })
@@ -52,6 +51,7 @@ public static class BoardScene
 			{
 				GameObject go = new GameObject(creature);
 				Set(go.AddComponent<CreatureView>(), "_animator", go.AddComponent<Animator>());
+				Child(go, "Mesh").AddComponent<SkinnedMeshRenderer>(); // hidden while a tutorial dialog shows
 				return go;
 			});
 		Resources.RegisterPrefab("Board/CreatureMovementIndicator", () =>
@@ -148,7 +148,9 @@ public static class BoardScene
 			view.AddButtonText = Child(view.AddButton.gameObject, "Text").AddComponent<Text>();
 		}
 		boosters.AddComponent<BoostersView>();
-		Child(canvas, "Settings").AddComponent<Assets.Scripts.com.elroria.Game.Board.Views.SettingsButtonView>();
+		GameObject settings = Child(canvas, "Settings");
+		var settingsView = settings.AddComponent<Assets.Scripts.com.elroria.Game.Board.Views.SettingsButtonView>();
+		settings.AddComponent<Button>().onClick.AddListener(settingsView.OnPressedDispatcher);
 		Child(board, "Animals").AddComponent<AnimalsView>();
 		Child(board, "Gate").AddComponent<BoardGateView>();
 
@@ -220,13 +222,13 @@ public static class BoardScene
 		var text = new StringBuilder();
 		text.Append("    ");
 		for (int column = 0; column < vo.Width; column++)
-			text.Append(column.ToString().PadRight(9));
+			text.Append(column.ToString().PadRight(14));
 		text.AppendLine();
 		for (int row = 0; row < vo.Height; row++)
 		{
 			text.Append(row.ToString().PadRight(4));
 			for (int column = 0; column < vo.Width; column++)
-				text.Append(Cell(vo, column, row).PadRight(9));
+				text.Append(Cell(vo, column, row).PadRight(14));
 			text.AppendLine();
 		}
 		text.AppendLine("state: " + context.injectionBinder.GetInstance<IBoardStateManager>().CurrentState);

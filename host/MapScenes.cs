@@ -161,6 +161,20 @@ public static class MapScenes
 		return avatar;
 	}
 
+	// The map's level nodes as the player sees them: number, status and the node's animation (its stars).
+	public static string Describe()
+	{
+		var text = new System.Text.StringBuilder();
+		FieldInfo animationName = typeof(Spine.TrackEntry).GetField("AnimationName", BindingFlags.Instance | BindingFlags.NonPublic);
+		foreach (LevelNodeView node in UnityEngine.Object.FindObjectsOfType<LevelNodeView>())
+		{
+			Spine.TrackEntry entry = node.GetComponentInChildren<SkeletonAnimation>().state.GetCurrent(0);
+			text.AppendLine(node.name + ": level " + node.GetComponentInChildren<TextMeshPro>().text + ", " + node.Status
+				+ (entry != null ? " (" + animationName.GetValue(entry) + ")" : ""));
+		}
+		return text.ToString();
+	}
+
 	static GameObject Inactive(string name)
 	{
 		GameObject go = new GameObject(name);
@@ -191,7 +205,7 @@ public static class MapScenes
 	}
 
 	// The inspector's persistent click listener: a copy made by Instantiate wires its own button to its own target.
-	class OnClickCall : MonoBehaviour
+	internal class OnClickCall : MonoBehaviour
 	{
 		public Component Target;
 		public string Method;

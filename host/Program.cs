@@ -138,6 +138,7 @@ public static class Program
 		foreach (TMPro.TMP_Text label in UnityEngine.Object.FindObjectsOfType<TMPro.TMP_Text>())
 			if (!shown.Contains(label.gameObject) && !string.IsNullOrEmpty(label.text))
 				text.AppendLine(label.gameObject.name + ": " + label.text);
+		text.Append(MapScenes.Describe());
 		string board = BoardScene.Describe();
 		if (board != null)
 			text.Append(board);
@@ -159,6 +160,8 @@ public static class Program
 				text.AppendLine(indent + "toggle " + go.name + (go.GetComponent<UnityEngine.UI.Toggle>().isOn ? " (on)" : " (off)") + (label != null ? ": " + label : ""));
 			else if (label != null && go.transform.parent.GetComponent<UnityEngine.UI.Button>() == null && go.transform.parent.GetComponent<UnityEngine.UI.Toggle>() == null)
 				text.AppendLine(indent + go.name + ": " + label);
+			if (go.GetComponent<StarsBarView>() != null)
+				text.AppendLine(indent + "stars: " + go.GetComponent<StarsBarView>().StarsCount);
 			Describe(child, indent, text, shown);
 		}
 	}

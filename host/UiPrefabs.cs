@@ -85,6 +85,25 @@ public static class UiPrefabs
 			Resources.RegisterPrefab(TemplatePath + template.Key, () => BuildWindow(template.Key, template.Value));
 		foreach (KeyValuePair<string, Type> template in s_actionTemplates)
 			Resources.RegisterPrefab(TemplatePath + template.Key, () => BuildAction(template.Key, template.Value));
+		Resources.RegisterAsset(UIContent.CreatureDataPath, BuildCreatureData);
+	}
+
+	// The creatures' dialog pictures, one creature a level goal (Collect, Smash, Splash, Swirl): blank sprites.
+	static CreatureData BuildCreatureData()
+	{
+		CreatureData data = ScriptableObject.CreateInstance<CreatureData>();
+		string[] names = { "elephant", "parrot", "armadillo", "koala" };
+		data.Creatures = new CreatureData.CreatureDataStruct[names.Length];
+		for (int i = 0; i < names.Length; i++)
+			data.Creatures[i] = new CreatureData.CreatureDataStruct
+			{
+				Name = names[i],
+				LevelStartSprite = new Sprite { name = names[i] + "_start" },
+				LevelWonSprite = new Sprite { name = names[i] + "_won" },
+				LevelLoseSprite = new Sprite { name = names[i] + "_lose" },
+				TutorialSprite = new Sprite { name = names[i] + "_tutorial" },
+			};
+		return data;
 	}
 
 	// Where the templates the inspector lists refer to live (prefab assets, not scene objects)
@@ -124,7 +143,8 @@ public static class UiPrefabs
 		go.AddComponent<Canvas>();
 		Window window = go.AddComponent<Window>();
 		Set(window, "animator", go.AddComponent<Animator>());
-		go.AddComponent<AutoClosingAnimation>();
+		if (name != UITemplate.OutOfMovesFloater) // the out-of-moves floater waits for its buy or close button
+			go.AddComponent<AutoClosingAnimation>();
 
 		GameObject blocker = Child(go, "Blocker");
 		blocker.AddComponent<Image>().color = new Color(0, 0, 0, 0.5f);
@@ -150,10 +170,17 @@ public static class UiPrefabs
 		for (int i = 0; i < attachmentNames.Length; i++)
 		{
 			GameObject attachment = Child(go, attachmentNames[i]);
-			if (attachmentNames[i] == "Character" || attachmentNames[i] == "Background")
+			if (attachmentNames[i] == "Character" || attachmentNames[i] == "Background" || attachmentNames[i] == "AnimalImage")
 				attachment.AddComponent<Image>();
 			if (attachmentNames[i] == "HCPanel" && name == UITemplate.OutOfMovesFloater)
 				attachment.AddComponent<HardCurrencyPanelView>();
+			if (attachmentNames[i] == "StarsBar")
+			{
+				StarsBarView stars = attachment.AddComponent<StarsBarView>();
+				Set(stars, "StarsBackground", Child(attachment, "StarsBackground"));
+				Set(stars, "Stars", Child(attachment, "Stars"));
+				Set(stars, "_skeletonAnimation", Child(attachment, "StarsAnimation").AddComponent<SkeletonAnimation>());
+			}
 			attachments.SetValue(Entry(field.FieldType.GetElementType(), attachmentNames[i], attachment, "attachment"), i);
 		}
 		field.SetValue(window, attachments);
@@ -212,6 +239,12 @@ public static class UiPrefabs
 				OnClick(go, "Buy", view, "OnButtonClicked");
 				OnClick(go, "CloseFloater", view, "OnCloseClicked");
 				break;
+			case "TutorialDialogView":
+				// The tutorial's animation fits itself to the dialog's holder
+				GameObject animation = ((TutorialDialogView)view).SkeletonAnimation.gameObject;
+				animation.AddComponent<MeshRenderer>();
+				animation.AddComponent<TutorialUIAttachment>().TutorialAnimationHolder = go.GetComponent<RectTransform>();
+				break;
 			case "SuggestAppRatingDialog":
 				IList stars = (IList)Get(view, "stars");
 				for (int i = 1; i <= 5; i++)
@@ -227,8 +260,11 @@ public static class UiPrefabs
 
 	static void OnClick(GameObject parent, string name, Component view, string method)
 	{
-		MethodInfo m = view.GetType().GetMethod(method);
-		Child(parent, name).AddComponent<Button>().onClick.AddListener(() => m.Invoke(view, null));
+		GameObject go = Child(parent, name);
+		MapScenes.OnClickCall call = go.AddComponent<MapScenes.OnClickCall>();
+		call.Target = view;
+		call.Method = method;
+		go.AddComponent<Button>();
 	}
 
 	// As the prefab's inspector sets them: each serialized field naming an object gets a child of that name holding

@@ -11,6 +11,8 @@ namespace UnityEngine
 		static readonly string[] s_textExtensions = { ".txt", ".xml", ".json", ".bytes", ".csv" };
 		static readonly Dictionary<string, Func<GameObject>> s_prefabBuilders = new Dictionary<string, Func<GameObject>>();
 		static readonly Dictionary<string, GameObject> s_prefabs = new Dictionary<string, GameObject>();
+		static readonly Dictionary<string, Func<Object>> s_assetBuilders = new Dictionary<string, Func<Object>>();
+		static readonly Dictionary<string, Object> s_assets = new Dictionary<string, Object>();
 		static string s_root;
 
 		// The host says how to build the prefab at a Resources path. The builder runs once, at the first Load,
@@ -19,6 +21,13 @@ namespace UnityEngine
 		{
 			s_prefabBuilders[path] = build;
 			s_prefabs.Remove(path);
+		}
+
+		// The host says how to make another asset (a ScriptableObject) at a Resources path; made once, at the first Load.
+		public static void RegisterAsset(string path, Func<Object> build)
+		{
+			s_assetBuilders[path] = build;
+			s_assets.Remove(path);
 		}
 
 		static GameObject LoadPrefab(string path)
@@ -94,6 +103,15 @@ namespace UnityEngine
 					foreach (Component c in prefab.m_components)
 						if (type.IsInstanceOfType(c))
 							return c;
+			}
+			Func<Object> buildAsset;
+			if (s_assetBuilders.TryGetValue(path, out buildAsset))
+			{
+				Object asset;
+				if (!s_assets.TryGetValue(path, out asset))
+					s_assets[path] = asset = buildAsset();
+				if (type.IsInstanceOfType(asset))
+					return asset;
 			}
 			if (type.IsAssignableFrom(typeof(TextAsset)))
 			{
