@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using Com.Cytavik.Puzzler.Runtime;
+using Pz.Contexts.GameDataContext.Data.Local;
 using strange.extensions.context.impl;
 using strange.extensions.injector.api;
 using UnityEngine;
@@ -105,6 +106,20 @@ public class BoardTests
 	}
 
 	[Fact]
+	public void TheFirstLevelsTutorialHoldsTheBoardUntilItsDialogIsClosed()
+	{
+		Start(1);
+		Assert.NotNull(GameObject.Find("TutorialDialog"));
+		Assert.Equal(BoardStateEnum.ShowingTutorial, Get<IBoardStateManager>().CurrentState);
+		SkinnedMeshRenderer creature = UnityEngine.Object.FindObjectOfType<SkinnedMeshRenderer>();
+		Assert.False(creature.enabled);
+		Click("Play");
+		Assert.Null(GameObject.Find("TutorialDialog"));
+		Assert.True(creature.enabled);
+		Assert.Equal(BoardStateEnum.Idle, Get<IBoardStateManager>().CurrentState);
+	}
+
+	[Fact]
 	public void AMatchingSwapScoresAndRefillsAndAnInvalidOneIsRevertedForFree()
 	{
 		Start(1, Level(25, "collect", 4, OneMatch));
@@ -145,10 +160,47 @@ public class BoardTests
 	public void UsingTheLastMoveWithoutTheGoalLosesTheLevel()
 	{
 		Start(1, Level(25, "collect", 4, OneMatch));
+		int lives = Get<IPlayerDataModel>().lives;
 		Assert.Equal("ran moves", Opencoding.CommandHandlerSystem.CommandHandlers.Run("moves", "1"));
 		Swap(2, 2, 2, 3);
 		Assert.Equal(BoardStateEnum.Lost, Get<IBoardStateManager>().CurrentState);
 		Assert.Equal(GameStates.LoseGame, GameStatesManager.GetInstance().currentState);
+
+		// The out-of-moves floater waits; declining its offer shows the lose dialog and sends (caches) FINISH_LEVEL.
+		Click("CloseFloater");
+		Assert.NotNull(GameObject.Find("LoseDialog"));
+		Assert.Contains(Get<ICacheService>().ReadCacheMessage(), c => c.CommandId == (int)Pz.Protobuf.Raw.Client.Puzzlergame.Gamecommands.GameCommands.FINISH_LEVEL);
+		Assert.Equal(lives, Get<IPlayerDataModel>().lives); // the life the level took (on loading) stays spent
+		Click("TryAgain");
+		Program.Run(3f);
+		Assert.Equal(GameStates.Board, GameStatesManager.GetInstance().currentState);
+	}
+
+	static void Click(string button)
+	{
+		GameObject.Find(button).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+		Program.Run(0.5f);
+	}
+
+	[Fact]
+	public void AfterTheFourthLevelTheWinDialogGoesBackToTheMapWithTheStars()
+	{
+		Start(4);
+		IPlayerDataModel player = Get<IPlayerDataModel>();
+		for (int ordinal = 1; ordinal <= 3; ordinal++)
+			player.SetLevelData(new LevelDataVo { Ordinal = ordinal, Score = 100, Stars = 1 });
+		int lives = player.lives;
+		Opencoding.CommandHandlerSystem.CommandHandlers.Run("winLevel");
+		Program.Run(0.5f);
+		Assert.Equal(lives + 1, player.lives); // the level's life comes back with a win
+		Click("Next");
+		Program.Run(5f);
+
+		Assert.Equal(GameStates.SagaMap, GameStatesManager.GetInstance().currentState);
+		LevelNodeView[] nodes = UnityEngine.Object.FindObjectsOfType<LevelNodeView>().OrderBy(n => n.name).ToArray();
+		Assert.Equal(3, player.GetLevelDataByOrdinal(4).Stars);
+		Assert.Equal(LevelStatusEnum.COMPLETED, nodes[3].Status);
+		Assert.Equal(LevelStatusEnum.CURRENT, nodes[4].Status);
 	}
 
 	[Fact]
