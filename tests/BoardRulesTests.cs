@@ -108,6 +108,9 @@ public class BoardRulesTests
 		Program.Run(0.2f);
 		BoardScene.Tap(x2, y2);
 		Program.Run(4f);
+		// a cascade of refills can keep the board settling a while longer
+		for (int i = 0; i < 60 && (Get<IBoardStateManager>().CurrentState == BoardStateEnum.Settling || Get<IBoardStateManager>().CurrentState == BoardStateEnum.SwitchingPieces); i++)
+			Program.Run(0.25f);
 	}
 
 	[Theory]

@@ -88,6 +88,9 @@ public class BoardTests
 		Program.Run(0.2f);
 		BoardScene.Tap(x2, y2);
 		Program.Run(3f);
+		// a cascade of refills can keep the board settling a while longer
+		for (int i = 0; i < 60 && (Get<IBoardStateManager>().CurrentState == BoardStateEnum.Settling || Get<IBoardStateManager>().CurrentState == BoardStateEnum.SwitchingPieces); i++)
+			Program.Run(0.25f);
 	}
 
 	BoardPieceVO Piece(int x, int y) { return Model.BoardVo.GetPieceAtTileExact(x, y); }
