@@ -212,6 +212,18 @@ public static class UiPrefabs
 				OnClick(go, "Buy", view, "OnButtonClicked");
 				OnClick(go, "CloseFloater", view, "OnCloseClicked");
 				break;
+			case "Pz.UI.HardCurrencyShop.HardCurrencyShopDialog":
+				// the shop cell prefab (an active asset outside the dialog) with its texts, buy button and five product icons
+				Component cell = (Component)Get(Get(view, "shopList"), "cellPrefab");
+				cell.transform.SetParent(null, false);
+				cell.gameObject.name = "ShopCell";
+				cell.gameObject.SetActive(true);
+				WireFields(cell, 0);
+				Image[] icons = (Image[])Get(cell, "_icons");
+				for (int i = 0; i < icons.Length; i++)
+					icons[i] = Child(cell.gameObject, "Icon" + i).AddComponent<Image>();
+				((Component)Get(cell, "_button")).gameObject.name = "BuyPackage";
+				break;
 			case "SuggestAppRatingDialog":
 				IList stars = (IList)Get(view, "stars");
 				for (int i = 1; i <= 5; i++)
