@@ -1,6 +1,7 @@
 // The store stand-in: stands in for the Google Play store of the Core payment library (PaymentShopGooglePlay),
 // a plain stand-in, billing is not rebuilt. It answers product infos for the packages it is asked about and every
-// purchase with a failure (unpaid). Only a test's own call, PayNextPurchaseForTest(), makes the next purchase succeed:
+// purchase with a failure (unpaid). A test's own call MissNextProductInfosForTest() makes it answer the next infos
+// request with none. Only a test's own call, PayNextPurchaseForTest(), makes the next purchase succeed:
 // its receipt (base64 of {"orderId","productId"}) then goes to the backend for verification (VPP), and when the backend
 // lists the order as open (OTL) the transaction is finished (FTA) and the purchase reported as successful.
 namespace Core.Payment
@@ -17,6 +18,7 @@ namespace Core.Payment
 
 		private static ICoreLogger _logger = CoreLoggerFactory.GetLogger<PaymentShopGooglePlay>();
 		private static int _paidPurchasesForTests;
+		private static int _missingProductInfosForTests;
 		private static int _nextOrderNumber = 1;
 
 		private readonly List<GooglePurchase> _unfinishedPurchases = new List<GooglePurchase>();
@@ -34,6 +36,14 @@ namespace Core.Payment
 			_paidPurchasesForTests++;
 		}
 
+		/// <summary>
+		/// For tests only: the next product-info request gets no infos (null), as when the store cannot give them.
+		/// </summary>
+		public static void MissNextProductInfosForTest()
+		{
+			_missingProductInfosForTests++;
+		}
+
 		public void Init(Action<bool> initializeComplete)
 		{
 			initializeComplete(true);
@@ -41,6 +51,13 @@ namespace Core.Payment
 
 		public void GetProductInfoFromStoreBackend(string[] ids, IPaymentPackage[] packages)
 		{
+			if (_missingProductInfosForTests > 0)
+			{
+				_missingProductInfosForTests--;
+				this.ProductInfosReceived(null);
+				return;
+			}
+
 			this._packageVOList = packages;
 			for (int i = 0; i < packages.Length; i++)
 			{
