@@ -3,8 +3,10 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using Com.Cytavik.Puzzler.Runtime;
 using Com.ElroRia.CasualUI;
 using Core.Payment;
+using Pz.Protobuf.Raw.Client.Puzzlercore.Corecommands;
 using strange.extensions.context.impl;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -147,5 +149,24 @@ public class ShopTests : IDisposable
 		// released: the next answer is taken once
 		signal.Dispatch(packages);
 		Assert.Equal(2, Get<ShopModel>().Count());
+	}
+
+	[Fact]
+	public void RunningStarterPackageOfferOpensItsDialog()
+	{
+		const string offer = "[{\"questId\":7,\"state\":\"RUNNING\",\"remainingSeconds\":3600,\"maxIterations\":1,\"offerDescription\":"
+			+ "{\"autoAccept\":false,\"visualComponents\":[{\"type\":\"starterpackage\",\"dialogueName\":\"StarterPackageDialog\",\"shopItemName\":\"starter\"}]}}]";
+		CasualUIManager.Instance.DestroyWindow("WelcomeScreenDialog");
+		_server.RunningOffers = offer;
+
+		Get<INetworkHandler>().Request(CoreCommands.GET_RUNNING_OFFERS);
+		Until(() => Get<IRunningOffersModel>().GetTopRunningOffers.Count == 1);
+		OfferDescriptionVO running = Get<IRunningOffersModel>().GetTopRunningOffers.Single();
+		Get<OpenOfferDialogSignal>().Dispatch(new OpenOfferDialogVo(running));
+		Program.Run(0.5f);
+
+		Assert.Equal(OfferTypeEnum.starterpackage, running.OfferType);
+		Assert.Equal("StarterPackageDialog", running.DialogName);
+		Assert.Contains("[Dialogs] StarterPackageDialog", Program.Screen());
 	}
 }

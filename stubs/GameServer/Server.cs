@@ -807,15 +807,18 @@ public class GameServer
 		};
 	}
 
+	// the running private offers (the JSON list the client parses) every player gets; none unless set
+	public string RunningOffers = "[]";
+
 	IProtoBuf GetRunningOffers(GetRunningOffersRequest request)
 	{
 		Player player = Find(request.Header);
-		Log((int)CoreCommands.GET_RUNNING_OFFERS, player != null ? "player " + player.Id + ": no offers" : "INVALID_SESSION_ID");
+		Log((int)CoreCommands.GET_RUNNING_OFFERS, player == null ? "INVALID_SESSION_ID" : "player " + player.Id + (RunningOffers == "[]" ? ": no offers" : ": running " + RunningOffers));
 		return new GetRunningOffersResponse
 		{
 			Header = Header(player != null ? Status.OK : Status.INVALID_SESSION_ID, request.Header),
 			StartedPrivateOffers = "[]",
-			RunningPrivateOffers = "[]",
+			RunningPrivateOffers = RunningOffers,
 			FinishedPrivateOffers = "[]",
 		};
 	}

@@ -86,7 +86,7 @@ public class SetOffersDataCommand : Command
                     offerDescription.SetShopItemName(Convert.ToString(visualComponent["shopItemName"]));
                 }
 
-                if (offerDescription.DialogName != null)
+                if (offerDescription.DialogName == null)
                     offerDescription.DialogName = Convert.ToString(visualComponent["dialogueName"]);
                 else
                     GGLog.Log("the offerDescription DialogName is null ", LogMessageType.NETWORK);
