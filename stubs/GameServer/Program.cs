@@ -1,7 +1,8 @@
 // The game-server stand-in's program: starts the stand-in on 127.0.0.1 at the port given as the first
 // argument (0 or none: any free port), prints "GameServer listening on 127.0.0.1:<port>"; with a second
 // argument, the tracking endpoint stand-in too on that port (prints "TrackingEndpoint listening on <url>");
-// runs until standard input ends or Ctrl+C.
+// a third argument names a JSON file: the running offers it gives every player.
+// Runs until standard input ends or Ctrl+C.
 using System;
 using System.Threading;
 
@@ -10,6 +11,8 @@ public static class GameServerProgram
 	public static void Main(string[] args)
 	{
 		GameServer server = new GameServer(args.Length > 0 ? int.Parse(args[0]) : 0);
+		if (args.Length > 2)
+			server.RunningOffers = System.IO.File.ReadAllText(args[2]);
 		int port = server.Start();
 		Console.WriteLine("GameServer listening on 127.0.0.1:" + port);
 		TrackingEndpoint endpoint = args.Length > 1 ? new TrackingEndpoint(int.Parse(args[1])) : null;
