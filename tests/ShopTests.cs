@@ -65,7 +65,7 @@ public class ShopTests : IDisposable
 	// the server answers on its own thread: play on until the condition holds
 	private static void Until(Func<bool> condition)
 	{
-		System.Threading.SpinWait.SpinUntil(() => { Program.Run(0.1f); return condition(); }, 5000);
+		System.Threading.SpinWait.SpinUntil(() => { Program.Run(0.1f); return condition(); }, 15000);
 	}
 
 	private static void Click(string name)

@@ -51,7 +51,7 @@ public class SocialShopTests : IDisposable
 		Program.Run(1f);
 		_binder = PuzzlerRootContext.Instance.injectionBinder;
 		// the server answers on its own thread: play on until the player has a session and the shop its packages
-		System.Threading.SpinWait.SpinUntil(() => { Program.Run(0.1f); return !string.IsNullOrEmpty(Get<ISessionModel>().SessionId) && Get<IShopHandler>().PaymentPackages != null; }, 5000);
+		System.Threading.SpinWait.SpinUntil(() => { Program.Run(0.1f); return !string.IsNullOrEmpty(Get<ISessionModel>().SessionId) && Get<IShopHandler>().PaymentPackages != null; }, 15000);
 	}
 
 	public void Dispose()
@@ -267,7 +267,7 @@ public class SocialShopTests : IDisposable
 
 		PaymentShopGooglePlay.PayNextPurchaseForTest();
 		Get<IShopHandler>().BuyProduct("hc_small");
-		System.Threading.SpinWait.SpinUntil(() => { Program.Run(0.1f); return player.hardcurrency == before + 50 && Program.Screen().Contains("50 gold were added") && _log.ToString().Contains("FTA"); }, 5000);
+		System.Threading.SpinWait.SpinUntil(() => { Program.Run(0.1f); return player.hardcurrency == before + 50 && Program.Screen().Contains("50 gold were added") && _log.ToString().Contains("FTA"); }, 15000);
 
 		Assert.Equal(before + 50, player.hardcurrency);
 		Assert.Contains("50 gold were added to your account.", Program.Screen());

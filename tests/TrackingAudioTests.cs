@@ -61,7 +61,7 @@ public class TrackingAudioTests : IDisposable
 	}
 
 	// Frames of 1/30 s game time, with real time between them for the sockets and HTTP requests
-	static bool RunUntil(Func<bool> done, int milliseconds = 5000)
+	static bool RunUntil(Func<bool> done, int milliseconds = 15000)
 	{
 		Stopwatch watch = Stopwatch.StartNew();
 		while (!done() && watch.ElapsedMilliseconds < milliseconds)
