@@ -219,16 +219,20 @@ public static class BoardScene
 		BoardVO vo = model.BoardVo;
 		if (vo == null)
 			return null;
+		int width = 14; // a cell's width: the longest piece name and a space at least
+		for (int row = 0; row < vo.Height; row++)
+			for (int column = 0; column < vo.Width; column++)
+				width = Math.Max(width, Cell(vo, column, row).Length + 1);
 		var text = new StringBuilder();
 		text.Append("    ");
 		for (int column = 0; column < vo.Width; column++)
-			text.Append(column.ToString().PadRight(14));
+			text.Append(column.ToString().PadRight(width));
 		text.AppendLine();
 		for (int row = 0; row < vo.Height; row++)
 		{
 			text.Append(row.ToString().PadRight(4));
 			for (int column = 0; column < vo.Width; column++)
-				text.Append(Cell(vo, column, row).PadRight(14));
+				text.Append(Cell(vo, column, row).PadRight(width));
 			text.AppendLine();
 		}
 		text.AppendLine("state: " + context.injectionBinder.GetInstance<IBoardStateManager>().CurrentState);
