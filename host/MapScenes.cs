@@ -123,6 +123,7 @@ public static class MapScenes
 			Set(list, "objectLoading", Child(list.gameObject, "Loading"));
 			Set(list, "objectEmpty", Child(list.gameObject, "Empty"));
 			typeof(RecyclingScrollView).GetField("rootTransform", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(list, Child(list.gameObject, "Cells").AddComponent<RectTransform>());
+			UiPrefabs.GiveCells(list, "MessageCenterCell");
 			Set(view, "DataList" + side, list);
 			GameObject count = Child(half, "NotificationCount" + side);
 			Child(count, "UnreadCount").AddComponent<TextMeshProUGUI>();

@@ -86,6 +86,61 @@ public static class UiPrefabs
 		foreach (KeyValuePair<string, Type> template in s_actionTemplates)
 			Resources.RegisterPrefab(TemplatePath + template.Key, () => BuildAction(template.Key, template.Value));
 		Resources.RegisterAsset(UIContent.CreatureDataPath, BuildCreatureData);
+		Resources.RegisterPrefab(CellPath + "FacebookFriendCell", BuildFriendCell);
+		Resources.RegisterPrefab(CellPath + "MessageCenterCell", () => BuildCell(typeof(MessageCenterListItemRenderer), "AcceptButton:SendAccept", "SendLifeButton:SendLife", "DeleteButton:DeleteMessage"));
+		Resources.RegisterPrefab(CellPath + "HighScoreCell", () => BuildCell(typeof(HighScoreListItemRenderer), "Invite:OnInviteFriendsButtonClicked", "SendLife:SendLifeButtonClicked"));
+	}
+
+	// The row templates of the recycling lists (prefab assets the lists' inspector names)
+	const string CellPath = "UI/Cells/";
+
+	// Gives a recycling list its row template (the inspector's cellPrefab) and the scroll rect it scrolls.
+	public static void GiveCells(RecyclingScrollView list, string cell)
+	{
+		Set(list, "cellPrefab", Resources.Load<GameObject>(CellPath + cell).GetComponent<RecyclingScrollViewCell>());
+		if (list.GetComponent<RectTransform>() == null)
+			list.gameObject.AddComponent<RectTransform>();
+		if (list.GetComponent<ScrollRect>() == null)
+			list.gameObject.AddComponent<ScrollRect>();
+	}
+
+	// A row of the friends list: two friends, each a holder with a selection toggle (labelled with the name) and a picture.
+	static GameObject BuildFriendCell()
+	{
+		GameObject go = Template("FriendCell");
+		go.AddComponent<RectTransform>();
+		FacebookFriendCellView view = go.AddComponent<FacebookFriendCellView>();
+		List<Cell> cells = new List<Cell>();
+		for (int i = 0; i < 2; i++)
+		{
+			Cell cell = new Cell();
+			GameObject holder = Child(go, "Friend" + i);
+			GameObject toggle = Child(holder, "SelectFriend" + i);
+			Set(cell, "holder", holder);
+			Set(cell, "toggle", toggle.AddComponent<Toggle>());
+			Set(cell, "labelName", Child(toggle, "Name").AddComponent<TextMeshProUGUI>());
+			Set(cell, "imageProfile", Child(holder, "Picture").AddComponent<Image>());
+			cells.Add(cell);
+		}
+		Set(view, "list", cells);
+		return go;
+	}
+
+	// A one-holder row: its public fields wired, its buttons ("field:method") calling the row's methods.
+	static GameObject BuildCell(Type type, params string[] buttons)
+	{
+		GameObject go = Template(type.Name);
+		go.AddComponent<RectTransform>();
+		Component cell = Add(go, type);
+		WireFields(cell, 0);
+		foreach (string button in buttons)
+		{
+			string[] parts = button.Split(':');
+			MapScenes.OnClickCall call = ((Component)Get(cell, parts[0])).gameObject.AddComponent<MapScenes.OnClickCall>();
+			call.Target = cell;
+			call.Method = parts[1];
+		}
+		return go;
 	}
 
 	// The creatures' dialog pictures, one creature a level goal (Collect, Smash, Splash, Swirl): blank sprites.
@@ -154,6 +209,9 @@ public static class UiPrefabs
 		Set(window, "titleText", Child(title, "TitleText").AddComponent<TextMeshProUGUI>());
 		Set(window, "closeButton", Button(Child(go, "Close"), typeof(ActionButton)));
 
+		if (name == UITemplate.HighscoreDialog)
+			BuildHighScores(go);
+
 		GameObject area = Child(go, "ContentArea");
 		ContentHandler handler = area.AddComponent<ContentHandler>();
 		RectTransform content = Child(area, "Content").GetComponent<RectTransform>();
@@ -185,6 +243,23 @@ public static class UiPrefabs
 		}
 		field.SetValue(window, attachments);
 		return go;
+	}
+
+	// The high scores beside a level's dialogs: the friends' rows, the invite and connect buttons (labelled).
+	static void BuildHighScores(GameObject window)
+	{
+		HighScoresView view = Child(window, "HighScores").AddComponent<HighScoresView>();
+		WireFields(view, 0);
+		foreach (string button in new[] { "buttonInvite:OnInviteFriendsButtonClicked", "buttonConnect:OnFacebookConnectButtonClicked" })
+		{
+			string[] parts = button.Split(':');
+			GameObject go = ((Component)Get(view, parts[0])).gameObject;
+			Child(go, "Text").AddComponent<TextMeshProUGUI>();
+			MapScenes.OnClickCall call = go.AddComponent<MapScenes.OnClickCall>();
+			call.Target = view;
+			call.Method = parts[1];
+		}
+		GiveCells((RecyclingScrollView)Get(view, "DataList"), "HighScoreCell");
 	}
 
 	static object Entry(Type entryType, string name, GameObject go, string goField)
@@ -274,6 +349,7 @@ public static class UiPrefabs
 					Set(Get(view, tab), "activeTabHolder", active);
 					Set(Get(view, tab), "inactiveTabHolder", inactive);
 				}
+				GiveCells((RecyclingScrollView)Get(view, "friendlist"), "FacebookFriendCell");
 				break;
 		}
 		return go;

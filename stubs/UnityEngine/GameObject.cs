@@ -365,6 +365,26 @@ namespace UnityEngine
 							listCopy.Add(!ReferenceEquals(eo, null) && map.TryGetValue(eo, out mapped) ? mapped : e);
 						}
 						f.SetValue(target, listCopy);
+						continue;
+					}
+					// Serializable classes in a list are copied too, their references kept within the copy
+					if (list != null && f.FieldType.IsGenericType && f.FieldType.GetGenericArguments()[0].IsClass && f.FieldType.GetGenericArguments()[0].IsDefined(typeof(SerializableAttribute), false))
+					{
+						IList listCopy = (IList)Activator.CreateInstance(value.GetType());
+						foreach (object e in list)
+						{
+							object ec = e == null ? null : typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(e, null);
+							if (ec != null)
+								foreach (FieldInfo ef in ec.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+								{
+									Object eo = ef.GetValue(ec) as Object;
+									Object mapped;
+									if (!ReferenceEquals(eo, null) && map.TryGetValue(eo, out mapped))
+										ef.SetValue(ec, mapped);
+								}
+							listCopy.Add(ec);
+						}
+						f.SetValue(target, listCopy);
 					}
 				}
 			}
