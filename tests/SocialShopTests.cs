@@ -283,4 +283,31 @@ public class SocialShopTests : IDisposable
 
 		Assert.Equal(401000, bundles.Single().Id);
 	}
+
+	[Fact]
+	public void InviteFriendsSendsTheAppRequest_TracksItAndSetsTheInviteCooldown()
+	{
+		SignIn();
+		var invited = new List<string>();
+		Get<TrackFacebookInvitationSignal>().AddListener(vo => invited.Add(vo.InviteeExternalId));
+
+		Get<FBInviteFriendRequestSignal>().Dispatch(new FBInviteFriendRequestVO { SelectedFriends = new List<string> { "local_invitable_1" }, InviteTrigger = FBInviteFriendRequestVO.TRIGGER_MULTIFRIEND_SELECTOR });
+		Program.Run(0.5f);
+
+		Assert.Equal(new[] { "local_invitable_1" }, invited);
+		Assert.True(Get<PlayerCooldownsModel>().HasInviteCooldown("local_invitable_1"));
+		Assert.False(Get<PlayerCooldownsModel>().HasInviteCooldown("local_friend_1"));
+	}
+
+	[Fact]
+	public void DisconnectSignsOutAndResetsTheUserAndAuthModels()
+	{
+		SignIn();
+
+		Get<DisconnectFacebookRequestSignal>().Dispatch();
+
+		Assert.False(Get<SocialManager>().IsConnected());
+		Assert.False(Get<IFacebookAuthModel>().TokenReceived);
+		Assert.Null(Get<IFacebookUserModel>().PlatformUserId);
+	}
 }
