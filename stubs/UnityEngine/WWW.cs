@@ -1,5 +1,6 @@
-// Stand-in for UnityEngine (Unity engine): WWW (a GET request) and AsyncOperation. There is no network here:
-// a file:// URL is read at once, any other request fails at once.
+// Stand-in for UnityEngine (Unity engine): WWW (a GET request) and AsyncOperation. No request leaves the machine:
+// a file:// URL is read at once, any other request succeeds at once with an empty body (the internet is up, a
+// downloaded picture is blank).
 using System;
 using System.Collections;
 using System.IO;
@@ -28,7 +29,7 @@ namespace UnityEngine
 			}
 			else
 			{
-				m_error = "no network in the stand-in: " + url;
+				m_bytes = new byte[0];
 			}
 		}
 
