@@ -310,4 +310,31 @@ public class SocialShopTests : IDisposable
 		Assert.False(Get<IFacebookAuthModel>().TokenReceived);
 		Assert.Null(Get<IFacebookUserModel>().PlatformUserId);
 	}
+
+	[Fact]
+	public void AcceptingAMessageTakesItFromTheServersInboxAndAddsTheLife()
+	{
+		// a life a friend sent, waiting in the server's inbox of this player
+		var inboxes = (Dictionary<string, List<PuzzlerMessage>>)typeof(GameServer).GetField("_inboxes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_server);
+		var id = new PuzzlerMessageIdentifier { PlatformMessageId = "m1", Type = PuzzlerMessageType.SEND_LIFE };
+		inboxes[Get<ISessionModel>().SessionId] = new List<PuzzlerMessage> { new PuzzlerMessage { Id = id } };
+
+		Get<AcceptPlatformMessageRequestSignal>().Dispatch(new List<PuzzlerMessageIdentifier> { id });
+
+		Assert.True(System.Threading.SpinWait.SpinUntil(() => _log.ToString().Contains(": 1 accepted, lives"), 5000));
+		Assert.Empty(inboxes[Get<ISessionModel>().SessionId]);
+	}
+
+	[Fact]
+	public void ShareAWonLevelsStoryPostsItAndTracksIt()
+	{
+		SignIn();
+		var tracked = new List<TrackOpenGraphStoryVO>();
+		Get<TrackOpenGraphStorySignal>().AddListener(tracked.Add);
+
+		Get<FBShareStoryRequestSignal>().Dispatch(Get<IOpenGraphStoryFactory>().CreateCompleteLevelStory(3, 1200));
+		Program.Run(0.5f);
+
+		Assert.Single(tracked, vo => vo.StateId == 1 && vo.ObjectName != null);
+	}
 }
