@@ -283,4 +283,58 @@ public class SocialShopTests : IDisposable
 
 		Assert.Equal(401000, bundles.Single().Id);
 	}
+
+	[Fact]
+	public void InviteFriendsSendsTheAppRequest_TracksItAndSetsTheInviteCooldown()
+	{
+		SignIn();
+		var invited = new List<string>();
+		Get<TrackFacebookInvitationSignal>().AddListener(vo => invited.Add(vo.InviteeExternalId));
+
+		Get<FBInviteFriendRequestSignal>().Dispatch(new FBInviteFriendRequestVO { SelectedFriends = new List<string> { "local_invitable_1" }, InviteTrigger = FBInviteFriendRequestVO.TRIGGER_MULTIFRIEND_SELECTOR });
+		Program.Run(0.5f);
+
+		Assert.Equal(new[] { "local_invitable_1" }, invited);
+		Assert.True(Get<PlayerCooldownsModel>().HasInviteCooldown("local_invitable_1"));
+		Assert.False(Get<PlayerCooldownsModel>().HasInviteCooldown("local_friend_1"));
+	}
+
+	[Fact]
+	public void DisconnectSignsOutAndResetsTheUserAndAuthModels()
+	{
+		SignIn();
+
+		Get<DisconnectFacebookRequestSignal>().Dispatch();
+
+		Assert.False(Get<SocialManager>().IsConnected());
+		Assert.False(Get<IFacebookAuthModel>().TokenReceived);
+		Assert.Null(Get<IFacebookUserModel>().PlatformUserId);
+	}
+
+	[Fact]
+	public void AcceptingAMessageTakesItFromTheServersInboxAndAddsTheLife()
+	{
+		// a life a friend sent, waiting in the server's inbox of this player
+		var inboxes = (Dictionary<string, List<PuzzlerMessage>>)typeof(GameServer).GetField("_inboxes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_server);
+		var id = new PuzzlerMessageIdentifier { PlatformMessageId = "m1", Type = PuzzlerMessageType.SEND_LIFE };
+		inboxes[Get<ISessionModel>().SessionId] = new List<PuzzlerMessage> { new PuzzlerMessage { Id = id } };
+
+		Get<AcceptPlatformMessageRequestSignal>().Dispatch(new List<PuzzlerMessageIdentifier> { id });
+
+		Assert.True(System.Threading.SpinWait.SpinUntil(() => _log.ToString().Contains(": 1 accepted, lives"), 5000));
+		Assert.Empty(inboxes[Get<ISessionModel>().SessionId]);
+	}
+
+	[Fact]
+	public void ShareAWonLevelsStoryPostsItAndTracksIt()
+	{
+		SignIn();
+		var tracked = new List<TrackOpenGraphStoryVO>();
+		Get<TrackOpenGraphStorySignal>().AddListener(tracked.Add);
+
+		Get<FBShareStoryRequestSignal>().Dispatch(Get<IOpenGraphStoryFactory>().CreateCompleteLevelStory(3, 1200));
+		Program.Run(0.5f);
+
+		Assert.Single(tracked, vo => vo.StateId == 1 && vo.ObjectName != null);
+	}
 }
