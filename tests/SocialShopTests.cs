@@ -88,6 +88,8 @@ public class SocialShopTests : IDisposable
 		Assert.Equal("Local Player", Get<IFacebookUserModel>().PlatformPlayerName);
 		Assert.True(Get<IFacebookAuthModel>().TokenReceived);
 		Assert.True(Get<SocialManager>().IsConnected());
+		// the player links to the server again, under the Facebook account
+		Assert.True(System.Threading.SpinWait.SpinUntil(() => { Program.Run(0.1f); return _log.ToString().Contains("LINK_PLATFORM player 1 FACEBOOK: OK"); }, 15000));
 	}
 
 	[Fact]

@@ -51,6 +51,8 @@ internal class NetworkDataModel : INetworkDataModel
     public TrackNetworkHandlerErrorSignal TrackNetworkHandlerErrorSignal { get; set; }
     [Inject]
     public TrackInvalidSessionIdSignal TrackInvalidSessionIdSignal { get; set; }
+    [Inject]
+    public ConnectFacebookSuccessSignal ConnectFacebookSuccessSignal { get; set; }
 
     private bool _reconnecting;
 
@@ -70,6 +72,14 @@ internal class NetworkDataModel : INetworkDataModel
         NetworkHandler.setOtherPlayersDataEventHandler += OnOtherPlayersData;
         NetworkHandler.setRunningOffersDataEventHandler += response => SetOffersDataSignal.Dispatch(response);
         NetworkHandler.HandlerError += error => TrackNetworkHandlerErrorSignal.Dispatch(error);
+        ConnectFacebookSuccessSignal.AddListener(OnFacebookConnected);
+    }
+
+    // Once Facebook is connected, the player links to the server under the Facebook account
+    private void OnFacebookConnected()
+    {
+        NetworkHandler.Session.FacebookId = Facebook.Unity.AccessToken.CurrentAccessToken.UserId;
+        NetworkHandler.Request(CoreCommands.LINK_PLATFORM);
     }
 
     public void Init()
