@@ -1,6 +1,5 @@
 using System;
 using Com.ElroRia.CasualUI;
-using com.elroria.puzzlerone.common.preferences;
 using Core;
 using Core.Nanigans;
 using Core.Payment;
@@ -339,13 +338,6 @@ public class PuzzlerRootContext : BaseContext
 			audio.transform);
 
 		injectionBinder.GetInstance<IShopHandler>();
-
-		// The server's other players (FETCH_PUBLIC_PLAYER_INFO) are the friends whose scores and lives the dialogs show
-		injectionBinder.GetInstance<INetworkHandler>().setOtherPlayersDataEventHandler += players =>
-		{
-			injectionBinder.GetInstance<IFriendsModel>().Friends = players;
-			injectionBinder.GetInstance<PublicPlayerInfoUpdatedSignal>().Dispatch();
-		};
 
 		injectionBinder.injector.Inject(contextView.gameObject.AddComponent<PuzzlerRootUpdater>(), false);
 	}
