@@ -13,45 +13,8 @@ using Xunit;
 // the match shapes and their power pieces, gravity through spawners and a teleport, a combo, the lost shuffle,
 // and each game mode's goal. Levels are started as BoardTests starts them (LoadLevelSignal, a pasted level).
 [Collection("Contexts")]
-public class BoardRulesTests
+public class BoardRulesTests : BoardTestBase
 {
-	IInjectionBinder _board;
-
-	void Start(int ordinal, string json = null)
-	{
-		PlayerLoop.Reset();
-		Context.firstContext = null;
-		foreach (Type type in new[] { typeof(PuzzlerRootContext), typeof(PuzzlerRootContextView), typeof(GameStatesManager) })
-			type.GetField("_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
-		Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "Game-BoardRulesTests"));
-		TextWriter console = Console.Error;
-		Console.SetError(TextWriter.Null);
-		try
-		{
-			Scenes.Register();
-			SceneManager.LoadSceneAsync("Root");
-			Program.Run(0.5f);
-			BoardScene.StartLevel(ordinal);
-			if (json != null)
-			{
-				LevelLoaderVO loader = ((CrossContext)Context.firstContext).injectionBinder.GetInstance<LevelLoaderVO>();
-				loader.LevelLoaderType = LevelLoaderType.Clipboard;
-				loader.Clipboard = json;
-			}
-			Program.Run(1f);
-			_board = ((BoardContext)UnityEngine.Object.FindObjectOfType<BoardBootstrap>().context).injectionBinder;
-			Program.Run(2.5f);
-		}
-		finally
-		{
-			Console.SetError(console);
-		}
-	}
-
-	T Get<T>() { return _board.GetInstance<T>(); }
-	BoardDataModel Model { get { return Get<BoardDataModel>(); } }
-	BoardPieceVO Piece(int x, int y) { return Model.BoardVo.GetPieceAtTileExact(x, y); }
-	int Pieces { get { return Model.BoardVo.PieceList.Count; } }
 	int Count(PieceGroupEnum group) { return Model.BoardVo.PieceList.Count(p => p.BalancingPieceVo.Group == group); }
 
 	// A level in the shipped format, one row of cells a string, gravity down: '-' a plain piece that makes no line
@@ -102,16 +65,6 @@ public class BoardRulesTests
 
 	static string Goal(string name, int value) { return "[{\"name\":\"" + name + "\",\"goalValue\":" + value + ",\"crystalsOnBoardInitially\":0}]"; }
 
-	void Swap(int x1, int y1, int x2, int y2)
-	{
-		BoardScene.Tap(x1, y1);
-		Program.Run(0.2f);
-		BoardScene.Tap(x2, y2);
-		Program.Run(4f);
-		// a cascade of refills can keep the board settling a while longer
-		for (int i = 0; i < 60 && (Get<IBoardStateManager>().CurrentState == BoardStateEnum.Settling || Get<IBoardStateManager>().CurrentState == BoardStateEnum.SwitchingPieces); i++)
-			Program.Run(0.25f);
-	}
 
 	[Theory]
 	[InlineData(1, 7, 25, LevelGoalEnum.Collect, 4)]

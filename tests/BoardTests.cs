@@ -12,47 +12,8 @@ using Xunit;
 // The board played through the host's Board scene and BoardContext's own wiring: the level is started as the
 // player starts it (LoadLevelSignal), the player's taps go through BoardInputView.
 [Collection("Contexts")]
-public class BoardTests
+public class BoardTests : BoardTestBase
 {
-	IInjectionBinder _board;
-
-	// Starts the game, then the level of that ordinal (or, with json, that level pasted as the `cb` cheat does),
-	// and closes the objective floater as its close button would.
-	void Start(int ordinal, string json = null)
-	{
-		PlayerLoop.Reset();
-		Context.firstContext = null;
-		// A fresh app: the singletons of the last one go with its objects.
-		foreach (Type type in new[] { typeof(PuzzlerRootContext), typeof(PuzzlerRootContextView), typeof(GameStatesManager) })
-			type.GetField("_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
-		Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "Game-BoardTests"));
-		TextWriter console = Console.Error;
-		Console.SetError(TextWriter.Null);
-		try
-		{
-			Scenes.Register();
-			SceneManager.LoadSceneAsync("Root");
-			Program.Run(0.5f);
-			BoardScene.StartLevel(ordinal);
-			if (json != null)
-			{
-				LevelLoaderVO loader = ((CrossContext)Context.firstContext).injectionBinder.GetInstance<LevelLoaderVO>();
-				loader.LevelLoaderType = LevelLoaderType.Clipboard;
-				loader.Clipboard = json;
-			}
-			Program.Run(1f);
-			_board = ((BoardContext)UnityEngine.Object.FindObjectOfType<BoardBootstrap>().context).injectionBinder;
-			Program.Run(2.5f); // the objective floater closes itself
-		}
-		finally
-		{
-			Console.SetError(console);
-		}
-	}
-
-	T Get<T>() { return _board.GetInstance<T>(); }
-	BoardDataModel Model { get { return Get<BoardDataModel>(); } }
-
 	// A level file in the format the levels ship in: one row of cells a string (r g b y o: plain pieces, h: a red
 	// horizontal line piece, c: chocolate, x: the creature, ?: random), a spawner over each column, gravity down.
 	static string Level(int moves, string goal, int goalValue, params string[] rows)
@@ -82,19 +43,6 @@ public class BoardTests
 	// One swap makes a red row at row 2 (columns 0-2); (0,0)-(1,0) matches nothing.
 	static readonly string[] OneMatch = { "rgbyo", "gbyor", "rrgby", "byrog", "yobgx" };
 
-	void Swap(int x1, int y1, int x2, int y2)
-	{
-		BoardScene.Tap(x1, y1);
-		Program.Run(0.2f);
-		BoardScene.Tap(x2, y2);
-		Program.Run(3f);
-		// a cascade of refills can keep the board settling a while longer
-		for (int i = 0; i < 60 && (Get<IBoardStateManager>().CurrentState == BoardStateEnum.Settling || Get<IBoardStateManager>().CurrentState == BoardStateEnum.SwitchingPieces); i++)
-			Program.Run(0.25f);
-	}
-
-	BoardPieceVO Piece(int x, int y) { return Model.BoardVo.GetPieceAtTileExact(x, y); }
-	int Pieces { get { return Model.BoardVo.PieceList.Count; } }
 
 	[Fact]
 	public void AShippedLevelLoadsAndSetsUpFromItsFile()

@@ -14,6 +14,9 @@ public class StartTests
 	{
 		PlayerLoop.Reset();
 		Context.firstContext = null;
+		// A fresh app: the singletons of an app started by an earlier test go with its objects.
+		foreach (Type type in new[] { typeof(PuzzlerRootContext), typeof(PuzzlerRootContextView), typeof(GameStatesManager) })
+			type.GetField("_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
 		TextWriter console = Console.Error;
 		var log = new StringWriter();
 		Console.SetError(log);
