@@ -316,15 +316,17 @@ public class SocialShopTests : IDisposable
 	[Fact]
 	public void AcceptingAMessageTakesItFromTheServersInboxAndAddsTheLife()
 	{
-		// a life a friend sent, waiting in the server's inbox of this player
-		var inboxes = (Dictionary<string, List<PuzzlerMessage>>)typeof(GameServer).GetField("_inboxes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_server);
+		// a life this player sends to its own session, through the server
 		var id = new PuzzlerMessageIdentifier { PlatformMessageId = "m1", Type = PuzzlerMessageType.SEND_LIFE };
-		inboxes[Get<ISessionModel>().SessionId] = new List<PuzzlerMessage> { new PuzzlerMessage { Id = id } };
+		var receiver = new ExternalPlatformCredential { PlatformUserId = Get<ISessionModel>().SessionId };
+		Get<SendPlatformMessagesRequestSignal>().Dispatch(new List<ExternalPlatformCredential> { receiver }, new PuzzlerMessage { Id = id, Sender = receiver });
+		Assert.True(System.Threading.SpinWait.SpinUntil(() => _log.ToString().Contains("SEND_LIFE to 1, failed 0"), 5000));
 
 		Get<AcceptPlatformMessageRequestSignal>().Dispatch(new List<PuzzlerMessageIdentifier> { id });
-
 		Assert.True(System.Threading.SpinWait.SpinUntil(() => _log.ToString().Contains(": 1 accepted, lives"), 5000));
-		Assert.Empty(inboxes[Get<ISessionModel>().SessionId]);
+		// taken from the inbox: a second accept finds nothing
+		Get<AcceptPlatformMessageRequestSignal>().Dispatch(new List<PuzzlerMessageIdentifier> { id });
+		Assert.True(System.Threading.SpinWait.SpinUntil(() => _log.ToString().Contains(": 0 accepted, lives"), 5000));
 	}
 
 	[Fact]
