@@ -21,5 +21,7 @@ namespace Com.Cytavik.Puzzler.Runtime
 		void SetTestCurrencyPackages(UnityAction<string> OnBuy);
 
 		void CloseView();
+
+		void SetOnCloseButton(UnityAction action);
 	}
 }

@@ -29,6 +29,9 @@ namespace Pz.UI.HardCurrencyShop
         [Inject]
         public ShopItemsModel ShopItemsModel { get; set; }
 
+        [Inject]
+        public CloseDialogSignal CloseDialogSignal { get; set; }
+
         private UnityAction _onDialogCancelCallback;
 
         private List<PaymentPackageVO> _list;
@@ -73,6 +76,7 @@ namespace Pz.UI.HardCurrencyShop
             base.OnRegister();
 
             View.SetTitle(Localize.Text("dialog_shop_title"));
+            View.SetOnCloseButton(CloseDialog);
 			DisplayPackages();
 
 			UpdateShopViewSignal.AddListener(UpdateView);
@@ -87,7 +91,8 @@ namespace Pz.UI.HardCurrencyShop
                 TrackShopClicksSignal.Dispatch(vo);
             }
 
-            View.CloseView();
+            // the window's close button calls this, so the window is closed by name (its Close would press that button again)
+            CloseDialogSignal.Dispatch(new CloseDialogVO(UIDescriptor.ShopDialog));
         }
 
         private void BuyPackage(string packageid)
