@@ -21,7 +21,7 @@ namespace Opencoding.CommandHandlerSystem
 		}
 
 		// Runs the registered command of that name (case-insensitive) with the typed arguments, as the console's
-		// command line does; says what happened.
+		// command line does; says what happened (a wrong count or value of arguments too).
 		public static string Run(string name, params string[] args)
 		{
 			foreach (object handler in s_handlers.ToArray())
@@ -34,7 +34,14 @@ namespace Opencoding.CommandHandlerSystem
 						return name + " takes " + parameters.Length + " argument(s)";
 					object[] values = new object[args.Length];
 					for (int i = 0; i < args.Length; i++)
-						values[i] = Convert.ChangeType(args[i], parameters[i].ParameterType, System.Globalization.CultureInfo.InvariantCulture);
+						try
+						{
+							values[i] = Convert.ChangeType(args[i], parameters[i].ParameterType, System.Globalization.CultureInfo.InvariantCulture);
+						}
+						catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException)
+						{
+							return name + " takes " + parameters[i].ParameterType.Name + " " + parameters[i].Name + ", not '" + args[i] + "'";
+						}
 					method.Invoke(method.IsStatic ? null : handler, values);
 					return "ran " + name;
 				}
