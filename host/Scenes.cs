@@ -1,5 +1,6 @@
 // The scenes the game's code expects, holding only the GameObjects and components the code looks up.
 using UnityEngine;
+using UnityEngine.Audio;
 using UnityEngine.SceneManagement;
 
 public static class Scenes
@@ -15,6 +16,7 @@ public static class Scenes
 			go.AddComponent<AudioClipComponent>();
 			return go;
 		});
+		Resources.RegisterAsset("Audio/PuzzlerAudioMixer", BuildMixer);
 		UiPrefabs.Register();
 		MapScenes.Register();
 		BoardScene.Register();
@@ -30,18 +32,31 @@ public static class Scenes
 		canvas.AddComponent<Canvas>();
 		canvas.transform.SetParent(ui.transform);
 
-		// The mixer's clip players, one per channel
+		// The mixer's clip players, one per channel, each in its mixer group
 		GameObject audio = new GameObject("Audio");
-		foreach (string channel in new[] { "Notification", "UI", "Music", "GFX", "CreatureFX" })
+		AudioMixer mixer = Resources.Load<AudioMixer>("Audio/PuzzlerAudioMixer");
+		string[,] channels = { { "Notification", "notifications_channel" }, { "UI", "ui_channel" }, { "Music", "music_one_channel" }, { "GFX", "game_play_fx_channel" }, { "CreatureFX", "creature_fx_channel" } };
+		for (int i = 0; i < channels.GetLength(0); i++)
 		{
-			GameObject player = new GameObject(channel);
+			GameObject player = new GameObject(channels[i, 0]);
 			player.transform.SetParent(audio.transform);
-			player.AddComponent<AudioSource>();
+			player.AddComponent<AudioSource>().outputAudioMixerGroup = mixer.FindMatchingGroups(channels[i, 1])[0];
 			player.AddComponent<AudioClipComponent>();
 		}
 		Object.DontDestroyOnLoad(audio);
 
 		new GameObject("PuzzlerRootContext").AddComponent<PuzzlerRootContextView>();
 		new GameObject("GameStatesManager").AddComponent<GameStatesManager>()._initialState = Com.Cytavik.Puzzler.Runtime.GameStates.Root;
+	}
+
+	// The mixer asset: the volumes SoundEntitySystem sets are its groups' exposed volumes (the notifications have none)
+	static AudioMixer BuildMixer()
+	{
+		AudioMixer mixer = new AudioMixer { name = "PuzzlerAudioMixer" };
+		mixer.ExposeVolume("music_one_channel", "MusicVolume");
+		mixer.ExposeVolume("ui_channel", "UIVolume");
+		mixer.ExposeVolume("game_play_fx_channel", "GamePlayFxVolume");
+		mixer.ExposeVolume("creature_fx_channel", "CreatureFxVolume");
+		return mixer;
 	}
 }

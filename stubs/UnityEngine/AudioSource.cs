@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine (Unity engine): AudioSource. Silent: it keeps its clip, volume, loop flag, mixer channel and playing state.
+// Stand-in for UnityEngine (Unity engine): AudioSource. Silent: it keeps its clip, volume, loop flag, mixer channel and playing state,
+// and logs what it plays with the volume heard through its mixer group.
 using UnityEngine.Audio;
 
 namespace UnityEngine
@@ -19,6 +20,10 @@ namespace UnityEngine
 		public void Play()
 		{
 			isPlaying = true;
+			AudioMixerGroup group = outputAudioMixerGroup;
+			float heard = group != null && group.audioMixer != null ? volume * group.audioMixer.Gain(group) : volume;
+			Debug.Log("Playing " + (clip != null ? clip.name : "no clip") + " on " + name + (group != null ? " (" + group.name + ")" : "")
+				+ ", volume " + System.Math.Round(heard, 3) + (loop ? ", looped" : ""));
 		}
 
 		public void Stop()

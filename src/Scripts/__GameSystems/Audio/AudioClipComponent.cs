@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.Audio;
-using com.elroria.cyleNor;
 
 /// <summary>
 /// Plays one clip at a time on the AudioSource of its GameObject (the component of Audio/AudioPrefab and of the
@@ -46,7 +45,6 @@ public class AudioClipComponent : MonoBehaviour
         Source.volume = volume;
         Source.loop = loop;
         Source.Play();
-        CyleNor.Log("Playing " + clip.name + " on " + name + (Channel != null ? " (" + Channel.name + ")" : "") + ", volume " + volume + (loop ? ", looped" : ""), LogMessageType.AUDIO);
         _timed = !loop || loopDuration > 0f;
         _timeLeft = loop ? loopDuration : clip.length;
     }
