@@ -204,7 +204,7 @@ public static class MapScenes
 		return avatar;
 	}
 
-	// The map's level nodes as the player sees them: number, status and the node's animation (its stars).
+	// The map's level nodes as the player sees them: number, status and the node's animation (its stars); the avatar's node, the locked episodes.
 	public static string Describe()
 	{
 		var text = new System.Text.StringBuilder();
@@ -214,6 +214,23 @@ public static class MapScenes
 			Spine.TrackEntry entry = node.GetComponentInChildren<SkeletonAnimation>().state.GetCurrent(0);
 			text.AppendLine(node.name + ": level " + node.GetComponentInChildren<TextMeshPro>().text + ", " + node.Status
 				+ (entry != null ? " (" + animationName.GetValue(entry) + ")" : ""));
+		}
+		// The node the player's avatar stands on (its path position n is the chapter's n-th node) and the locked episodes
+		AvatarView avatar = UnityEngine.Object.FindObjectOfType<AvatarView>();
+		Transform chapterNodes = avatar != null ? avatar.transform.parent.Find("LevelNodes") : null;
+		if (chapterNodes != null)
+			text.AppendLine("avatar: " + (avatar.currentPosition >= 1 && avatar.currentPosition <= chapterNodes.childCount
+				? "on " + chapterNodes.GetChild(avatar.currentPosition - 1).GetComponentInChildren<LevelNodeView>().name
+				: "path position " + avatar.currentPosition));
+		EpisodeView[] episodes = UnityEngine.Object.FindObjectsOfType<EpisodeView>();
+		if (episodes.Length > 0)
+		{
+			var locked = new System.Collections.Generic.List<int>();
+			foreach (EpisodeView episode in episodes)
+				if (episode.transform.Find("ChapterSelection/Lock").GetComponent<Image>().enabled)
+					locked.Add(episode.Id + 1);
+			locked.Sort();
+			text.AppendLine("locked episodes: " + (locked.Count > 0 ? string.Join(", ", locked) : "none"));
 		}
 		return text.ToString();
 	}
