@@ -332,6 +332,13 @@ public static class UiPrefabs
 					icons[i] = Child(cell.gameObject, "Icon" + i).AddComponent<Image>();
 				((Component)Get(cell, "_button")).gameObject.name = "BuyPackage";
 				break;
+			case "OfferStarterPackageDialogView":
+				// the buy button around the portrait dialog's price text
+				Transform price = ((Component)Get(Get(view, "DialogPortrait"), "BuyButton")).transform;
+				price.SetParent(OnClick(price.parent.gameObject, "Buy", view, "BuyButtonClicked").transform, false);
+				// the package content's row template: an item's icon and count
+				WireFields(Add((GameObject)Get(Get(view, "DataListPortrait"), "itemRendererTemplate"), typeof(PayoutListItemRenderer)), 0);
+				break;
 			case "SuggestAppRatingDialog":
 				IList stars = (IList)Get(view, "stars");
 				for (int i = 1; i <= 5; i++)
@@ -355,13 +362,14 @@ public static class UiPrefabs
 		return go;
 	}
 
-	static void OnClick(GameObject parent, string name, Component view, string method)
+	static GameObject OnClick(GameObject parent, string name, Component view, string method)
 	{
 		GameObject go = Child(parent, name);
 		MapScenes.OnClickCall call = go.AddComponent<MapScenes.OnClickCall>();
 		call.Target = view;
 		call.Method = method;
 		go.AddComponent<Button>();
+		return go;
 	}
 
 	// As the prefab's inspector sets them: each serialized field naming an object gets a child of that name holding

@@ -1,7 +1,8 @@
 // The game-server stand-in's program: starts the stand-in on 127.0.0.1 at the port given as the first
 // argument (0 or none: any free port), prints "GameServer listening on 127.0.0.1:<port>"; with a second
 // argument, the tracking endpoint stand-in too on that port (prints "TrackingEndpoint listening on <url>");
-// a third argument names a JSON file: the running offers it gives every player.
+// a third argument names a JSON file: the running offers it gives every player (started the first time; a store package
+// for each shop item they name).
 // Runs until standard input ends or Ctrl+C.
 using System;
 using System.Threading;

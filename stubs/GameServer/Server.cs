@@ -89,6 +89,7 @@ public class GameServer
 		public uint Lives;
 		public int RegistrationTime;
 		public bool Linked;
+		public bool OffersStarted;
 		public Dictionary<int, uint> Boosters = new Dictionary<int, uint>();
 		public Dictionary<int, LevelState> Levels = new Dictionary<int, LevelState>();
 		public List<Payment> Payments = new List<Payment>();
@@ -381,8 +382,9 @@ public class GameServer
 				case (int)CoreCommands.MOBILE_PAY_REQUEST_PACKAGE:
 					PaymentPackageListRequestMsg packages = PaymentPackageListRequestMsg.Deserialize(payload);
 					bool known = packages.Store == PaymentStore;
-					Log(commandId, "store " + packages.Store + (known ? ": 2 packages" : ": shop not available"));
-					return new PaymentPackageListResponseMsg { ErrorCode = known ? 0u : 1u, PackageListJson = known ? PackageListJson : null };
+					Newtonsoft.Json.Linq.JArray list = PackageList();
+					Log(commandId, "store " + packages.Store + (known ? ": " + list.Count + " packages" : ": shop not available"));
+					return new PaymentPackageListResponseMsg { ErrorCode = known ? 0u : 1u, PackageListJson = known ? list.ToString(Newtonsoft.Json.Formatting.None) : null };
 				case (int)GameCommands.SYNC_GAME_DATA:
 					return SyncGameData(SyncGameDataRequest.Deserialize(payload));
 				case (int)GameCommands.BUY_BUNDLE:
@@ -807,20 +809,43 @@ public class GameServer
 		};
 	}
 
-	// the running private offers (the JSON list the client parses) every player gets; none unless set
+	// the running private offers (the JSON list the client parses) every player gets; none unless set. The first time a
+	// player gets them they are started for the player, after that running.
 	public string RunningOffers = "[]";
 
 	IProtoBuf GetRunningOffers(GetRunningOffersRequest request)
 	{
 		Player player = Find(request.Header);
-		Log((int)CoreCommands.GET_RUNNING_OFFERS, player == null ? "INVALID_SESSION_ID" : "player " + player.Id + (RunningOffers == "[]" ? ": no offers" : ": running " + RunningOffers));
+		bool started = player != null && !player.OffersStarted && RunningOffers != "[]";
+		if (started)
+			player.OffersStarted = true;
+		Log((int)CoreCommands.GET_RUNNING_OFFERS, player == null ? "INVALID_SESSION_ID" : "player " + player.Id + (RunningOffers == "[]" ? ": no offers" : (started ? ": started " : ": running ") + RunningOffers));
 		return new GetRunningOffersResponse
 		{
 			Header = Header(player != null ? Status.OK : Status.INVALID_SESSION_ID, request.Header),
-			StartedPrivateOffers = "[]",
-			RunningPrivateOffers = RunningOffers,
+			StartedPrivateOffers = started ? RunningOffers : "[]",
+			RunningPrivateOffers = started ? "[]" : RunningOffers,
 			FinishedPrivateOffers = "[]",
 		};
+	}
+
+	// the hard-currency packages and one package per shop item the running offers name: its "metaData" names the offer's
+	// type and item (as the offer dialogs look the package up), its content is hard currency and hammers
+	Newtonsoft.Json.Linq.JArray PackageList()
+	{
+		Newtonsoft.Json.Linq.JArray list = Newtonsoft.Json.Linq.JArray.Parse(PackageListJson);
+		foreach (Newtonsoft.Json.Linq.JToken component in Newtonsoft.Json.Linq.JArray.Parse(RunningOffers).SelectTokens("[*].offerDescription.visualComponents[*]"))
+		{
+			string item = (string)component["shopItemName"];
+			if (item != null)
+				list.Add(Newtonsoft.Json.Linq.JObject.FromObject(new
+				{
+					packageName = item, basePackageName = item, bonusInPercent = 0, currency2 = 100, currency2_regular = 100,
+					custom = new object[] { new { id = "metaData", data = new { type = (string)component["type"], item = item } },
+						new { id = "hc", amount = 100, value = 1 }, new { id = "booster", amount = 3, value = PuzzlerGameConstants.UNLOCK_HAMMER_ID } },
+				}));
+		}
+		return list;
 	}
 
 	// the payments not yet fetched: hard currency the server set for the player (SET_HARD_CURRENCY)
