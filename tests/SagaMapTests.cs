@@ -214,24 +214,27 @@ public class SagaMapTests
 		Assert.Equal("LoadingScreen/Hints/hint_match", picks.First(h => h.textId == "loadingHint_match").spritePath);
 	}
 	[Fact]
-	public void TheSplitRunVariantOfTheRunsGroupReplacesTheLevel()
+	public void TheServersSplitRunGroupGivesTheMapItsLevelVariant()
 	{
-		string dir = Path.Combine(Path.GetTempPath(), "Game-SplitRunResources");
-		Directory.CreateDirectory(Path.Combine(dir, "Levels"));
-		File.WriteAllText(Path.Combine(dir, "Levels", "levelMapBalancing.xml"), "<levelMapBalancing><levels>"
-			+ "<level ordinal='1' version='1'/><level ordinal='1' version='2' splitRunName='DUMMY_NAME' splitRunGroup='A,B'/>"
-			+ "<level ordinal='2' version='1'/><level ordinal='2' version='3' splitRunName='DUMMY_NAME' splitRunGroup='C'/>"
-			+ "<level ordinal='3' version='1'/><level ordinal='3' version='4' splitRunName='DUMMY_NAME'/></levels></levelMapBalancing>");
-		var splitruns = new SplitrunManager();
-		typeof(SplitrunManager).GetMethod("OnPlayerTestCaseUpdated", BindingFlags.NonPublic | BindingFlags.Instance)
-			.Invoke(splitruns, new object[] { Pz.Protobuf.Raw.Client.Puzzlergame.Game.Splitrundata.SplitrunTestScenarioNames.DUMMY_NAME, "B" });
-		var loader = new XmlEpisodesLoader { EpisodesModel = new EpisodesModel(), SplitrunManager = splitruns };
-		FieldInfo root = typeof(Resources).GetField("s_root", BindingFlags.NonPublic | BindingFlags.Static);
-		object shipped = root.GetValue(null);
-		root.SetValue(null, dir);
-		try { loader.LoadData(); }
-		finally { root.SetValue(null, shipped); }
-
-		Assert.Equal(new[] { 2, 1, 1 }, loader.EpisodesModel.Levels.OrderBy(l => l.Id).Select(l => l.Version));
+		GameServer server = new GameServer(0);
+		Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server.Start().ToString());
+		try
+		{
+			IInjectionBinder binder = StartNewPlayer();
+			SplitrunManager splitruns = binder.GetInstance<SplitrunManager>();
+			for (int i = 0; i < 500 && splitruns.GetAllSplitruns().Count == 0; i++)
+			{
+				Run(0.05f);
+				System.Threading.Thread.Sleep(10);
+			}
+			// the stand-in's first player is in group A, whose level 2 is the map balancing's second version
+			Assert.Equal(new[] { "LEVEL_2_MOVES:A" }, splitruns.GetAllSplitruns());
+			Assert.Equal(new[] { 1, 2, 1 }, new[] { 1, 2, 3 }.Select(l => binder.GetInstance<IEpisodesModel>().GetLevelByOrdinal(l).Version));
+		}
+		finally
+		{
+			server.Stop();
+			Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null);
+		}
 	}
 }

@@ -326,6 +326,8 @@ public class PuzzlerRootContext : BaseContext
 	{
 		injectionBinder.GetInstance<IPlayerDataLoader>().Load();
 		injectionBinder.GetInstance<IEpisodeLoader>().LoadData();
+		// Once the server puts the player in a split-run group, the levels again: that group's variants replace them
+		injectionBinder.GetInstance<INetworkHandler>().PlayerTestCaseUpdated += (name, group) => injectionBinder.GetInstance<IEpisodeLoader>().LoadData();
 
 		// The audio objects of the Root scene: the mixer and one clip player per channel
 		GameObject audio = GameObject.Find("Audio");

@@ -6,5 +6,6 @@ namespace Pz.Protobuf.Raw.Client.Puzzlergame.Game.Splitrundata
     public enum SplitrunTestScenarioNames
     {
         DUMMY_NAME = 0,
+        LEVEL_2_MOVES = 1,
     }
 }
