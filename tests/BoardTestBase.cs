@@ -29,6 +29,8 @@ public abstract class BoardTestBase
 			Scenes.Register();
 			SceneManager.LoadSceneAsync("Root");
 			Program.Run(0.5f);
+			// lives are kept: each test starts with full ones
+			((CrossContext)Context.firstContext).injectionBinder.GetInstance<IPlayerDataModel>().lives = PuzzlerGameConstants.MAX_LIVES;
 			BoardScene.StartLevel(ordinal);
 			if (json != null)
 			{

@@ -173,6 +173,27 @@ public class NetworkTests : IDisposable
 	}
 
 	[Fact]
+	public void ServerTakesALifeWhenALevelStarts_AWinGivesItBack()
+	{
+		StartGame();
+		var level = new NetworkAttachable();
+		level.Add(NetworkAttachments.LevelOrder, 2);
+		Handler.Request(GameCommands.START_LEVEL, level);
+		Until(() => Player.lives == 4);
+		Assert.InRange((int)Player.lastLife, TimeStampUtil.GetCurrentTime() - 3, TimeStampUtil.GetCurrentTime());
+
+		level.Add(NetworkAttachments.LevelScore, 900);
+		level.Add(NetworkAttachments.LevelStars, 1);
+		level.Add(NetworkAttachments.LevelResult, true);
+		Handler.Request(GameCommands.FINISH_LEVEL, level);
+		Until(() => Player.lives == 5);
+		// a level loaded without START_LEVEL (a retry) and lost
+		level.Add(NetworkAttachments.LevelResult, false);
+		Handler.Request(GameCommands.FINISH_LEVEL, level);
+		Until(() => Player.lives == 4);
+	}
+
+	[Fact]
 	public void MessagesAreSentFetchedAndAccepted_FriendsAndOffersArrive()
 	{
 		StartGame();

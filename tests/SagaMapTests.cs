@@ -115,6 +115,23 @@ public class SagaMapTests
 	}
 
 	[Fact]
+	public void ALifeIsGainedWhenItsTimeRunsOut_AndTheTimerTellsTheNext()
+	{
+		IInjectionBinder binder = StartNewPlayer();
+		IPlayerDataModel player = binder.GetInstance<IPlayerDataModel>();
+		var seconds = new List<int>();
+		binder.GetInstance<UpdatedLifeSignal>().AddListener(seconds.Add);
+		player.lives = 3;
+		player.lastLife = (uint)(TimeStampUtil.GetCurrentTime() - player.livesCooldown - 10);
+
+		Run(0.1f);
+
+		Assert.Equal(4, player.lives);
+		Assert.InRange(seconds.Last(), player.livesCooldown - 11, player.livesCooldown - 10);
+		Assert.Equal(4, new SaveService().LoadPlayerData().lives);
+	}
+
+	[Fact]
 	public void CooldownsAreWrittenAndTheUnexpiredOnesReadAtStart()
 	{
 		IInjectionBinder binder = StartNewPlayer();

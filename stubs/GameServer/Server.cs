@@ -87,6 +87,9 @@ public class GameServer
 		public string FacebookId;
 		public long HardCurrency;
 		public uint Lives;
+		// when the count for the next life started; a level started (START_LEVEL) and not finished yet
+		public uint LivesCounterStart;
+		public bool LevelStarted;
 		public int RegistrationTime;
 		public bool Linked;
 		public Dictionary<int, uint> Boosters = new Dictionary<int, uint>();
@@ -417,6 +420,7 @@ public class GameServer
 			SessionId = Guid.NewGuid().ToString("N"),
 			HardCurrency = PuzzlerGameConstants.INITIAL_HC,
 			Lives = (uint)PuzzlerGameConstants.MAX_LIVES,
+			LivesCounterStart = Now(),
 			RegistrationTime = (int)Now(),
 		};
 		_sessions[player.SessionId] = player;
@@ -433,12 +437,28 @@ public class GameServer
 		};
 	}
 
+	// lives come back one every SecondsToGainLife from the time their count started, as the client's LivesManager
+	// counts them; while they are full the count starts anew, so it starts when a life is spent
+	static void RegenerateLives(Player player)
+	{
+		uint max = (uint)PuzzlerGameConstants.MAX_LIVES, cooldown = (uint)EnvironmentConstants.SecondsToGainLife;
+		if (player.Lives < max)
+		{
+			uint gained = (Now() - player.LivesCounterStart) / cooldown;
+			player.Lives = Math.Min(player.Lives + gained, max);
+			player.LivesCounterStart += gained * cooldown;
+		}
+		if (player.Lives >= max)
+			player.LivesCounterStart = Now();
+	}
+
 	static GameState State(Player player)
 	{
+		RegenerateLives(player);
 		return new GameState
 		{
 			Lives = player.Lives,
-			LivesCounterStartTimestamp = Now(),
+			LivesCounterStartTimestamp = player.LivesCounterStart,
 			CompletedLevels = player.Levels.Values.OrderBy(l => l.Ordinal).ToList(),
 			Boosters = Boosters(player),
 			FriendGates = new List<FriendGateData>(),
@@ -534,26 +554,34 @@ public class GameServer
 		return new OfflineBatchResponse { ResponseState = OfflineBatchResponse.State.OK, SessionId = player.SessionId, RemoteGameState = State(player) };
 	}
 
-	// START_LEVEL, FINISH_LEVEL and USE_BOOSTER: the commands the client caches for the offline batch
+	// START_LEVEL, FINISH_LEVEL and USE_BOOSTER: the commands the client caches for the offline batch.
+	// Lives as the client counts them: a level takes a life when it starts (START_LEVEL; a level loaded without it,
+	// a retry or the level after a win, when it finishes) and a win gives it back.
 	bool Apply(Player player, int commandId, byte[] payload)
 	{
+		RegenerateLives(player);
 		switch (commandId)
 		{
 			case (int)GameCommands.START_LEVEL:
 				StartLevelRequest start = StartLevelRequest.Deserialize(payload);
-				Log(commandId, "player " + player.Id + " level " + start.LevelOrder);
+				if (player.Lives > 0)
+					player.Lives--;
+				player.LevelStarted = true;
+				Log(commandId, "player " + player.Id + " level " + start.LevelOrder + ", lives " + player.Lives);
 				return true;
 			case (int)GameCommands.FINISH_LEVEL:
 				FinishLevelRequest finish = FinishLevelRequest.Deserialize(payload);
 				LevelState level = finish.LevelData ?? new LevelState();
+				if (!player.LevelStarted && player.Lives > 0)
+					player.Lives--;
+				player.LevelStarted = false;
 				if (finish.FinishState == FinishLevelRequest.LevelFinishState.WON)
 				{
 					LevelState best;
 					if (!player.Levels.TryGetValue(level.Ordinal, out best) || best.Score < level.Score)
 						player.Levels[level.Ordinal] = new LevelState { Ordinal = level.Ordinal, Score = level.Score, Stars = Math.Max(level.Stars, best != null ? best.Stars : 0) };
+					player.Lives = Math.Min(player.Lives + 1, (uint)PuzzlerGameConstants.MAX_LIVES);
 				}
-				else if (player.Lives > 0)
-					player.Lives--;
 				Log(commandId, "player " + player.Id + " level " + level.Ordinal + " " + finish.FinishState + " score " + level.Score + " stars " + level.Stars + ", lives " + player.Lives);
 				return true;
 			case (int)GameCommands.USE_BOOSTER:

@@ -14,8 +14,9 @@ using UnityEngine;
 /// The game-server connection that ConnectToServerCommand starts: Init drops a connection still open
 /// (a reconnect from the connection-lost dialog runs the command again), Start connects the network handler.
 /// It also joins the network handler's results to the models and signals the app reads: the player's server
-/// credentials, hard currency, lives and boosters, the responses of the hard-currency purchases, friends' public
-/// info, running offers, x-promo, handler errors; a failed or lost connection is retried after a few seconds.
+/// credentials, hard currency, lives (with the time their count started) and boosters, the responses of the
+/// hard-currency purchases, friends' public info, running offers, x-promo, handler errors; after accepted messages
+/// with lives it pulls the game state for the server's count; a failed or lost connection is retried after a few seconds.
 /// </summary>
 internal class NetworkDataModel : INetworkDataModel
 {
@@ -71,6 +72,7 @@ internal class NetworkDataModel : INetworkDataModel
         NetworkHandler.setBuyBoosterResponseDataEventHandler += OnBuyBoosterResponse;
         NetworkHandler.setOtherPlayersDataEventHandler += OnOtherPlayersData;
         NetworkHandler.setRunningOffersDataEventHandler += response => SetOffersDataSignal.Dispatch(response);
+        NetworkHandler.setAcceptPlatformMessageResponseDataEventHandler += OnAcceptPlatformMessage;
         NetworkHandler.HandlerError += error => TrackNetworkHandlerErrorSignal.Dispatch(error);
         ConnectFacebookSuccessSignal.AddListener(OnFacebookConnected);
     }
@@ -161,9 +163,19 @@ internal class NetworkDataModel : INetworkDataModel
     private void OnGameStateUpdated(GameState gameState)
     {
         PlayerDataModel.lives = (int)gameState.Lives;
+        PlayerDataModel.lastLife = gameState.LivesCounterStartTimestamp;
         SetBoosters(gameState.Boosters);
         GGLog.Log("Game state: lives " + gameState.Lives, LogMessageType.NETWORK);
         GameStateModelUpdatedSignal.Dispatch(GameStateModelUpdateEnum.GameState);
+    }
+
+    // AcceptPlatformMessageRequester's callback id: 100 for a friend-gate slot, plus one per accepted life
+    private void OnAcceptPlatformMessage(int clientCallbackId)
+    {
+        if (clientCallbackId % 100 > 0)
+        {
+            NetworkHandler.Request(CoreCommands.PULL_GAME_STATE);
+        }
     }
 
     private void OnBuyBoosterResponse(BuyBoosterResponseVo response)

@@ -19,7 +19,7 @@ public class LivesPanelMediator : Mediator
     
     public override void OnRegister()
     {
-        OnUpdate(0);
+        OnUpdate(TimeStampUtil.GetSecondsTill((int)PlayerDataModel.lastLife + PlayerDataModel.livesCooldown));
         View.PanelClickedSignal.AddListener(OnPanelClicked);
         UpdatedLifeSignal.AddListener(OnUpdate);
     }

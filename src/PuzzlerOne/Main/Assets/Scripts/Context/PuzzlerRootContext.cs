@@ -88,6 +88,7 @@ public class PuzzlerRootContext : BaseContext
 		injectionBinder.Bind<ISaveService>().To<SaveService>().ToSingleton().CrossContext();
 		injectionBinder.Bind<IPlayerDataModel>().To<PlayerDataModel>().ToSingleton().CrossContext();
 		injectionBinder.Bind<IPlayerDataLoader>().To<PlayerDataLoader>().ToSingleton().CrossContext();
+		injectionBinder.Bind<LivesManager>().ToSingleton().CrossContext();
 		injectionBinder.Bind<PlayerCooldownsModel>().ToSingleton().CrossContext();
 		injectionBinder.Bind<IGameModeModel>().To<GameModeModel>().ToSingleton().CrossContext();
 		DeviceInfoModel deviceInfoModel = new DeviceInfoModel();

@@ -12,10 +12,14 @@ public class PuzzlerRootUpdater : MonoBehaviour
 	[Inject]
 	public ButtonInputSystem ButtonInputSystem { get; set; }
 
+	[Inject]
+	public LivesManager LivesManager { get; set; }
+
 	private void Update()
 	{
 		NetworkHandler.Update();
 		SoundEntitySystem.Update(Time.deltaTime);
 		ButtonInputSystem.Update(Time.deltaTime);
+		LivesManager.Update();
 	}
 }

@@ -123,7 +123,7 @@ public class GetLivesDialogMediator : Mediator
         View.CloseButtonClickedSignal.AddListener(OnClose);
         View.BuyLivesButtonClickedSignal.AddListener(OnBuyLives);
         View.AskForLivesButtonClickedSignal.AddListener(OnAskFriends);
-        UpdateView();
+        tickLives(TimeStampUtil.GetSecondsTill((int)PlayerDataModel.lastLife + PlayerDataModel.livesCooldown));
         View.AskButtonText = Localize.Text("dialog_getMoreLives_buttonAsk");
     }
 

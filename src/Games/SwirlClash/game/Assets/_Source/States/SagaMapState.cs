@@ -103,6 +103,7 @@ internal class SagaMapState : InjectableState
         FbUserInformationRequestSignal.Dispatch();
 
         NetworkHandler.Request(GameCommands.SYNC_GAME_DATA);
+        NetworkHandler.Request(CoreCommands.PULL_GAME_STATE);
 
         if (ShopHandler.PaymentPackages != null && ShopHandler.PaymentPackages.Length > 0)
         {
