@@ -127,6 +127,32 @@ public class BoardTests : BoardTestBase
 		Assert.Equal(GameStates.Board, GameStatesManager.GetInstance().currentState);
 	}
 
+	[Fact]
+	public void PlayOnBuysFiveMovesAndTheBoardTakesSwapsAgain()
+	{
+		var server = new GameServer(0);
+		server.Start();
+		Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server.Port.ToString());
+		Func<Func<bool>, bool> until = done => System.Threading.SpinWait.SpinUntil(() => { Program.Run(0.1f); return done(); }, 15000);
+		try
+		{
+			Start(1, Level(25, "collect", 4, OneMatch));
+			until(() => Get<IPlayerDataModel>().hardcurrency == 30);
+			Opencoding.CommandHandlerSystem.CommandHandlers.Run("moves", "1");
+			Swap(2, 2, 2, 3);
+			Click("Buy"); // the out-of-moves floater's Play on: BUY_BUNDLE on the server
+			Assert.True(until(() => Model.MovesLeft == 5));
+			Swap(3, 3, 3, 4);
+			Assert.Equal(4, Model.MovesLeft);
+			Assert.Equal(BoardStateEnum.Idle, Get<IBoardStateManager>().CurrentState);
+		}
+		finally
+		{
+			server.Stop();
+			Environment.SetEnvironmentVariable("GAME_SERVER_PORT", null);
+		}
+	}
+
 	static void Click(string button)
 	{
 		GameObject.Find(button).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();

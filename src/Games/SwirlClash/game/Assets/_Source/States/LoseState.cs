@@ -129,6 +129,7 @@ internal class LoseState : InjectableState
             case 1:
                 GameThemeAudioManager.PlayMusicBoard(BoardDataModel.Goal);
                 BoardDataModel.MovesMax += 5;
+                BoardDataModel.CurrentState = BoardStateEnum.Idle;
                 Pop();
                 break;
             default:
