@@ -351,6 +351,26 @@ public static class UiPrefabs
 				}
 				GiveCells((RecyclingScrollView)Get(view, "friendlist"), "FacebookFriendCell");
 				break;
+			case "PurchaseBoosterDialogView":
+				// its three bundle slots: amount, price, "popular" banner and the buy button with its label
+				TextMeshProUGUI[] amounts = new TextMeshProUGUI[3], prices = new TextMeshProUGUI[3], labels = new TextMeshProUGUI[3];
+				GameObject[] banners = new GameObject[3];
+				Button[] buys = new Button[3];
+				for (int i = 0; i < 3; i++)
+				{
+					GameObject slot = Child(go, "Slot" + i);
+					amounts[i] = Child(slot, "Amount").AddComponent<TextMeshProUGUI>();
+					prices[i] = Child(slot, "Price").AddComponent<TextMeshProUGUI>();
+					banners[i] = Child(slot, "Popular");
+					buys[i] = Child(slot, "Buy" + i).AddComponent<Button>();
+					labels[i] = Child(buys[i].gameObject, "Text").AddComponent<TextMeshProUGUI>();
+				}
+				Set(view, "slotsAmounts", amounts);
+				Set(view, "slotsPrices", prices);
+				Set(view, "slotsBanners", banners);
+				Set(view, "slotsButtons", buys);
+				Set(view, "slotsButtonTexts", labels);
+				break;
 		}
 		return go;
 	}

@@ -23,11 +23,15 @@ public class BoostersMediator : Mediator
 	[Inject]
 	public PlaySoundEffectSignal PlaySoundEffectSignal { get; set; }
 
+	[Inject]
+	public GameStateModelUpdatedSignal GameStateModelUpdatedSignal { get; set; }
+
 	public override void OnRegister()
 	{
 		View.BoosterClickedSignal.AddListener(OnBoosterClicked);
 		View.BoosterAddClickedSignal.AddListener(OnBoosterAddClicked);
 		UpdateBoosterStateSignal.AddListener(UpdateBoosterState);
+		GameStateModelUpdatedSignal.AddListener(OnGameStateModelUpdated);
 	}
 
 	public override void OnRemove()
@@ -35,6 +39,16 @@ public class BoostersMediator : Mediator
 		View.BoosterClickedSignal.RemoveListener(OnBoosterClicked);
 		View.BoosterAddClickedSignal.RemoveListener(OnBoosterAddClicked);
 		UpdateBoosterStateSignal.RemoveListener(UpdateBoosterState);
+		GameStateModelUpdatedSignal.RemoveListener(OnGameStateModelUpdated);
+	}
+
+	// Boosters bought in play: the board shows their new counts
+	private void OnGameStateModelUpdated(GameStateModelUpdateEnum update)
+	{
+		if (update == GameStateModelUpdateEnum.Boosters)
+		{
+			BoostersManager.Init();
+		}
 	}
 
 	private void OnBoosterClicked(BoosterKindEnum boosterKind, bool isOn)
