@@ -41,7 +41,10 @@ public static class Program
 					Run(0.2f);
 					break;
 				case "key":
-					PlayerLoop.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1]));
+					KeyCode key;
+					if (!Enum.TryParse(words[1], out key))
+						goto default;
+					PlayerLoop.PressKey(key);
 					Run(0.2f);
 					break;
 				case "level":
@@ -74,14 +77,15 @@ public static class Program
 		}
 	}
 
-	// The button (or toggle) of that name in the open windows, the top one first; else any active one in the scene.
+	// The button (or toggle) of that name in the open windows, the top one first; else, while no open window's blocker
+	// covers the screen (a player can touch only the dialogs then), any active one in the scene.
 	static void Click(string name)
 	{
 		GameObject target = null;
 		List<GameObject> windows = OpenWindows();
 		for (int i = windows.Count - 1; i >= 0 && target == null; i--)
 			target = FindActive(windows[i].transform, name);
-		if (target == null)
+		if (target == null && !windows.Exists(w => w.GetComponent<Com.ElroRia.CasualUI.Window>()?.IsBlockerEnabled == true))
 			target = GameObject.Find(name);
 		UnityEngine.UI.Button button = target != null ? target.GetComponent<UnityEngine.UI.Button>() : null;
 		UnityEngine.UI.Toggle toggle = target != null ? target.GetComponent<UnityEngine.UI.Toggle>() : null;
