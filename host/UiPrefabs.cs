@@ -94,14 +94,23 @@ public static class UiPrefabs
 	// The row templates of the recycling lists (prefab assets the lists' inspector names)
 	const string CellPath = "UI/Cells/";
 
-	// Gives a recycling list its row template (the inspector's cellPrefab) and the scroll rect it scrolls.
+	// Gives a recycling list its row template (the inspector's cellPrefab) and the scroll rect it scrolls, anchored as
+	// the game's prefabs are: rows laid out from the top (the list's pivot at its top left, its content anchored along
+	// its top with the pivot there, each row anchored at the content's bottom left, where the list's offsets start).
 	public static void GiveCells(RecyclingScrollView list, string cell)
 	{
-		Set(list, "cellPrefab", Resources.Load<GameObject>(CellPath + cell).GetComponent<RecyclingScrollViewCell>());
+		GameObject prefab = Resources.Load<GameObject>(CellPath + cell);
+		Set(list, "cellPrefab", prefab.GetComponent<RecyclingScrollViewCell>());
 		if (list.GetComponent<RectTransform>() == null)
 			list.gameObject.AddComponent<RectTransform>();
 		if (list.GetComponent<ScrollRect>() == null)
 			list.gameObject.AddComponent<ScrollRect>();
+		list.GetComponent<RectTransform>().pivot = new Vector2(0, 1);
+		RectTransform content = (RectTransform)Get(list, "rootTransform"), row = prefab.GetComponent<RectTransform>();
+		content.anchorMin = new Vector2(0, 1);
+		content.anchorMax = new Vector2(1, 1);
+		content.pivot = new Vector2(0, 1);
+		row.anchorMin = row.anchorMax = row.pivot = new Vector2(0, 0);
 	}
 
 	// A row of the friends list: two friends, each a holder with a selection toggle (labelled with the name) and a picture.
@@ -342,12 +351,13 @@ public static class UiPrefabs
 				}
 				break;
 			case "FacebookFriendsDialogView":
-				// the tabs move between two holders beside them, not under them
+				// the tabs move between two holders beside them, not under them; their buttons named apart
 				RectTransform active = Child(go, "ActiveTabs").GetComponent<RectTransform>(), inactive = Child(go, "InactiveTabs").GetComponent<RectTransform>();
 				foreach (string tab in new[] { "tabAll", "tabIngame", "tabInvitables" })
 				{
 					Set(Get(view, tab), "activeTabHolder", active);
 					Set(Get(view, tab), "inactiveTabHolder", inactive);
+					((Component)Get(Get(view, tab), "button")).gameObject.name = tab + "Button";
 				}
 				GiveCells((RecyclingScrollView)Get(view, "friendlist"), "FacebookFriendCell");
 				break;

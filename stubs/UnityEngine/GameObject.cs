@@ -250,7 +250,7 @@ namespace UnityEngine
 			s_all.Remove(this);
 		}
 
-		// Copies a GameObject tree: components are copied field by field, and fields that pointed
+		// Copies a GameObject tree: components are copied as Unity copies them (CopyComponent), and fields that pointed
 		// into the original tree point into the copy. Awake runs on the copy's active components.
 		internal static GameObject Clone(GameObject original, Transform parent)
 		{
@@ -287,7 +287,7 @@ namespace UnityEngine
 				}
 				else
 				{
-					cc = (Component)c.CloneFields();
+					cc = CopyComponent(c);
 					cc.m_gameObject = copy;
 					cc.m_destroyed = false;
 					if (cc is MonoBehaviour)
@@ -302,6 +302,32 @@ namespace UnityEngine
 				childCopy.m_transform.AttachTo(copy.m_transform);
 			}
 			return copy;
+		}
+
+		// As Unity's Instantiate: a new component (its own field initialisers run) that takes over only what Unity
+		// serializes: the engine's own state, and the script's public or [SerializeField] fields, not readonly or
+		// [NonSerialized], of a type Unity writes.
+		static Component CopyComponent(Component original)
+		{
+			Component copy = (Component)Activator.CreateInstance(original.GetType(), true);
+			for (Type t = original.GetType(); t != typeof(Object); t = t.BaseType)
+			{
+				bool engine = t.Namespace != null && (t.Namespace.StartsWith("UnityEngine") || t.Namespace.StartsWith("TMPro"));
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (engine || !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false) && (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && Serializes(f.FieldType))
+						f.SetValue(copy, f.GetValue(original));
+			}
+			return copy;
+		}
+
+		static bool Serializes(Type t)
+		{
+			if (t.IsArray)
+				return Serializes(t.GetElementType());
+			if (t.IsGenericType)
+				return t.GetGenericTypeDefinition() == typeof(List<>) && Serializes(t.GetGenericArguments()[0]);
+			return t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t) || t.Namespace != null && t.Namespace.StartsWith("UnityEngine")
+				|| t.IsDefined(typeof(SerializableAttribute), false) && (t.Namespace == null || !t.Namespace.StartsWith("System"));
 		}
 
 		static void Remap(Object target, Dictionary<Object, Object> map)

@@ -9,7 +9,8 @@ namespace UnityEngine
 	{
 		internal readonly List<Transform> m_children = new List<Transform>();
 		Transform m_parent;
-		Vector3 m_localPosition;
+		// A RectTransform keeps its anchoredPosition here: its local position is that from the point its anchors give.
+		internal Vector3 m_localPosition;
 		Quaternion m_localRotation = Quaternion.identity;
 		Vector3 m_localScale = Vector3.one;
 
@@ -139,8 +140,13 @@ namespace UnityEngine
 
 		public Vector3 localPosition
 		{
-			get { return m_localPosition; }
-			set { m_localPosition = value; }
+			get { return m_localPosition + AnchorPoint; }
+			set { m_localPosition = value - AnchorPoint; }
+		}
+
+		internal virtual Vector3 AnchorPoint
+		{
+			get { return Vector3.zero; }
 		}
 
 		public Quaternion localRotation
@@ -157,8 +163,8 @@ namespace UnityEngine
 
 		public Vector3 position
 		{
-			get { return m_parent == null ? m_localPosition : m_parent.TransformPoint(m_localPosition); }
-			set { m_localPosition = m_parent == null ? value : m_parent.InverseTransformPoint(value); }
+			get { return m_parent == null ? localPosition : m_parent.TransformPoint(localPosition); }
+			set { localPosition = m_parent == null ? value : m_parent.InverseTransformPoint(value); }
 		}
 
 		internal Quaternion rotation
@@ -178,14 +184,14 @@ namespace UnityEngine
 
 		public Vector3 TransformPoint(Vector3 point)
 		{
-			Vector3 local = Quaternion.Rotate(m_localRotation, Vector3.Scale(m_localScale, point)) + m_localPosition;
+			Vector3 local = Quaternion.Rotate(m_localRotation, Vector3.Scale(m_localScale, point)) + localPosition;
 			return m_parent == null ? local : m_parent.TransformPoint(local);
 		}
 
 		public Vector3 InverseTransformPoint(Vector3 point)
 		{
 			Vector3 p = m_parent == null ? point : m_parent.InverseTransformPoint(point);
-			p = Quaternion.Rotate(Quaternion.Inverse(m_localRotation), p - m_localPosition);
+			p = Quaternion.Rotate(Quaternion.Inverse(m_localRotation), p - localPosition);
 			return new Vector3(Div(p.x, m_localScale.x), Div(p.y, m_localScale.y), Div(p.z, m_localScale.z));
 		}
 
@@ -275,8 +281,22 @@ namespace UnityEngine
 
 		Vector2 anchoredPosition
 		{
-			get { return new Vector2(localPosition.x, localPosition.y); }
-			set { localPosition = new Vector3(value.x, value.y, localPosition.z); }
+			get { return new Vector2(m_localPosition.x, m_localPosition.y); }
+			set { m_localPosition = new Vector3(value.x, value.y, m_localPosition.z); }
+		}
+
+		// The point between the anchors (placed by the pivot) in the parent's rect, kept as the parent's rect changes.
+		internal override Vector3 AnchorPoint
+		{
+			get
+			{
+				RectTransform p = parent as RectTransform;
+				if (p == null)
+					return Vector3.zero;
+				Rect r = p.rect;
+				Vector2 a = Vector2.Scale(r.size, m_anchorMin + Vector2.Scale(m_anchorMax - m_anchorMin, m_pivot) - new Vector2(0.5f, 0.5f)) + r.center;
+				return new Vector3(a.x, a.y, 0f);
+			}
 		}
 
 		public Vector2 offsetMin
