@@ -100,6 +100,7 @@ public class SocialShopTests : IDisposable
 		Get<FBFriendsCollectionUpdateSignal>().AddListener((collection, type) => { if (type == FriendCollectionType.All) updates.Add(collection); });
 
 		Get<FBFriendsCollectionRequestSignal>().Dispatch(FriendCollectionType.All);
+		Program.Run(0.5f);
 
 		Assert.Equal(new[] { "Anna Friend", "Ben Friend", "Clara Invitable", "David Invitable" }, updates.Single().Users.Select(u => u.Name));
 		Assert.Equal(new List<string> { "local_friend_1", "local_friend_2" }, Get<IFacebookUserModel>().IngameFriendIds);
@@ -182,6 +183,7 @@ public class SocialShopTests : IDisposable
 			Get<FBFriendsCollectionUpdateSignal>().AddListener((collection, type) => { if (type == FriendCollectionType.All) all = collection; });
 
 			Get<FBFriendsCollectionRequestSignal>().Dispatch(FriendCollectionType.All);
+			Program.Run(0.5f);
 
 			Assert.Equal(Enumerable.Range(1, 120).Select(i => "f" + i), all.Users.Select(u => u.Id));
 		}

@@ -1,5 +1,6 @@
 // Stand-in for the Facebook SDK for Unity (Facebook.Unity): FB, FacebookSettings, AccessToken, IFacebookCallbackHandler. Local sign-in, no network.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -41,9 +42,9 @@ namespace Facebook.Unity
 		public DateTime? LastRefresh { get; private set; }
 	}
 
-	// Answers every call at once, on this machine: logging in signs in one local user with the asked permissions,
-	// app requests go to nobody but report the given recipients, Graph API calls answer from a small local data set
-	// (the local people below: the signed-in user's friends are the others; those who play are the app friends).
+	// Answers every call on this machine, on a later frame as the SDK does: logging in signs in one local user with the
+	// asked permissions, app requests go to nobody but report the given recipients, Graph API calls answer from a small
+	// local data set (the local people below: the signed-in user's friends are the others; those who play are the app friends).
 	public static class FB
 	{
 		private const string LocalToken = "local_token";
@@ -102,7 +103,7 @@ namespace Facebook.Unity
 		{
 			IsInitialized = true;
 			if (onInitComplete != null)
-				onInitComplete();
+				Later(() => onInitComplete());
 		}
 
 		public static void ActivateApp()
@@ -130,7 +131,7 @@ namespace Facebook.Unity
 		{
 			LocalResult result = Graph(query, method);
 			if (callback != null)
-				callback(result);
+				Later(() => callback(result));
 		}
 
 		private static LocalResult Graph(string query, HttpMethod method)
@@ -238,7 +239,7 @@ namespace Facebook.Unity
 				result.To = to != null ? new List<string>(to) : new List<string>();
 			}
 			if (callback != null)
-				callback(result);
+				Later(() => callback(result));
 		}
 
 		private static void LogIn(IEnumerable<string> permissions, FacebookDelegate<ILoginResult> callback)
@@ -259,8 +260,28 @@ namespace Facebook.Unity
 			{
 				LocalResult result = new LocalResult();
 				result.AccessToken = AccessToken.CurrentAccessToken;
-				callback(result);
+				Later(() => callback(result));
 			}
+		}
+
+		// The SDK's own GameObject, on which its answers come in on a later frame
+		private static MonoBehaviour s_answers;
+
+		private static void Later(Action answer)
+		{
+			if (s_answers == null)
+			{
+				GameObject go = new GameObject("UnityFacebookSDKPlugin");
+				UnityEngine.Object.DontDestroyOnLoad(go);
+				s_answers = go.AddComponent<MonoBehaviour>();
+			}
+			s_answers.StartCoroutine(Answer(answer));
+		}
+
+		private static IEnumerator Answer(Action answer)
+		{
+			yield return null;
+			answer();
 		}
 
 		public static class Mobile
@@ -270,7 +291,7 @@ namespace Facebook.Unity
 				LocalResult result = AccessToken.CurrentAccessToken != null ? new LocalResult() : LocalResult.Failed("Not logged in");
 				result.AccessToken = AccessToken.CurrentAccessToken;
 				if (callback != null)
-					callback(result);
+					Later(() => callback(result));
 			}
 		}
 
