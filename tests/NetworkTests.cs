@@ -204,6 +204,24 @@ public class NetworkTests : IDisposable
 	}
 
 	[Fact]
+	public void AcceptingAnAskForLifeSendsTheAskerALife()
+	{
+		StartGame();
+		var self = new ExternalPlatformCredential { Platform = ExternalPlatform.NONE, PlatformUserId = Handler.Session.SessionId };
+		var ask = new PuzzlerMessageIdentifier { PlatformMessageId = "a1", Type = PuzzlerMessageType.ASK_FOR_LIFE };
+		var send = new NetworkAttachable();
+		send.Add(NetworkAttachments.ExternalPlatformCredential, new List<ExternalPlatformCredential> { self });
+		send.Add(NetworkAttachments.PuzzlerMessage, new PuzzlerMessage { Id = ask, Sender = self });
+		Handler.Request(CoreCommands.SEND_PLATFORM_MESSAGES, send);
+		var accept = new NetworkAttachable();
+		accept.Add(NetworkAttachments.PuzzlerMessageIdentifiers, new List<PuzzlerMessageIdentifier> { ask });
+		Handler.Request(AcceptPlatformMessageRequester.CommandId, accept);
+		Handler.Request(CoreCommands.GET_MESSAGES);
+		// the player asked itself: the life it answered with comes to its own inbox
+		Until(() => Get<IMessagesModel>().GetMessages().Exists(m => m.Message.Id.Type == PuzzlerMessageType.SEND_LIFE && m.Message.Sender.PlatformUserId == self.PlatformUserId));
+	}
+
+	[Fact]
 	public void PaymentsPingAndCheats()
 	{
 		StartGame();

@@ -64,7 +64,7 @@ public class MessageCenterPanelViewMediator : MediatorBase
         View.ConnectClickedSignal.AddListener(OnConnectClicked);
         MessagesModelUpdatedSignal.AddListener(OnUpdateMessages);
         UpdateMessage();
-        
+        StartCoroutine(GetRemoteMessages());
     }
 
     void requestTheMessages ()

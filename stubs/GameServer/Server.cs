@@ -370,8 +370,8 @@ public class GameServer
 					return SetHardCurrency(SetHardCurrencyRequest.Deserialize(payload));
 				case (int)CoreCommands.XPROMO_INFO:
 					XPromoInfoRequest xpromo = XPromoInfoRequest.Deserialize(payload);
-					Log(commandId, "location " + xpromo.Location + ": promo off");
-					return new XPromoInfoResponse { PromoEnabled = false };
+					Log(commandId, "location " + xpromo.Location + (XPromo ? ": promo on" : ": promo off"));
+					return new XPromoInfoResponse { PromoEnabled = XPromo };
 				case (int)CoreCommands.PLAYER_TEST_CASE_INFO:
 					return PlayerTestCase(PlayerTestCaseInfoRequest.Deserialize(payload));
 				case (int)CoreCommands.GET_PAYMENT:
@@ -491,12 +491,15 @@ public class GameServer
 		if (request.Credentials != null && request.Credentials.Platform == ExternalPlatform.FACEBOOK && !string.IsNullOrEmpty(request.Credentials.PlatformUserId))
 		{
 			firstFacebook = player.FacebookId != request.Credentials.PlatformUserId;
+			// the Facebook connect reward the client shows (FacebookIncentivize), credited on the first link with Facebook
+			if (player.FacebookId == null)
+				player.HardCurrency += PuzzlerGameConstants.MOBILE_CONNECT_BONUS_HC;
 			player.FacebookId = request.Credentials.PlatformUserId;
 			_facebookUsers[player.FacebookId] = player;
 		}
 		bool firstSession = !player.Linked;
 		player.Linked = true;
-		Log((int)CoreCommands.LINK_PLATFORM, "player " + player.Id + " " + Credential(player).Platform + ": OK");
+		Log((int)CoreCommands.LINK_PLATFORM, "player " + player.Id + " " + Credential(player).Platform + ": OK, hard currency " + player.HardCurrency);
 		return new LinkPlatformResponse
 		{
 			Header = Header(Status.OK, request.Header),
@@ -739,14 +742,12 @@ public class GameServer
 		message.CreationTime = Now();
 		foreach (ExternalPlatformCredential receiver in request.Receivers ?? new List<ExternalPlatformCredential>())
 		{
-			List<PuzzlerMessage> inbox;
 			if (string.IsNullOrEmpty(receiver.PlatformUserId))
 			{
 				response.FailedReceivers.Add(new SendPlatformMessageResponse.ReceiverResult { Receiver = receiver, receiverStatus = SendPlatformMessageResponse.ReceiverResult.ReceiverStatus.NO_TARGET });
 				continue;
 			}
-			if (!_inboxes.TryGetValue(receiver.PlatformUserId, out inbox))
-				_inboxes[receiver.PlatformUserId] = inbox = new List<PuzzlerMessage>();
+			List<PuzzlerMessage> inbox = Inbox(receiver.PlatformUserId);
 			if (inbox.Any(m => m.Id.PlatformMessageId == message.Id.PlatformMessageId))
 			{
 				response.FailedReceivers.Add(new SendPlatformMessageResponse.ReceiverResult { Receiver = receiver, receiverStatus = SendPlatformMessageResponse.ReceiverResult.ReceiverStatus.DUPLICATED_MSG_ID });
@@ -757,6 +758,14 @@ public class GameServer
 		Log(commandId, "player " + player.Id + " " + message.Id.Type + " to " + (request.Receivers ?? new List<ExternalPlatformCredential>()).Count + ", failed " + response.FailedReceivers.Count);
 		response.Header = Header(Status.OK, request.Header);
 		return response;
+	}
+
+	List<PuzzlerMessage> Inbox(string owner)
+	{
+		List<PuzzlerMessage> inbox;
+		if (!_inboxes.TryGetValue(owner, out inbox))
+			_inboxes[owner] = inbox = new List<PuzzlerMessage>();
+		return inbox;
 	}
 
 	IProtoBuf AcceptMessages(AcceptPlatformMessageRequest request)
@@ -774,6 +783,9 @@ public class GameServer
 				List<PuzzlerMessage> inbox;
 				if (owner == null || !_inboxes.TryGetValue(owner, out inbox))
 					continue;
+				// an accepted ask for a life answers the asker with a life from this player
+				foreach (PuzzlerMessage ask in inbox.Where(m => m.Id.PlatformMessageId == id.PlatformMessageId && m.Id.Type == PuzzlerMessageType.ASK_FOR_LIFE && m.Sender != null).ToList())
+					Inbox(ask.Sender.PlatformUserId).Add(new PuzzlerMessage { Id = new PuzzlerMessageIdentifier { PlatformMessageId = "life_for_" + ask.Id.PlatformMessageId, Type = PuzzlerMessageType.SEND_LIFE }, Sender = Credential(player), CreationTime = Now() });
 				int removed = inbox.RemoveAll(m => m.Id.PlatformMessageId == id.PlatformMessageId);
 				accepted += removed;
 				if (removed > 0 && (id.Type == PuzzlerMessageType.SEND_LIFE || id.Type == PuzzlerMessageType.SEND_LIFE_DIRECTLY))
@@ -806,6 +818,9 @@ public class GameServer
 			Platform = request.Platform,
 		};
 	}
+
+	// a cross promotion running for every player; none unless set
+	public bool XPromo;
 
 	// the running private offers (the JSON list the client parses) every player gets; none unless set
 	public string RunningOffers = "[]";
