@@ -10,7 +10,7 @@ using UnityEngine.UI;
 public static class MapScenes
 {
 	// The level nodes of the first chapter: one per level the map balancing ships.
-	const int ChapterNodes = 5;
+	const int ChapterNodes = 15;
 	// The avatar walks the chapter's path from position 0 (before the first node) to 16 (the chapter's exit).
 	const int PathPositions = 16;
 	const float NodeSpacing = 100f;

@@ -148,7 +148,7 @@ public class BoardTests : BoardTestBase
 		Program.Run(5f);
 
 		Assert.Equal(GameStates.SagaMap, GameStatesManager.GetInstance().currentState);
-		LevelNodeView[] nodes = UnityEngine.Object.FindObjectsOfType<LevelNodeView>().OrderBy(n => n.name).ToArray();
+		LevelNodeView[] nodes = UnityEngine.Object.FindObjectsOfType<LevelNodeView>().OrderBy(n => n.name.Length).ThenBy(n => n.name).ToArray();
 		Assert.Equal(3, player.GetLevelDataByOrdinal(4).Stars);
 		Assert.Equal(LevelStatusEnum.COMPLETED, nodes[3].Status);
 		Assert.Equal(LevelStatusEnum.CURRENT, nodes[4].Status);

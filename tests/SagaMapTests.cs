@@ -68,7 +68,7 @@ public class SagaMapTests
 		Assert.Equal(8, episodes.Episodes.Count);
 		Assert.Equal(new[] { false, false, false, false, true, true, true, true }, episodes.Episodes.Select(e => e.Locked));
 		Assert.Equal(Enumerable.Range(16, 15), episodes.GetEpisodeByLevelOrdinal(20).LevelOrdinals);
-		Assert.Equal(5, episodes.Levels.Count);
+		Assert.Equal(15, episodes.Levels.Count);
 		BalancingLevelNodeVo level = episodes.GetLevelByOrdinal(3);
 		Assert.Equal(LevelGoalEnum.Smash, level.Goal);
 		Assert.Equal(new[] { 1500, 3000, 4500 }, level.StarThresholds);
@@ -167,8 +167,8 @@ public class SagaMapTests
 		Assert.Equal(GameStates.SagaMap, GameStatesManager.GetInstance().currentState);
 		Assert.Equal(8, UnityEngine.Object.FindObjectsOfType<EpisodeView>().Length);
 		LevelNodeView[] nodes = UnityEngine.Object.FindObjectsOfType<LevelNodeView>();
-		Assert.Equal(new[] { LevelStatusEnum.COMPLETED, LevelStatusEnum.CURRENT, LevelStatusEnum.LOCKED, LevelStatusEnum.LOCKED, LevelStatusEnum.LOCKED },
-			nodes.OrderBy(n => n.name).Select(n => n.Status));
+		Assert.Equal(new[] { LevelStatusEnum.COMPLETED, LevelStatusEnum.CURRENT }.Concat(Enumerable.Repeat(LevelStatusEnum.LOCKED, 13)),
+			nodes.OrderBy(n => n.name.Length).ThenBy(n => n.name).Select(n => n.Status));
 
 		ILevelDataModel levelData = binder.GetInstance<ILevelDataModel>();
 		GameObject.Find("LevelNode 2").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
