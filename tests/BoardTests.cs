@@ -155,6 +155,26 @@ public class BoardTests : BoardTestBase
 	}
 
 	[Fact]
+	public void WinningLevelThreeSignedInOpensTheTriggersDialogWhoseCloseGoesOn()
+	{
+		Start(3);
+		Facebook.Unity.FB.LogInWithReadPermissions(null, null);
+		try
+		{
+			Opencoding.CommandHandlerSystem.CommandHandlers.Run("winLevel");
+			Program.Run(0.5f);
+			Click("Next");
+			// trigger_definitions: level 3 finished -> the invite friends dialog
+			GameObject dialog = GameObject.Find("FacebookFriendsDialog");
+			Assert.Equal(3, Get<ILevelDataModel>().SelectedLevel.Id);
+			dialog.GetComponent<Com.ElroRia.CasualUI.Window>().Close();
+			Program.Run(1f);
+			Assert.Equal(4, Get<ILevelDataModel>().SelectedLevel.Id);
+		}
+		finally { Facebook.Unity.FB.LogOut(); }
+	}
+
+	[Fact]
 	public void MeetingTheGoalPlaysTheLastHurrahAndWins()
 	{
 		Start(3, Level(10, "smash", 0, "rgbyo", "gbyor", "rrgby", "bcrog", "yobgx"));

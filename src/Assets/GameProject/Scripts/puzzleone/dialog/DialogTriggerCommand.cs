@@ -54,6 +54,7 @@ public class DialogTriggerCommand : Command
     private void OpenDialog(DialogTriggerDialogVO selectedDialog)
     {
         OpenDialogVO openDialogVo = new OpenDialogVO(selectedDialog.DialogDescription, selectedDialog.DialogProperties, true);
+        openDialogVo.CloseCallback = TriggerCallback;
         OpenDialogSignal.Dispatch(openDialogVo);
     }
 

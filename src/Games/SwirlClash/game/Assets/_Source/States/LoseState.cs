@@ -14,6 +14,9 @@ internal class LoseState : InjectableState
 {
     private bool _isDialogCreated;
     private bool _isOutOfMovesFloaterCreated;
+    // the losses in a row of the level lost last: the level_lose triggers' lose count
+    private static int _lostLevel;
+    private static int _loseCount;
 
     private LoseDialogMediator _loseDialogMediator;
     private OutOfMovesFloaterMediator _outOfMovesFloaterMediator;  
@@ -33,6 +36,7 @@ internal class LoseState : InjectableState
     [Inject] public IGoalsTracker GoalsTracker { get; set; }  
 
     [Inject] public FinishedLevelSignal FinishedLevelSignal { get; set; }
+    [Inject] public DialogTriggerSignal DialogTriggerSignal { get; set; }
 
     private void SendFinishLevelRequest()
     {
@@ -140,7 +144,16 @@ internal class LoseState : InjectableState
     {
         FinishedLevelSignal.Dispatch(new FinishedLevelVO() {Id =LevelDataModel.SelectedLevel.Id, Won =false});
         bool restart = _loseDialogMediator != null && _loseDialogMediator.ShouldRestart;
+        _loseCount = _lostLevel == LevelDataModel.SelectedLevel.Id ? _loseCount + 1 : 1;
+        _lostLevel = LevelDataModel.SelectedLevel.Id;
 
+        UnityEvent goOn = new UnityEvent();
+        goOn.AddListener(() => GoOn(restart));
+        DialogTriggerSignal.Dispatch(new DialogTriggerVO { TriggerType = DialogTriggerEnum.LEVEL_LOSE, TriggerParams = new DialogTriggerLevelLoseParamsVO(_loseCount), callback = goOn });
+    }
+
+    private void GoOn(bool restart)
+    {
         Pop();
 
         if (restart)

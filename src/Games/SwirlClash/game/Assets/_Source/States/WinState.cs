@@ -18,6 +18,7 @@ internal class WinState : InjectableState
     [Inject] public IEpisodesModel EpisodesModel { get; set; }
 
     [Inject] public FinishedLevelSignal FinishedLevelSignal { get; set; }
+    [Inject] public DialogTriggerSignal DialogTriggerSignal { get; set; }
    
     private void CreateDialog()
     {
@@ -47,6 +48,13 @@ internal class WinState : InjectableState
     }
 
     public void OnClose()
+    {
+        UnityEvent goOn = new UnityEvent();
+        goOn.AddListener(GoOn);
+        DialogTriggerSignal.Dispatch(new DialogTriggerVO { TriggerType = DialogTriggerEnum.LEVEL_FINISH, TriggerParams = new DialogTriggerLevelFinishParamsVO(LevelDataModel.SelectedLevel.Id), callback = goOn });
+    }
+
+    private void GoOn()
     {
         Pop();
       
