@@ -174,10 +174,30 @@ public class BoardTests : BoardTestBase
 		Program.Run(5f);
 
 		Assert.Equal(GameStates.SagaMap, GameStatesManager.GetInstance().currentState);
-		LevelNodeView[] nodes = UnityEngine.Object.FindObjectsOfType<LevelNodeView>().OrderBy(n => n.name).ToArray();
+		LevelNodeView[] nodes = UnityEngine.Object.FindObjectsOfType<LevelNodeView>().OrderBy(n => n.name.Length).ThenBy(n => n.name).ToArray();
 		Assert.Equal(3, player.GetLevelDataByOrdinal(4).Stars);
 		Assert.Equal(LevelStatusEnum.COMPLETED, nodes[3].Status);
 		Assert.Equal(LevelStatusEnum.CURRENT, nodes[4].Status);
+	}
+
+	[Fact]
+	public void WinningLevelThreeSignedInOpensTheTriggersDialogWhoseCloseGoesOn()
+	{
+		Start(3);
+		Facebook.Unity.FB.LogInWithReadPermissions(null, null);
+		try
+		{
+			Opencoding.CommandHandlerSystem.CommandHandlers.Run("winLevel");
+			Program.Run(0.5f);
+			Click("Next");
+			// trigger_definitions: level 3 finished -> the invite friends dialog
+			GameObject dialog = GameObject.Find("FacebookFriendsDialog");
+			Assert.Equal(3, Get<ILevelDataModel>().SelectedLevel.Id);
+			dialog.GetComponent<Com.ElroRia.CasualUI.Window>().Close();
+			Program.Run(1f);
+			Assert.Equal(4, Get<ILevelDataModel>().SelectedLevel.Id);
+		}
+		finally { Facebook.Unity.FB.LogOut(); }
 	}
 
 	[Fact]
