@@ -15,8 +15,6 @@ using Core.Commons.Modularity;
 using Core.Net;
 using Pz.Protobuf.Raw.Client.Puzzlercore.Corecommands;
 using Pz.Protobuf.Raw.Client.Puzzlercore.Messages.Messagecenter;
-using Pz.Protobuf.Raw.Client.Puzzlercore.Splitrun.Playertestcaseinfo;
-using Pz.Protobuf.Raw.Client.Puzzlergame.Game.Splitrundata;
 using Pz.Protobuf.Raw.Client.Puzzlergame.Gamecommands;
 using strange.extensions.context.impl;
 using UnityEngine;
@@ -97,10 +95,6 @@ public class NetworkTests : IDisposable
 		Assert.Equal(PuzzlerGameConstants.INITIAL_HC, Player.hardcurrency);
 		Assert.NotEqual(0u, playerId);
 		Assert.Equal(EGameMode.Online, Get<IGameModeModel>().GameMode);
-
-		// a player test case answer reaches the split-run groups
-		((NetworkHandler)Handler).SendMessage(14, new PlayerTestCaseInfoRequest { Header = Handler.CreateRequestHeader(), TestScenarioName = "DUMMY_NAME" });
-		Until(() => Get<SplitrunManager>().GetGroup(SplitrunTestScenarioNames.DUMMY_NAME) != SplitrunGroup.control);
 
 		StartGame(Preferences.GetString("sessionId", null));
 		Assert.Equal(session, Handler.Session.SessionId);

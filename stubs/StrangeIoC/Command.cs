@@ -31,9 +31,8 @@ namespace strange.extensions.command.impl
 		public IInjectionBinder injectionBinder { get; set; }
 
 		bool m_retain;
-		bool m_failed;
 		bool m_finished;
-		// Called once when the command has finished without failing (the next command of a sequence).
+		// Called once when the command has finished (the next command of a sequence).
 		internal Action m_onFinished;
 
 		public virtual void Execute() { }
@@ -41,9 +40,6 @@ namespace strange.extensions.command.impl
 		// Keeps the command running after Execute until Release.
 		public void Retain() { m_retain = true; }
 		public void Release() { m_retain = false; Finish(); }
-
-		// Stops the sequence the command is in.
-		public void Fail() { m_failed = true; }
 
 		internal void Run()
 		{
@@ -57,7 +53,7 @@ namespace strange.extensions.command.impl
 			if (m_finished)
 				return;
 			m_finished = true;
-			if (!m_failed && m_onFinished != null)
+			if (m_onFinished != null)
 				m_onFinished();
 		}
 	}
