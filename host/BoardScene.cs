@@ -2,7 +2,6 @@
 // the host's hooks into the board: start a level, tap a cell, describe the board, run a cheat.
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using Com.Cytavik.Puzzler.Runtime;
 using strange.extensions.context.impl;
@@ -27,14 +26,14 @@ public static class BoardScene
 			piece.AddComponent<BoxCollider>();
 			piece.AddComponent<SpriteRenderer>();
 			PieceDisplay display = piece.AddComponent<PieceDisplay>();
-			display.SkeletonRoot = Child(piece, "Skeleton");
+			display.SkeletonRoot = MapScenes.Child(piece, "Skeleton");
 			return piece;
 		});
 		foreach (string tile in new[] { "Regular", "Water", "Dust", "Lock", "Teleport" })
 			Resources.RegisterPrefab("Board/Tiles/" + tile, () =>
 			{
 				GameObject go = new GameObject("Tile");
-				Child(go, "Skeleton").AddComponent<SkeletonAnimation>();
+				MapScenes.Child(go, "Skeleton").AddComponent<SkeletonAnimation>();
 				go.AddComponent<TileDisplayComponent>();
 				return go;
 			});
@@ -50,8 +49,8 @@ public static class BoardScene
 			Resources.RegisterPrefab("Board/Creatures/" + creature, () =>
 			{
 				GameObject go = new GameObject(creature);
-				Set(go.AddComponent<CreatureView>(), "_animator", go.AddComponent<Animator>());
-				Child(go, "Mesh").AddComponent<SkinnedMeshRenderer>(); // hidden while a tutorial dialog shows
+				UiPrefabs.Set(go.AddComponent<CreatureView>(), "_animator", go.AddComponent<Animator>());
+				MapScenes.Child(go, "Mesh").AddComponent<SkinnedMeshRenderer>(); // hidden while a tutorial dialog shows
 				return go;
 			});
 		Resources.RegisterPrefab("Board/CreatureMovementIndicator", () =>
@@ -59,7 +58,7 @@ public static class BoardScene
 			GameObject go = new GameObject("CreatureMovementIndicator");
 			CreatureMovementIndicatorView view = go.AddComponent<CreatureMovementIndicatorView>();
 			foreach (string side in new[] { "right", "up", "left", "down" })
-				Set(view, "_" + side + "Indicator", Child(go, side));
+				UiPrefabs.Set(view, "_" + side + "Indicator", MapScenes.Child(go, side));
 			return go;
 		});
 		Resources.RegisterPrefab("Board/Effects/ScoreTextEffect", () =>
@@ -84,8 +83,8 @@ public static class BoardScene
 		Resources.RegisterPrefab("Board/Effects/CollectEffect", () =>
 		{
 			GameObject go = new GameObject("CollectEffect");
-			Child(go, "Front").AddComponent<SkeletonAnimation>();
-			Child(go, "Back").AddComponent<SkeletonAnimation>();
+			MapScenes.Child(go, "Front").AddComponent<SkeletonAnimation>();
+			MapScenes.Child(go, "Back").AddComponent<SkeletonAnimation>();
 			go.AddComponent<MultipleAnimationEffectComponent>();
 			return go;
 		});
@@ -98,85 +97,63 @@ public static class BoardScene
 		GameObject board = new GameObject("Board");
 		board.SetActive(false);
 		board.AddComponent<BoardBootstrap>();
-		Child(board, "BoardUnityHelper").AddComponent<BoardUnityHelper>().EntityContainer = Child(board, "EntityContainer").transform;
-		GameObject canvas = Child(board, "BoardUI");
+		MapScenes.Child(board, "BoardUnityHelper").AddComponent<BoardUnityHelper>().EntityContainer = MapScenes.Child(board, "EntityContainer").transform;
+		GameObject canvas = MapScenes.Child(board, "BoardUI");
 		canvas.AddComponent<Canvas>();
 		CanvasLabel label = canvas.AddComponent<CanvasLabel>();
 		label.Label = CanvasEnum.BoardUI;
 		label.CanvasTransform = canvas.transform;
-		Child(canvas, "Panels").AddComponent<CanvasGroup>(); // blocks the board's UI while a tutorial or the last hurrah shows
+		MapScenes.Child(canvas, "Panels").AddComponent<CanvasGroup>(); // blocks the board's UI while a tutorial or the last hurrah shows
 
-		Child(board, "BoardView").AddComponent<BoardView>();
-		Child(board, "BoardInput").AddComponent<BoardInputView>();
-		GameObject background = Child(canvas, "Background");
-		Set(background.AddComponent<BoardBackgroundView>(), "_background", background.AddComponent<Image>());
+		MapScenes.Child(board, "BoardView").AddComponent<BoardView>();
+		MapScenes.Child(board, "BoardInput").AddComponent<BoardInputView>();
+		GameObject background = MapScenes.Child(canvas, "Background");
+		UiPrefabs.Set(background.AddComponent<BoardBackgroundView>(), "_background", background.AddComponent<Image>());
 
-		GameObject moves = Child(canvas, "MovesPanel");
+		GameObject moves = MapScenes.Child(canvas, "MovesPanel");
 		moves.AddComponent<RectTransform>();
 		BoardMovesPanelView movesView = moves.AddComponent<BoardMovesPanelView>();
-		Set(movesView, "movesCountText", Child(moves, "Moves").AddComponent<TMPro.TextMeshPro>());
-		Set(movesView, "lastHurrahAnimation", Child(moves, "LastHurrah").AddComponent<SkeletonAnimation>());
+		UiPrefabs.Set(movesView, "movesCountText", MapScenes.Child(moves, "Moves").AddComponent<TMPro.TextMeshPro>());
+		UiPrefabs.Set(movesView, "lastHurrahAnimation", MapScenes.Child(moves, "LastHurrah").AddComponent<SkeletonAnimation>());
 
-		GameObject score = Child(canvas, "Score");
-		GameObject bar = Child(score, "ProgressBar");
+		GameObject score = MapScenes.Child(canvas, "Score");
+		GameObject bar = MapScenes.Child(score, "ProgressBar");
 		bar.AddComponent<Slider>();
-		GameObject starsBar = Child(score, "Stars");
+		GameObject starsBar = MapScenes.Child(score, "Stars");
 		starsBar.AddComponent<RectTransform>();
 		StarsScoreBarView stars = starsBar.AddComponent<StarsScoreBarView>();
-		stars._stars = Enumerable.Range(1, 3).Select(i => { GameObject s = Child(starsBar, "Star" + i); s.AddComponent<RectTransform>(); s.AddComponent<Star>().image = s.AddComponent<Image>(); return s; }).ToArray();
+		stars._stars = Enumerable.Range(1, 3).Select(i => { GameObject s = MapScenes.Child(starsBar, "Star" + i); s.AddComponent<RectTransform>(); s.AddComponent<Star>().image = s.AddComponent<Image>(); return s; }).ToArray();
 		ScoreView scoreView = score.AddComponent<ScoreView>();
-		Set(scoreView, "_progressBar", bar.AddComponent<ProgressBar>());
-		Set(scoreView, "_stars", stars);
+		UiPrefabs.Set(scoreView, "_progressBar", bar.AddComponent<ProgressBar>());
+		UiPrefabs.Set(scoreView, "_stars", stars);
 
 		GameObject goalPrefab = new GameObject("Goal");
 		goalPrefab.SetActive(false);
 		GoalView goal = goalPrefab.AddComponent<GoalView>();
-		goal.Image = Child(goalPrefab, "Image").AddComponent<Image>();
-		goal.Animation = Child(goalPrefab, "Animation").AddComponent<SkeletonAnimation>();
-		goal.Text = Child(goalPrefab, "Text").AddComponent<TMPro.TextMeshPro>();
-		Set(Child(canvas, "Goals").AddComponent<GoalsView>(), "GoalPrefab", goal);
+		goal.Image = MapScenes.Child(goalPrefab, "Image").AddComponent<Image>();
+		goal.Animation = MapScenes.Child(goalPrefab, "Animation").AddComponent<SkeletonAnimation>();
+		goal.Text = MapScenes.Child(goalPrefab, "Text").AddComponent<TMPro.TextMeshPro>();
+		UiPrefabs.Set(MapScenes.Child(canvas, "Goals").AddComponent<GoalsView>(), "GoalPrefab", goal);
 
-		GameObject boosters = Child(canvas, "Boosters");
+		GameObject boosters = MapScenes.Child(canvas, "Boosters");
 		foreach (BoosterKindEnum kind in new[] { BoosterKindEnum.Hammer, BoosterKindEnum.Cross, BoosterKindEnum.Star })
 		{
-			GameObject b = Child(boosters, "Booster" + kind);
+			GameObject b = MapScenes.Child(boosters, "Booster" + kind);
 			BoosterView view = b.AddComponent<BoosterView>();
 			view.BoosterKind = kind;
 			view.Toggle = b.AddComponent<Toggle>();
-			view.Highlight = Child(b, "Highlight").AddComponent<Image>();
-			view.AddButton = Child(b, "Add" + kind).AddComponent<Button>();
-			view.AddButtonText = Child(view.AddButton.gameObject, "Text").AddComponent<Text>();
+			view.Highlight = MapScenes.Child(b, "Highlight").AddComponent<Image>();
+			view.AddButton = MapScenes.Child(b, "Add" + kind).AddComponent<Button>();
+			view.AddButtonText = MapScenes.Child(view.AddButton.gameObject, "Text").AddComponent<Text>();
 		}
 		boosters.AddComponent<BoostersView>();
-		GameObject settings = Child(canvas, "Settings");
+		GameObject settings = MapScenes.Child(canvas, "Settings");
 		var settingsView = settings.AddComponent<Assets.Scripts.com.elroria.Game.Board.Views.SettingsButtonView>();
 		settings.AddComponent<Button>().onClick.AddListener(settingsView.OnPressedDispatcher);
-		Child(board, "Animals").AddComponent<AnimalsView>();
-		Child(board, "Gate").AddComponent<BoardGateView>();
+		MapScenes.Child(board, "Animals").AddComponent<AnimalsView>();
+		MapScenes.Child(board, "Gate").AddComponent<BoardGateView>();
 
 		board.SetActive(true);
-	}
-
-	static GameObject Child(GameObject parent, string name)
-	{
-		GameObject child = new GameObject(name);
-		child.transform.SetParent(parent.transform, false);
-		return child;
-	}
-
-	// Sets a component's [SerializeField] field, as the Unity editor wires it in a scene or prefab.
-	static void Set(object target, string field, object value)
-	{
-		for (Type type = target.GetType(); type != null; type = type.BaseType)
-		{
-			FieldInfo info = type.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if (info != null)
-			{
-				info.SetValue(target, value);
-				return;
-			}
-		}
-		throw new MissingFieldException(target.GetType().Name, field);
 	}
 
 	static BoardContext Context

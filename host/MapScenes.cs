@@ -32,9 +32,9 @@ public static class MapScenes
 		GameObject root = Inactive("LoadingScreenContext");
 		root.AddComponent<LoadingScreenBootstrap>();
 		LoadingScreenView view = Child(root, "LoadingScreen").AddComponent<LoadingScreenView>();
-		Set(view, "_text", Child(view.gameObject, "HintText").AddComponent<TextMeshProUGUI>());
-		Set(view, "_image", Child(view.gameObject, "HintImage").AddComponent<Image>());
-		Set(view, "_slider", Child(view.gameObject, "Slider").AddComponent<Slider>());
+		UiPrefabs.Set(view, "_text", Child(view.gameObject, "HintText").AddComponent<TextMeshProUGUI>());
+		UiPrefabs.Set(view, "_image", Child(view.gameObject, "HintImage").AddComponent<Image>());
+		UiPrefabs.Set(view, "_slider", Child(view.gameObject, "Slider").AddComponent<Slider>());
 		root.SetActive(true);
 	}
 
@@ -61,17 +61,17 @@ public static class MapScenes
 
 		GameObject hardCurrency = Child(canvas, "HardCurrencyPanel");
 		HardCurrencyPanelView hardCurrencyView = hardCurrency.AddComponent<HardCurrencyPanelView>();
-		Set(hardCurrencyView, "_button", hardCurrency.AddComponent<Button>());
-		Set(hardCurrencyView, "_text", Child(hardCurrency, "HardCurrencyAmount").AddComponent<TextMeshProUGUI>());
+		UiPrefabs.Set(hardCurrencyView, "_button", hardCurrency.AddComponent<Button>());
+		UiPrefabs.Set(hardCurrencyView, "_text", Child(hardCurrency, "HardCurrencyAmount").AddComponent<TextMeshProUGUI>());
 
 		GameObject lives = Child(canvas, "LivesPanel");
 		LivesPanelView livesView = lives.AddComponent<LivesPanelView>();
-		Set(livesView, "_button", ClickCalls(lives, livesView, "OnPanelClick"));
+		UiPrefabs.Set(livesView, "_button", ClickCalls(lives, livesView, "OnPanelClick"));
 		GameObject timer = Child(lives, "LivesTimer");
-		Set(livesView, "_timerPanel", timer);
-		Set(livesView, "_endlessIcon", Child(lives, "LivesEndless"));
-		Set(livesView, "_amountTxt", Child(lives, "LivesAmount").AddComponent<TextMeshProUGUI>());
-		Set(livesView, "_timeTxt", Child(timer, "LivesTime").AddComponent<TextMeshProUGUI>());
+		UiPrefabs.Set(livesView, "_timerPanel", timer);
+		UiPrefabs.Set(livesView, "_endlessIcon", Child(lives, "LivesEndless"));
+		UiPrefabs.Set(livesView, "_amountTxt", Child(lives, "LivesAmount").AddComponent<TextMeshProUGUI>());
+		UiPrefabs.Set(livesView, "_timeTxt", Child(timer, "LivesTime").AddComponent<TextMeshProUGUI>());
 
 		GameObject settings = Child(canvas, "SettingsButton");
 		ClickCalls(settings, settings.AddComponent<SettingsButtonView>(), "OnPressedDispatcher");
@@ -81,19 +81,19 @@ public static class MapScenes
 		BuildMessageCenter(canvas);
 
 		GameObject xPromo = Child(canvas, "XPromoPanel");
-		Set(xPromo.AddComponent<XPromoPanelView>(), "_button", xPromo.AddComponent<Button>());
+		UiPrefabs.Set(xPromo.AddComponent<XPromoPanelView>(), "_button", xPromo.AddComponent<Button>());
 
 		GameObject offers = Child(canvas, "OfferPanel");
 		OfferPanelView offerView = offers.AddComponent<OfferPanelView>();
 		GameObject offerContent = Child(offers, "OfferContent");
-		Set(offerView, "_content", offerContent.transform);
+		UiPrefabs.Set(offerView, "_content", offerContent.transform);
 		GameObject item = Child(offerContent, "OfferItem");
 		item.SetActive(false);
 		StarterPackListItemRenderer itemRenderer = item.AddComponent<StarterPackListItemRenderer>();
 		ClickCalls(item, itemRenderer, "SelectItem");
-		Set(itemRenderer, "DesscriptionText", Child(item, "OfferDescription").AddComponent<TextMeshProUGUI>());
-		Set(itemRenderer, "TimeCounter", Child(item, "OfferTime").AddComponent<TextMeshProUGUI>());
-		Set(offerView, "_itemTemplate", itemRenderer);
+		UiPrefabs.Set(itemRenderer, "DesscriptionText", Child(item, "OfferDescription").AddComponent<TextMeshProUGUI>());
+		UiPrefabs.Set(itemRenderer, "TimeCounter", Child(item, "OfferTime").AddComponent<TextMeshProUGUI>());
+		UiPrefabs.Set(offerView, "_itemTemplate", itemRenderer);
 
 		root.SetActive(true);
 	}
@@ -111,31 +111,31 @@ public static class MapScenes
 		foreach (string side in new[] { "Portrait", "Landscape" })
 		{
 			GameObject half = Child(panel, side);
-			Set(view, "animator" + side, half.AddComponent<Animator>());
+			UiPrefabs.Set(view, "animator" + side, half.AddComponent<Animator>());
 			GameObject tab = Child(half, "MessageCenterTab" + side);
 			MessageCenterTab tabView = tab.AddComponent<MessageCenterTab>();
-			Set(tabView, "Tab", tab.AddComponent<Image>());
-			Set(tabView, "Background", Child(tab, "Background"));
+			UiPrefabs.Set(tabView, "Tab", tab.AddComponent<Image>());
+			UiPrefabs.Set(tabView, "Background", Child(tab, "Background"));
 			GameObject content = Child(tab, "Content");
-			Set(tabView, "Content", content);
-			Set(view, "TabMessageCenter" + side, tabView);
+			UiPrefabs.Set(tabView, "Content", content);
+			UiPrefabs.Set(view, "TabMessageCenter" + side, tabView);
 			MessageCenterList list = Child(content, "MessageList" + side).AddComponent<MessageCenterList>();
-			Set(list, "objectLoading", Child(list.gameObject, "Loading"));
-			Set(list, "objectEmpty", Child(list.gameObject, "Empty"));
-			typeof(RecyclingScrollView).GetField("rootTransform", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(list, Child(list.gameObject, "Cells").AddComponent<RectTransform>());
+			UiPrefabs.Set(list, "objectLoading", Child(list.gameObject, "Loading"));
+			UiPrefabs.Set(list, "objectEmpty", Child(list.gameObject, "Empty"));
+			UiPrefabs.Set(list, "rootTransform", Child(list.gameObject, "Cells").AddComponent<RectTransform>());
 			UiPrefabs.GiveCells(list, "MessageCenterCell");
-			Set(view, "DataList" + side, list);
+			UiPrefabs.Set(view, "DataList" + side, list);
 			GameObject count = Child(half, "NotificationCount" + side);
 			Child(count, "UnreadCount").AddComponent<TextMeshProUGUI>();
-			Set(view, "NotificationCount" + side, count);
-			Set(view, "AcceptAll" + side, ClickCalls(Child(content, "AcceptAll" + side), view, "OnAcceptAllClicked"));
-			Set(view, "OnlinePanel" + side, Child(content, "Online" + side));
+			UiPrefabs.Set(view, "NotificationCount" + side, count);
+			UiPrefabs.Set(view, "AcceptAll" + side, ClickCalls(Child(content, "AcceptAll" + side), view, "OnAcceptAllClicked"));
+			UiPrefabs.Set(view, "OnlinePanel" + side, Child(content, "Online" + side));
 			GameObject offline = Child(content, "Offline" + side);
-			Set(view, "OfflinePanel" + side, offline);
+			UiPrefabs.Set(view, "OfflinePanel" + side, offline);
 			GameObject connect = Child(offline, "FacebookConnect" + side);
 			ClickCalls(connect, view, "OnConnectClicked");
-			Set(view, "OfflinePanel" + side + "FacebookButton", connect);
-			Set(view, "LabelStatus" + side, Child(content, "Status" + side).AddComponent<TextMeshProUGUI>());
+			UiPrefabs.Set(view, "OfflinePanel" + side + "FacebookButton", connect);
+			UiPrefabs.Set(view, "LabelStatus" + side, Child(content, "Status" + side).AddComponent<TextMeshProUGUI>());
 		}
 	}
 
@@ -152,10 +152,10 @@ public static class MapScenes
 		GameObject selection = Child(holder, "ChapterSelection");
 		selection.AddComponent<CanvasGroup>();
 		view.ChapterSelection = selection.transform;
-		Set(view, "_buttonBackGround", selection.AddComponent<Image>());
-		Set(view, "_buttonCheckmark", Child(selection, "Checkmark").AddComponent<Image>());
-		Set(view, "_buttonLock", Child(selection, "Lock").AddComponent<Image>());
-		Set(view, "_unfoldedWidths", new float[0]);
+		UiPrefabs.Set(view, "_buttonBackGround", selection.AddComponent<Image>());
+		UiPrefabs.Set(view, "_buttonCheckmark", Child(selection, "Checkmark").AddComponent<Image>());
+		UiPrefabs.Set(view, "_buttonLock", Child(selection, "Lock").AddComponent<Image>());
+		UiPrefabs.Set(view, "_unfoldedWidths", new float[0]);
 		return holder;
 	}
 
@@ -179,8 +179,8 @@ public static class MapScenes
 		LevelNodeView view = node.AddComponent<LevelNodeView>();
 		ClickCalls(node, view, "OnPressedDispatcher");
 		view.GoalMaterials = new LevelNodeView.GoalOutlineMaterial[0];
-		Set(view, "_label", Child(node, "Label").AddComponent<TextMeshPro>());
-		Set(view, "_skeletonAnimation", Child(node, "Node").AddComponent<SkeletonAnimation>());
+		UiPrefabs.Set(view, "_label", Child(node, "Label").AddComponent<TextMeshPro>());
+		UiPrefabs.Set(view, "_skeletonAnimation", Child(node, "Node").AddComponent<SkeletonAnimation>());
 		return node;
 	}
 
@@ -197,10 +197,10 @@ public static class MapScenes
 	{
 		GameObject avatar = new GameObject("AvatarFriend");
 		FriendsAvatarView view = avatar.AddComponent<FriendsAvatarView>();
-		Set(view, "_button", ClickCalls(avatar, view, "OnPanelClick"));
-		Set(view, "_checkMark", Child(avatar, "CheckMark"));
-		Set(view, "_plusIcon", Child(avatar, "PlusIcon"));
-		Set(view, "_userImage", Child(avatar, "UserImage").AddComponent<Image>());
+		UiPrefabs.Set(view, "_button", ClickCalls(avatar, view, "OnPanelClick"));
+		UiPrefabs.Set(view, "_checkMark", Child(avatar, "CheckMark"));
+		UiPrefabs.Set(view, "_plusIcon", Child(avatar, "PlusIcon"));
+		UiPrefabs.Set(view, "_userImage", Child(avatar, "UserImage").AddComponent<Image>());
 		return avatar;
 	}
 
@@ -242,21 +242,15 @@ public static class MapScenes
 		return go;
 	}
 
-	static GameObject Child(GameObject parent, string name)
+	internal static GameObject Child(GameObject parent, string name)
 	{
 		GameObject go = new GameObject(name);
 		go.transform.SetParent(parent.transform, false);
 		return go;
 	}
 
-	// A serialized field as the scene or prefab holds it.
-	static void Set(object target, string field, object value)
-	{
-		target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
-	}
-
 	// A Button whose click calls a method of a component, as the scene wires it in the inspector.
-	static Button ClickCalls(GameObject go, Component target, string method)
+	internal static Button ClickCalls(GameObject go, Component target, string method)
 	{
 		OnClickCall call = go.AddComponent<OnClickCall>();
 		call.Target = target;

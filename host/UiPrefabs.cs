@@ -116,7 +116,7 @@ public static class UiPrefabs
 	// A row of the friends list: two friends, each a holder with a selection toggle (labelled with the name) and a picture.
 	static GameObject BuildFriendCell()
 	{
-		GameObject go = Template("FriendCell");
+		GameObject go = new GameObject("FriendCell");
 		go.AddComponent<RectTransform>();
 		FacebookFriendCellView view = go.AddComponent<FacebookFriendCellView>();
 		List<Cell> cells = new List<Cell>();
@@ -138,7 +138,7 @@ public static class UiPrefabs
 	// A one-holder row: its public fields wired, its buttons ("field:method") calling the row's methods.
 	static GameObject BuildCell(Type type, params string[] buttons)
 	{
-		GameObject go = Template(type.Name);
+		GameObject go = new GameObject(type.Name);
 		go.AddComponent<RectTransform>();
 		Component cell = Add(go, type);
 		WireFields(cell, 0);
@@ -180,29 +180,21 @@ public static class UiPrefabs
 		Array windowEntries = Array.CreateInstance(windows.FieldType.GetElementType(), s_windowTemplates.Count);
 		int i = 0;
 		foreach (KeyValuePair<string, string[]> template in s_windowTemplates)
-			windowEntries.SetValue(Entry(windows.FieldType.GetElementType(), template.Key, Resources.Load<GameObject>(TemplatePath + template.Key)), i++);
+			windowEntries.SetValue(Entry(windows.FieldType.GetElementType(), template.Key, Resources.Load<GameObject>(TemplatePath + template.Key), "template"), i++);
 		windows.SetValue(manager, windowEntries);
 
 		FieldInfo actions = typeof(CasualUIManager).GetField("actionTemplates", Fields);
 		Array actionEntries = Array.CreateInstance(actions.FieldType.GetElementType(), s_actionTemplates.Count);
 		i = 0;
 		foreach (KeyValuePair<string, Type> template in s_actionTemplates)
-			actionEntries.SetValue(Entry(actions.FieldType.GetElementType(), template.Key, Resources.Load<GameObject>(TemplatePath + template.Key)), i++);
+			actionEntries.SetValue(Entry(actions.FieldType.GetElementType(), template.Key, Resources.Load<GameObject>(TemplatePath + template.Key), "template"), i++);
 		actions.SetValue(manager, actionEntries);
-	}
-
-	static object Entry(Type entryType, string name, GameObject template)
-	{
-		object entry = Activator.CreateInstance(entryType);
-		entryType.GetField("name").SetValue(entry, name);
-		entryType.GetField("template").SetValue(entry, template);
-		return entry;
 	}
 
 	// A window: canvas, blocker, title, close button, the content area (content above, actions below), attachments.
 	static GameObject BuildWindow(string name, string[] attachmentNames)
 	{
-		GameObject go = Template(name);
+		GameObject go = new GameObject(name);
 		go.AddComponent<RectTransform>();
 		go.AddComponent<Canvas>();
 		Window window = go.AddComponent<Window>();
@@ -282,7 +274,7 @@ public static class UiPrefabs
 	// An action: a button (or toggle) with its action component and a text.
 	static GameObject BuildAction(string name, Type actionType)
 	{
-		GameObject go = Template(name);
+		GameObject go = new GameObject(name);
 		go.AddComponent<RectTransform>();
 		Button(go, actionType);
 		return go;
@@ -306,7 +298,7 @@ public static class UiPrefabs
 	// A dialog content: its view with the objects its fields name, and the buttons the prefab wires to the view.
 	static GameObject BuildContent(string path, string viewName)
 	{
-		GameObject go = Template(path.Substring(path.LastIndexOf('/') + 1));
+		GameObject go = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
 		go.AddComponent<RectTransform>();
 		if (viewName == null)
 		{
@@ -394,12 +386,7 @@ public static class UiPrefabs
 
 	static GameObject OnClick(GameObject parent, string name, Component view, string method)
 	{
-		GameObject go = Child(parent, name);
-		MapScenes.OnClickCall call = go.AddComponent<MapScenes.OnClickCall>();
-		call.Target = view;
-		call.Method = method;
-		go.AddComponent<Button>();
-		return go;
+		return MapScenes.ClickCalls(Child(parent, name), view, method).gameObject;
 	}
 
 	// As the prefab's inspector sets them: each serialized field naming an object gets a child of that name holding
@@ -443,11 +430,6 @@ public static class UiPrefabs
 		return ns.StartsWith("UnityEngine") || ns.StartsWith("TMPro") || ns.StartsWith("Spine") || t == typeof(SkeletonAnimation);
 	}
 
-	static GameObject Template(string name)
-	{
-		return new GameObject(name);
-	}
-
 	static GameObject Child(GameObject parent, string name)
 	{
 		GameObject go = new GameObject(name);
@@ -465,7 +447,7 @@ public static class UiPrefabs
 					Add(go, (Type)a.ConstructorArguments[0].Value);
 		if (type == typeof(ProgressBar))
 			go.AddComponent<Slider>();
-		return (Component)typeof(GameObject).GetMethod("AddComponent", Type.EmptyTypes).MakeGenericMethod(type).Invoke(go, null);
+		return go.AddComponent(type);
 	}
 
 	static bool Has(GameObject go, Type type)
@@ -484,12 +466,12 @@ public static class UiPrefabs
 		throw new MissingFieldException(name);
 	}
 
-	static void Set(object target, string name, object value)
+	internal static void Set(object target, string name, object value)
 	{
 		Field(target.GetType(), name).SetValue(target, value);
 	}
 
-	static object Get(object target, string name)
+	internal static object Get(object target, string name)
 	{
 		return Field(target.GetType(), name).GetValue(target);
 	}

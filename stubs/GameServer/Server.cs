@@ -271,7 +271,7 @@ public class GameServer
 		return frames;
 	}
 
-	// VPP: a receipt (JSON or base64 of JSON with "productId" and "orderId") credits the package's hard currency once
+	// VPP: a receipt (base64 of JSON with "productId" and "orderId") credits the package's hard currency once
 	// and stays open until FTA; OTL lists the open transactions; FTA finishes one
 	List<KeyValuePair<int, IProtoBuf>> Payment(Connection connection, int commandId, byte[] payload, List<KeyValuePair<int, IProtoBuf>> frames)
 	{
@@ -288,7 +288,7 @@ public class GameServer
 					php = PhpAlreadyCompleted;
 				else
 				{
-					player.Payments.Add(new Payment { PaymentType = "payment", Details = new List<PaymentDetail>(), CurrencyFlow = Flow(player, player.HardCurrency + PackageCurrency[productId]) });
+					player.Payments.Add(HardCurrencyPayment(player, player.HardCurrency + PackageCurrency[productId]));
 					player.OpenTransactions[orderId] = productId;
 				}
 				Log(commandId, "VPP store " + verify.Store + ": PHP " + php + (player != null ? ", hard currency " + player.HardCurrency : ", no player on the connection"));
@@ -317,7 +317,7 @@ public class GameServer
 		productId = orderId = null;
 		try
 		{
-			string json = receipt.TrimStart().StartsWith("{") ? receipt : System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(receipt));
+			string json = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(receipt));
 			Newtonsoft.Json.Linq.JObject fields = Newtonsoft.Json.Linq.JObject.Parse(json);
 			productId = (string)fields["productId"];
 			orderId = (string)fields["orderId"];
@@ -341,69 +341,67 @@ public class GameServer
 
 	IProtoBuf Answer(int commandId, byte[] payload)
 	{
+		if (commandId == AcceptPlatformMessage)
+			return AcceptMessages(AcceptPlatformMessageRequest.Deserialize(payload));
+		switch (commandId)
 		{
-			if (commandId == AcceptPlatformMessage)
-				return AcceptMessages(AcceptPlatformMessageRequest.Deserialize(payload));
-			switch (commandId)
-			{
-				case (int)CoreCommands.VERSION_CHECK:
-					VersionCheckRequest version = VersionCheckRequest.Deserialize(payload);
-					Log(commandId, "version " + version.CurrentVersion + " " + version.ClientEnvironment + ": OK");
-					return new VersionCheckResponse { Header = Header(Status.OK, null) };
-				case (int)CoreCommands.AUTOREGISTER:
-					return Autoregister(AutoregisterRequest.Deserialize(payload));
-				case (int)CoreCommands.LINK_PLATFORM:
-					return LinkPlatform(LinkPlatformRequest.Deserialize(payload));
-				case (int)CoreCommands.OFFLINE_BATCH:
-					return OfflineBatch(OfflineBatchRequest.Deserialize(payload));
-				case (int)CoreCommands.PULL_GAME_STATE:
-					return PullGameState(PullGameStateRequest.Deserialize(payload));
-				case (int)CoreCommands.PING:
-					PingRequest ping = PingRequest.Deserialize(payload);
-					Log(commandId, "client time " + ping.ClientTimeMs);
-					return new PingResponse { ClientTimeMs = ping.ClientTimeMs, ServerTimeMs = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() };
-				case (int)CoreCommands.GET_MESSAGES:
-					return GetMessages(GetMessagesRequest.Deserialize(payload));
-				case (int)CoreCommands.SEND_PLATFORM_MESSAGE:
-					return SendMessage(SendPlatformMessageRequest.Deserialize(payload));
-				case (int)CoreCommands.FETCH_PUBLIC_PLAYER_INFO:
-					return FetchPublicPlayerInfo(FetchPublicPlayerInfoRequest.Deserialize(payload));
-				case (int)CoreCommands.RESET_DATA:
-					return ResetData(ResetDataRequest.Deserialize(payload));
-				case (int)CoreCommands.SET_HARD_CURRENCY:
-					return SetHardCurrency(SetHardCurrencyRequest.Deserialize(payload));
-				case (int)CoreCommands.XPROMO_INFO:
-					XPromoInfoRequest xpromo = XPromoInfoRequest.Deserialize(payload);
-					Log(commandId, "location " + xpromo.Location + (XPromo ? ": promo on" : ": promo off"));
-					return new XPromoInfoResponse { PromoEnabled = XPromo };
-				case (int)CoreCommands.PLAYER_TEST_CASE_INFO:
-					return PlayerTestCase(PlayerTestCaseInfoRequest.Deserialize(payload));
-				case (int)CoreCommands.GET_PAYMENT:
-					return GetPayment(GetPaymentRequest.Deserialize(payload));
-				case (int)CoreCommands.GET_RUNNING_OFFERS:
-					return GetRunningOffers(GetRunningOffersRequest.Deserialize(payload));
-				case (int)CoreCommands.MOBILE_PAY_REQUEST_PACKAGE:
-					PaymentPackageListRequestMsg packages = PaymentPackageListRequestMsg.Deserialize(payload);
-					bool known = packages.Store == PaymentStore;
-					Newtonsoft.Json.Linq.JArray list = PackageList();
-					Log(commandId, "store " + packages.Store + (known ? ": " + list.Count + " packages" : ": shop not available"));
-					return new PaymentPackageListResponseMsg { ErrorCode = known ? 0u : 1u, PackageListJson = known ? list.ToString(Newtonsoft.Json.Formatting.None) : null };
-				case (int)GameCommands.SYNC_GAME_DATA:
-					return SyncGameData(SyncGameDataRequest.Deserialize(payload));
-				case (int)GameCommands.BUY_BUNDLE:
-					return BuyBundle(BuyBundleRequest.Deserialize(payload));
-				case (int)GameCommands.BUY_LIVES:
-					return BuyLives(BuyLivesRequest.Deserialize(payload));
-				case (int)GameCommands.BUY_BOOSTER:
-					return BuyBooster(BuyBoosterRequest.Deserialize(payload));
-				case (int)GameCommands.START_LEVEL:
-				case (int)GameCommands.FINISH_LEVEL:
-				case (int)GameCommands.USE_BOOSTER:
-					return GameCommand(commandId, payload);
-			}
-			Log(commandId, "unknown command, not answered");
-			return null;
+			case (int)CoreCommands.VERSION_CHECK:
+				VersionCheckRequest version = VersionCheckRequest.Deserialize(payload);
+				Log(commandId, "version " + version.CurrentVersion + " " + version.ClientEnvironment + ": OK");
+				return new VersionCheckResponse { Header = Header(Status.OK, null) };
+			case (int)CoreCommands.AUTOREGISTER:
+				return Autoregister(AutoregisterRequest.Deserialize(payload));
+			case (int)CoreCommands.LINK_PLATFORM:
+				return LinkPlatform(LinkPlatformRequest.Deserialize(payload));
+			case (int)CoreCommands.OFFLINE_BATCH:
+				return OfflineBatch(OfflineBatchRequest.Deserialize(payload));
+			case (int)CoreCommands.PULL_GAME_STATE:
+				return PullGameState(PullGameStateRequest.Deserialize(payload));
+			case (int)CoreCommands.PING:
+				PingRequest ping = PingRequest.Deserialize(payload);
+				Log(commandId, "client time " + ping.ClientTimeMs);
+				return new PingResponse { ClientTimeMs = ping.ClientTimeMs, ServerTimeMs = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() };
+			case (int)CoreCommands.GET_MESSAGES:
+				return GetMessages(GetMessagesRequest.Deserialize(payload));
+			case (int)CoreCommands.SEND_PLATFORM_MESSAGE:
+				return SendMessage(SendPlatformMessageRequest.Deserialize(payload));
+			case (int)CoreCommands.FETCH_PUBLIC_PLAYER_INFO:
+				return FetchPublicPlayerInfo(FetchPublicPlayerInfoRequest.Deserialize(payload));
+			case (int)CoreCommands.RESET_DATA:
+				return ResetData(ResetDataRequest.Deserialize(payload));
+			case (int)CoreCommands.SET_HARD_CURRENCY:
+				return SetHardCurrency(SetHardCurrencyRequest.Deserialize(payload));
+			case (int)CoreCommands.XPROMO_INFO:
+				XPromoInfoRequest xpromo = XPromoInfoRequest.Deserialize(payload);
+				Log(commandId, "location " + xpromo.Location + (XPromo ? ": promo on" : ": promo off"));
+				return new XPromoInfoResponse { PromoEnabled = XPromo };
+			case (int)CoreCommands.PLAYER_TEST_CASE_INFO:
+				return PlayerTestCase(PlayerTestCaseInfoRequest.Deserialize(payload));
+			case (int)CoreCommands.GET_PAYMENT:
+				return GetPayment(GetPaymentRequest.Deserialize(payload));
+			case (int)CoreCommands.GET_RUNNING_OFFERS:
+				return GetRunningOffers(GetRunningOffersRequest.Deserialize(payload));
+			case (int)CoreCommands.MOBILE_PAY_REQUEST_PACKAGE:
+				PaymentPackageListRequestMsg packages = PaymentPackageListRequestMsg.Deserialize(payload);
+				bool known = packages.Store == PaymentStore;
+				Newtonsoft.Json.Linq.JArray list = PackageList();
+				Log(commandId, "store " + packages.Store + (known ? ": " + list.Count + " packages" : ": shop not available"));
+				return new PaymentPackageListResponseMsg { ErrorCode = known ? 0u : 1u, PackageListJson = known ? list.ToString(Newtonsoft.Json.Formatting.None) : null };
+			case (int)GameCommands.SYNC_GAME_DATA:
+				return SyncGameData(SyncGameDataRequest.Deserialize(payload));
+			case (int)GameCommands.BUY_BUNDLE:
+				return BuyBundle(BuyBundleRequest.Deserialize(payload));
+			case (int)GameCommands.BUY_LIVES:
+				return BuyLives(BuyLivesRequest.Deserialize(payload));
+			case (int)GameCommands.BUY_BOOSTER:
+				return BuyBooster(BuyBoosterRequest.Deserialize(payload));
+			case (int)GameCommands.START_LEVEL:
+			case (int)GameCommands.FINISH_LEVEL:
+			case (int)GameCommands.USE_BOOSTER:
+				return GameCommand(commandId, payload);
 		}
+		Log(commandId, "unknown command, not answered");
+		return null;
 	}
 
 	Player Find(RequestHeader header)
@@ -891,6 +889,12 @@ public class GameServer
 		return list;
 	}
 
+	// a payment that sets the player's hard currency, fetched by the client with GET_PAYMENT
+	Payment HardCurrencyPayment(Player player, long hardCurrency)
+	{
+		return new Payment { PaymentType = "payment", Details = new List<PaymentDetail>(), CurrencyFlow = Flow(player, hardCurrency) };
+	}
+
 	// the payments not yet fetched: hard currency the server set for the player (SET_HARD_CURRENCY)
 	IProtoBuf GetPayment(GetPaymentRequest request)
 	{
@@ -932,7 +936,7 @@ public class GameServer
 		Status status = player == null ? Status.INVALID_SESSION_ID : request.Amount < 0 ? Status.GENERAL_ERROR : Status.OK;
 		if (status == Status.OK)
 		{
-			player.Payments.Add(new Payment { PaymentType = "payment", Details = new List<PaymentDetail>(), CurrencyFlow = Flow(player, request.Amount) });
+			player.Payments.Add(HardCurrencyPayment(player, request.Amount));
 		}
 		Log((int)CoreCommands.SET_HARD_CURRENCY, "amount " + request.Amount + ": " + status);
 		return new SetHardCurrencyResponse { Header = Header(status, request.Header) };

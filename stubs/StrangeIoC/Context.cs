@@ -26,7 +26,6 @@ namespace strange.extensions.context.impl
 		public static IContext firstContext;
 
 		public MonoBehaviour contextView { get; private set; }
-		public Context(MonoBehaviour view) : this(view, true) { }
 
 		public Context(MonoBehaviour view, bool autoStartup)
 		{
@@ -60,7 +59,6 @@ namespace strange.extensions.context.impl
 	public class CrossContext : Context
 	{
 		public IInjectionBinder injectionBinder { get; private set; }
-		public CrossContext(MonoBehaviour view) : base(view) { }
 		public CrossContext(MonoBehaviour view, bool autoStartup) : base(view, autoStartup) { }
 
 		// The first context makes the shared binder, later ones look into it; the binder binds itself, so [Inject] IInjectionBinder works.
@@ -78,7 +76,6 @@ namespace strange.extensions.context.impl
 	{
 		public ICommandBinder commandBinder { get; private set; }
 		public IMediationBinder mediationBinder { get; private set; }
-		public MVCSContext(MonoBehaviour view) : base(view) { }
 		public MVCSContext(MonoBehaviour view, bool autoStartup) : base(view, autoStartup) { }
 
 		protected override void addCoreComponents()

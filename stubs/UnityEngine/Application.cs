@@ -35,7 +35,7 @@ namespace UnityEngine
 			get { return typeof(Application).Assembly.GetName().Version.ToString(); }
 		}
 
-		// Frames per second asked for; the player loop paces frames with it.
+		// Frames per second asked for (the host runs its own 30 a second).
 		public static int targetFrameRate { get; set; } = -1;
 
 		// Set by Quit; the player loop stops when it sees it.

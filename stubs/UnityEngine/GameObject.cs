@@ -368,13 +368,7 @@ namespace UnityEngine
 						for (int i = 0; i < arrCopy.Length; i++)
 						{
 							object e = arrCopy.GetValue(i);
-							foreach (FieldInfo ef in e.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-							{
-								Object eo = ef.GetValue(e) as Object;
-								Object mapped;
-								if (!ReferenceEquals(eo, null) && map.TryGetValue(eo, out mapped))
-									ef.SetValue(e, mapped);
-							}
+							RemapElement(e, map);
 							arrCopy.SetValue(e, i);
 						}
 						f.SetValue(target, arrCopy);
@@ -401,18 +395,24 @@ namespace UnityEngine
 						{
 							object ec = e == null ? null : typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(e, null);
 							if (ec != null)
-								foreach (FieldInfo ef in ec.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-								{
-									Object eo = ef.GetValue(ec) as Object;
-									Object mapped;
-									if (!ReferenceEquals(eo, null) && map.TryGetValue(eo, out mapped))
-										ef.SetValue(ec, mapped);
-								}
+								RemapElement(ec, map);
 							listCopy.Add(ec);
 						}
 						f.SetValue(target, listCopy);
 					}
 				}
+			}
+		}
+
+		// An element's fields that point into the original tree point into the copy
+		static void RemapElement(object element, Dictionary<Object, Object> map)
+		{
+			foreach (FieldInfo ef in element.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+			{
+				Object eo = ef.GetValue(element) as Object;
+				Object mapped;
+				if (!ReferenceEquals(eo, null) && map.TryGetValue(eo, out mapped))
+					ef.SetValue(element, mapped);
 			}
 		}
 

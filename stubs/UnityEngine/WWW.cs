@@ -33,11 +33,6 @@ namespace UnityEngine
 			}
 		}
 
-		internal bool isDone
-		{
-			get { return true; }
-		}
-
 		// Null on success, else the failure's message.
 		public string error
 		{
@@ -60,9 +55,10 @@ namespace UnityEngine
 			get { return null; }
 		}
 
+		// The request is done when it is made: a coroutine waiting on it goes on at once.
 		bool IEnumerator.MoveNext()
 		{
-			return !isDone;
+			return false;
 		}
 
 		void IEnumerator.Reset()
