@@ -1,15 +1,10 @@
 using strange.extensions.mediation.impl;
-using UnityEngine;
 
 /// <summary>
 /// An offer item on the map: its time left counts down every second, and a click opens the offer's dialog.
 /// </summary>
 public class StarterPackListItemRendererMediator : Mediator
 {
-    private const float UpdateInterval = 1f;
-
-    private float _timeSinceUpdate;
-
     [Inject]
     public IStarterPackListItemRenderer View { get; set; }
 
@@ -19,21 +14,13 @@ public class StarterPackListItemRendererMediator : Mediator
     public override void OnRegister()
     {
         View.OfferListItemClickedSignal.AddListener(OnOfferListItemClicked);
+        GameTickManager.Instance.GameTickSecondsSignal.AddListener(View.UpdateTime);
     }
 
     public override void OnRemove()
     {
         View.OfferListItemClickedSignal.RemoveListener(OnOfferListItemClicked);
-    }
-
-    private void Update()
-    {
-        _timeSinceUpdate += Time.deltaTime;
-        if (_timeSinceUpdate >= UpdateInterval)
-        {
-            _timeSinceUpdate = 0;
-            View.UpdateTime();
-        }
+        GameTickManager.Instance.GameTickSecondsSignal.RemoveListener(View.UpdateTime);
     }
 
     private void OnOfferListItemClicked(OfferListItemVO item)

@@ -6,36 +6,17 @@ using UnityEngine;
 /// </summary>
 public static class CoroutineHelper
 {
-	private static CoroutineRunner _runner;
-
-	private static CoroutineRunner Runner
-	{
-		get
-		{
-			if (_runner == null)
-			{
-				GameObject gameObject = new GameObject("CoroutineHelper");
-				Object.DontDestroyOnLoad(gameObject);
-				_runner = gameObject.AddComponent<CoroutineRunner>();
-			}
-			return _runner;
-		}
-	}
-
 	public static Coroutine Start(IEnumerator routine)
 	{
-		return Runner.StartCoroutine(routine);
+		return CoroutineRunner.Instance.StartCoroutine(routine);
 	}
 
 	public static void Stop(IEnumerator routine)
 	{
-		if (_runner != null)
-		{
-			_runner.StopCoroutine(routine);
-		}
+		CoroutineRunner.Instance.StopCoroutine(routine);
 	}
 
-	private class CoroutineRunner : MonoBehaviour
+	private class CoroutineRunner : Singleton<CoroutineRunner>
 	{
 	}
 }

@@ -4,31 +4,31 @@ using strange.extensions.command.impl;
 
 namespace Assets.Scripts.com.elroria.Game.MessageCenter
 {
-	/// <summary>
-	/// Accepts every message of the message center, on the game server too.
-	/// </summary>
-	public class AcceptAllMessagesCommand : Command
-	{
-		[Inject]
-		public IMessagesModel MessagesModel { get; set; }
+    /// <summary>
+    /// Accepts every message of the message center, on the game server too.
+    /// </summary>
+    public class AcceptAllMessagesCommand : Command
+    {
+        [Inject]
+        public IMessagesModel MessagesModel { get; set; }
 
-		[Inject]
-		public AcceptPlatformMessageRequestSignal AcceptPlatformMessageRequestSignal { get; set; }
+        [Inject]
+        public AcceptPlatformMessageRequestSignal AcceptPlatformMessageRequestSignal { get; set; }
 
-		public override void Execute()
-		{
-			var messageIds = new List<PuzzlerMessageIdentifier>();
-			foreach (MessageVO messageVo in MessagesModel.GetMessages())
-			{
-				messageIds.Add(messageVo.Message.Id);
-			}
+        public override void Execute()
+        {
+            var messageIds = new List<PuzzlerMessageIdentifier>();
+            foreach (MessageVO messageVo in MessagesModel.GetMessages())
+            {
+                messageIds.Add(messageVo.Message.Id);
+            }
 
-			MessagesModel.AcceptAllMessage();
+            MessagesModel.AcceptAllMessage();
 
-			if (messageIds.Count > 0)
-			{
-				AcceptPlatformMessageRequestSignal.Dispatch(messageIds);
-			}
-		}
-	}
+            if (messageIds.Count > 0)
+            {
+                AcceptPlatformMessageRequestSignal.Dispatch(messageIds);
+            }
+        }
+    }
 }

@@ -8,16 +8,16 @@ using strange.extensions.command.impl;
 /// </summary>
 public class AcceptPlatformMessageRequestCommand : Command
 {
-	[Inject]
-	public List<PuzzlerMessageIdentifier> MessageIdentifiers { get; set; }
+    [Inject]
+    public List<PuzzlerMessageIdentifier> MessageIdentifiers { get; set; }
 
-	[Inject]
-	public INetworkHandler NetworkHandler { get; set; }
+    [Inject]
+    public INetworkHandler NetworkHandler { get; set; }
 
-	public override void Execute()
-	{
-		var request = new NetworkAttachable();
-		request.Add(NetworkAttachments.PuzzlerMessageIdentifiers, MessageIdentifiers);
-		NetworkHandler.Request(AcceptPlatformMessageRequester.CommandId, request);
-	}
+    public override void Execute()
+    {
+        var request = new NetworkAttachable();
+        request.Add(NetworkAttachments.PuzzlerMessageIdentifiers, MessageIdentifiers);
+        NetworkHandler.Request(AcceptPlatformMessageRequester.CommandId, request);
+    }
 }

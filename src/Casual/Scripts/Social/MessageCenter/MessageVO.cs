@@ -6,12 +6,12 @@ using UnityEngine;
 /// </summary>
 public class MessageVO
 {
-	public MessageVO(PuzzlerMessage message)
-	{
-		Message = message;
-	}
+    public MessageVO(PuzzlerMessage message)
+    {
+        Message = message;
+    }
 
-	public PuzzlerMessage Message { get; private set; }
+    public PuzzlerMessage Message { get; private set; }
 
-	public Texture2D playerPicture;
+    public Texture2D playerPicture;
 }

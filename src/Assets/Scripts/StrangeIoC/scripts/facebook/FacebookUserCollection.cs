@@ -81,7 +81,7 @@ public class FacebookUserCollection
 		return user;
 	}
 
-	private static string GetString(IDictionary<string, object> source, string key)
+	internal static string GetString(IDictionary<string, object> source, string key)
 	{
 		object value;
 		return source.TryGetValue(key, out value) && value != null ? value.ToString() : null;

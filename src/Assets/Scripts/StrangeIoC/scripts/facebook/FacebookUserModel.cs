@@ -87,16 +87,16 @@ public class FacebookUserModel : IFacebookUserModel
 	public void SetUserInformation(Dictionary<string, object> info)
 	{
 		var vo = new UserInfoFacebookDataVO();
-		vo.FacebookUserId = GetString(info, "id");
-		vo.FullName = GetString(info, "name");
-		vo.FirstName = GetString(info, "first_name");
-		vo.LastName = GetString(info, "last_name");
-		vo.link = GetString(info, "link");
-		vo.gender = GetString(info, "gender");
-		vo.locale = GetString(info, "locale");
-		vo.birthday = GetString(info, "birthday");
-		vo.email = GetString(info, "email");
-		vo.tokenForBusiness = GetString(info, "token_for_business");
+		vo.FacebookUserId = FacebookUserCollection.GetString(info, "id");
+		vo.FullName = FacebookUserCollection.GetString(info, "name");
+		vo.FirstName = FacebookUserCollection.GetString(info, "first_name");
+		vo.LastName = FacebookUserCollection.GetString(info, "last_name");
+		vo.link = FacebookUserCollection.GetString(info, "link");
+		vo.gender = FacebookUserCollection.GetString(info, "gender");
+		vo.locale = FacebookUserCollection.GetString(info, "locale");
+		vo.birthday = FacebookUserCollection.GetString(info, "birthday");
+		vo.email = FacebookUserCollection.GetString(info, "email");
+		vo.tokenForBusiness = FacebookUserCollection.GetString(info, "token_for_business");
 		vo.isVerified = info.ContainsKey("verified") && Convert.ToBoolean(info["verified"]);
 		vo.timezone = info.ContainsKey("timezone") ? Convert.ToInt64(info["timezone"]) : 0;
 		vo.ageRange = info.ContainsKey("age_range") ? info["age_range"] : null;
@@ -120,11 +120,5 @@ public class FacebookUserModel : IFacebookUserModel
 		AllFriends = null;
 		IngameFriends = null;
 		InvitableFriends = null;
-	}
-
-	private static string GetString(Dictionary<string, object> info, string key)
-	{
-		object value;
-		return info.TryGetValue(key, out value) && value != null ? value.ToString() : null;
 	}
 }

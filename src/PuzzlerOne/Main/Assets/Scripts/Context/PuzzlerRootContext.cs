@@ -233,7 +233,6 @@ public class PuzzlerRootContext : BaseContext
 		MapCommand<TrackCheckoutSignal, TrackCheckoutCommand>();
 		MapCommand<TrackConnectionSignal, TrackConnectionCommand>();
 		MapCommand<TrackFacebookConnectionSignal, TrackFacebookConnectionCommand>();
-		MapCommand<TrackFacebookInteractionSignal, TrackFacebookInteractionCommand>();
 		MapCommand<TrackFacebookInvitationSignal, TrackFacebookInvitationCommand>();
 		MapCommand<TrackFacebookUserDataSignal, TrackFacebookUserDataCommand>();
 		MapCommand<TrackFirstInstanceSignal, TrackFirstInstanceCommand>();
@@ -242,17 +241,13 @@ public class PuzzlerRootContext : BaseContext
 		MapCommand<TrackInvalidSessionIdSignal, TrackInvalidSessionIdCommand>();
 		MapCommand<TrackMapLoadingSignal, TrackMapLoadingCommand>();
 		MapCommand<TrackMobileDeviceInformationSignal, TrackMobileDeviceInformationCommand>();
-		MapCommand<TrackNetworkConnectionErrorSignal, TrackNetworkConnectionErrorCommand>();
 		MapCommand<TrackNetworkHandlerErrorSignal, TrackNetworkHandlerErrorCommand>();
 		MapCommand<TrackOpenGraphStorySignal, TrackOpenGraphStoryCommand>();
 		MapCommand<TrackPushNotificationOpenSignal, TrackPushNotificationOpenCommand>();
 		MapCommand<TrackPushNotificationSentSignal, TrackPushNotificationSentCommand>();
 		MapCommand<TrackShopClicksSignal, TrackShopClicksCommand>();
 		MapCommand<TrackShopLoadedSignal, TrackShopLoadedCommand>();
-		MapCommand<TrackStartupLoadingSignal, TrackStartupLoadingCommand>();
 		MapCommand<TrackTutorialStateSignal, TrackTutorialStateCommand>();
-		MapCommand<TrackUncaughtExceptionSignal, TrackUncaughtExceptionCommand>();
-		MapCommand<TrackVersionCheckErrorSignal, TrackVersionCheckErrorCommand>();
 
 		MapCommand<AskToRateAppSignal, OpenAppRatingDialogCommand>();
 	}

@@ -48,7 +48,6 @@ namespace Core.HTTP
             {
                 using (HttpResponseMessage response = _request.Result)
                 {
-                    args.StatusCode = (int)response.StatusCode;
                     args.Status = response.IsSuccessStatusCode ? NetStatus.OK : NetStatus.ERROR;
                     args.Error = response.IsSuccessStatusCode ? null : response.ReasonPhrase;
                 }

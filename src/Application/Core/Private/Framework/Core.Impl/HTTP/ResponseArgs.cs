@@ -6,7 +6,6 @@ namespace Core.HTTP
     public class ResponseArgs
     {
         public NetStatus Status;
-        public int StatusCode;
         public string Error;
     }
 }

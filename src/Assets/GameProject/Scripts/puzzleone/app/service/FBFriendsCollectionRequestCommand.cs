@@ -7,69 +7,69 @@ using strange.extensions.command.impl;
 /// </summary>
 public class FBFriendsCollectionRequestCommand : Command
 {
-	[Inject]
-	public FriendCollectionType CollectionType { get; set; }
+    [Inject]
+    public FriendCollectionType CollectionType { get; set; }
 
-	[Inject]
-	public IFacebookUserModel FacebookUserModel { get; set; }
+    [Inject]
+    public IFacebookUserModel FacebookUserModel { get; set; }
 
-	[Inject]
-	public IFacebookGraphApiService FacebookGraphApiService { get; set; }
+    [Inject]
+    public IFacebookGraphApiService FacebookGraphApiService { get; set; }
 
-	[Inject]
-	public FBFriendsCollectionUpdateSignal FBFriendsCollectionUpdateSignal { get; set; }
+    [Inject]
+    public FBFriendsCollectionUpdateSignal FBFriendsCollectionUpdateSignal { get; set; }
 
-	public override void Execute()
-	{
-		FacebookUserCollection collection = FacebookUserModel.GetCollectionWithType(CollectionType);
-		if (collection != null)
-		{
-			FBFriendsCollectionUpdateSignal.Dispatch(collection, CollectionType);
-			return;
-		}
+    public override void Execute()
+    {
+        FacebookUserCollection collection = FacebookUserModel.GetCollectionWithType(CollectionType);
+        if (collection != null)
+        {
+            FBFriendsCollectionUpdateSignal.Dispatch(collection, CollectionType);
+            return;
+        }
 
-		GGLog.Log("FBFriendsCollectionRequestCommand: requesting " + CollectionType + " friends", LogMessageType.FACEBOOK);
-		Retain();
-		switch (CollectionType)
-		{
-			case FriendCollectionType.All:
-				FacebookGraphApiService.GetAllFriends(OnAllFriends);
-				break;
-			case FriendCollectionType.Ingame:
-				FacebookGraphApiService.GetAppFriends(OnIngameFriends);
-				break;
-			case FriendCollectionType.Invitables:
-				FacebookGraphApiService.GetInvitableFriends(OnInvitableFriends);
-				break;
-			default:
-				Release();
-				break;
-		}
-	}
+        GGLog.Log("FBFriendsCollectionRequestCommand: requesting " + CollectionType + " friends", LogMessageType.FACEBOOK);
+        Retain();
+        switch (CollectionType)
+        {
+            case FriendCollectionType.All:
+                FacebookGraphApiService.GetAllFriends(OnAllFriends);
+                break;
+            case FriendCollectionType.Ingame:
+                FacebookGraphApiService.GetAppFriends(OnIngameFriends);
+                break;
+            case FriendCollectionType.Invitables:
+                FacebookGraphApiService.GetInvitableFriends(OnInvitableFriends);
+                break;
+            default:
+                Release();
+                break;
+        }
+    }
 
-	private void OnAllFriends(FacebookUserCollection ingame, FacebookUserCollection invitables, FacebookUserCollection all)
-	{
-		FacebookUserModel.IngameFriends = ingame;
-		FacebookUserModel.InvitableFriends = invitables;
-		FacebookUserModel.AllFriends = all;
-		Answer(all);
-	}
+    private void OnAllFriends(FacebookUserCollection ingame, FacebookUserCollection invitables, FacebookUserCollection all)
+    {
+        FacebookUserModel.IngameFriends = ingame;
+        FacebookUserModel.InvitableFriends = invitables;
+        FacebookUserModel.AllFriends = all;
+        Answer(all);
+    }
 
-	private void OnIngameFriends(FacebookUserCollection collection)
-	{
-		FacebookUserModel.IngameFriends = collection;
-		Answer(collection);
-	}
+    private void OnIngameFriends(FacebookUserCollection collection)
+    {
+        FacebookUserModel.IngameFriends = collection;
+        Answer(collection);
+    }
 
-	private void OnInvitableFriends(FacebookUserCollection collection)
-	{
-		FacebookUserModel.InvitableFriends = collection;
-		Answer(collection);
-	}
+    private void OnInvitableFriends(FacebookUserCollection collection)
+    {
+        FacebookUserModel.InvitableFriends = collection;
+        Answer(collection);
+    }
 
-	private void Answer(FacebookUserCollection collection)
-	{
-		FBFriendsCollectionUpdateSignal.Dispatch(collection, CollectionType);
-		Release();
-	}
+    private void Answer(FacebookUserCollection collection)
+    {
+        FBFriendsCollectionUpdateSignal.Dispatch(collection, CollectionType);
+        Release();
+    }
 }

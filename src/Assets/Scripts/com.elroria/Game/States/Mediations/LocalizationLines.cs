@@ -3,11 +3,11 @@
 /// </summary>
 public static class LocalizationLines
 {
-	public static class MultiFriendSelector
-	{
-		public static class AskForLife
-		{
-			public const string DESC = "multiFriendSelector_askForLife_desc";
-		}
-	}
+    public static class MultiFriendSelector
+    {
+        public static class AskForLife
+        {
+            public const string DESC = "multiFriendSelector_askForLife_desc";
+        }
+    }
 }

@@ -3,9 +3,9 @@
 /// </summary>
 public static class UIDescriptorId
 {
-	public const string ConnectionLostDialog = "ConnectionLostDialog";
-	public const string FacebookConnectionDialog = "FacebookConnectionDialog";
-	public const string GetLivesDialog = "GetLivesDialog";
-	public const string FacebookFriendsDialog = "FacebookFriendsDialog";
-	public const string PurchaseDialog = "PurchaseDialog";
+    public const string ConnectionLostDialog = UIDescriptor.NO_SERVER_CONNECTION;
+    public const string FacebookConnectionDialog = UIDescriptor.NO_FACEBOOK_CONNECTION;
+    public const string GetLivesDialog = UIDescriptor.GET_LIVES;
+    public const string FacebookFriendsDialog = UIDescriptor.FacebookFriends;
+    public const string PurchaseDialog = UIDescriptor.PurchaseDialog;
 }

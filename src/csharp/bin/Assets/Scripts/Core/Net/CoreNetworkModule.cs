@@ -16,11 +16,11 @@ namespace Core.Net
 		private SocketService _service;
 		private CoreNetworkProxy _proxy;
 
-		private ICoreLogger _logger = CoreLoggerFactory.GetLogger<CoreNetworkModule>();
+		private ICoreLogger logger = CoreLoggerFactory.GetLogger<CoreNetworkModule>();
 
 		public override void Initialize(IDependencyMapper mapper)
 		{
-			_logger.Debug("Creating socket service");
+			logger.Debug("Creating socket service");
 
 			_socket = new BinarySocket();
 			_service = new SocketService(new LEBAProtocol(_socket));

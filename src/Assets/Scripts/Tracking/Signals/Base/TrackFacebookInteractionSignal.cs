@@ -1,5 +1,0 @@
-using strange.extensions.signal.impl;
-
-public class TrackFacebookInteractionSignal : Signal<int>
-{
-}
