@@ -169,8 +169,21 @@ public static class BoardScene
 	// LevelDataModel.SelectLevel) and the start dialog's Play dispatches LoadLevelSignal(name_vVersion, id).
 	public static void StartLevel(int ordinal)
 	{
+		// The game starts levels from the welcome screen, the map and a board in play; its win and lose states go on by themselves.
+		GameStates state = GameStatesManager.GetInstance().currentState;
+		if (state != GameStates.Root && state != GameStates.SagaMap && state != GameStates.Board)
+		{
+			Console.WriteLine("no level starts from " + state);
+			return;
+		}
 		IInjectionBinder root = ((CrossContext)strange.extensions.context.impl.Context.firstContext).injectionBinder;
-		BalancingLevelNodeVo level = root.GetInstance<IEpisodesModel>().GetLevelByOrdinal(ordinal);
+		IEpisodesModel episodes = root.GetInstance<IEpisodesModel>();
+		if (ordinal < 1 || ordinal > episodes.Levels.Count)
+		{
+			Console.WriteLine("no level " + ordinal);
+			return;
+		}
+		BalancingLevelNodeVo level = episodes.GetLevelByOrdinal(ordinal);
 		root.GetInstance<ILevelDataModel>().SelectLevel(level);
 		root.GetInstance<LoadLevelSignal>().Dispatch(level.Name + "_v" + level.Version, level.Id);
 	}

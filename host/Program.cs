@@ -30,28 +30,39 @@ public static class Program
 					PlayerLoop.Reset();
 					return;
 				case "wait":
-					Run(float.Parse(words[1], CultureInfo.InvariantCulture), true);
+					float seconds;
+					if (words.Length < 2 || !float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+						goto default;
+					Run(seconds, true);
 					break;
 				case "click":
 					Click(string.Join(" ", words, 1, words.Length - 1));
 					Run(0.2f);
 					break;
 				case "tap":
-					BoardScene.Tap(int.Parse(words[1]), int.Parse(words[2]));
+					int column, row;
+					if (words.Length < 3 || !int.TryParse(words[1], out column) || !int.TryParse(words[2], out row))
+						goto default;
+					BoardScene.Tap(column, row);
 					Run(0.2f);
 					break;
 				case "key":
 					KeyCode key;
-					if (!Enum.TryParse(words[1], out key))
+					if (words.Length < 2 || !Enum.TryParse(words[1], out key))
 						goto default;
 					PlayerLoop.PressKey(key);
 					Run(0.2f);
 					break;
 				case "level":
-					BoardScene.StartLevel(int.Parse(words[1]));
+					int ordinal;
+					if (words.Length < 2 || !int.TryParse(words[1], out ordinal))
+						goto default;
+					BoardScene.StartLevel(ordinal);
 					Run(1f);
 					break;
 				case "cheat":
+					if (words.Length < 2)
+						goto default;
 					BoardScene.Cheat(words[1], words.Skip(2).ToArray());
 					Run(0.2f);
 					break;
