@@ -40,6 +40,7 @@ public class SwitchPiecesCommand : Command
 		// wildcard combos
 		if (IsWildcardCombo(SwitchPieces.SwitchedPiece, SwitchPieces.RelatedPiece))
 		{
+			BoardStateManager.Retain(BoardStateEnum.SwitchingPieces);
 			OnSwitchComplete();
 		}
 		else if (IsSwitchingPosible(SwitchPieces.SwitchedPiece, SwitchPieces.RelatedPiece))
