@@ -112,6 +112,7 @@ public class ShuffleCalculatorFillPiecesNode
                 {
                     _currentTileIndex--;
                     currentTileState.Reset();
+                    return;
                 }
                 else
                 {
