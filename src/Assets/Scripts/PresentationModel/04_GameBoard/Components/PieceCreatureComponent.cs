@@ -19,6 +19,12 @@ public class PieceCreatureComponent : MonoBehaviour
 		_creature.transform.SetParent(transform, false);
 		_creature.name = "creature";
 
+		if (_movementIndicator)
+		{
+			Destroy(_movementIndicator.gameObject);
+			_movementIndicator = null;
+		}
+
 		_movementIndicator = Instantiate(Resources.Load<CreatureMovementIndicatorView>("Board/CreatureMovementIndicator"));
 		_movementIndicator.transform.SetParent(transform, false);
 
