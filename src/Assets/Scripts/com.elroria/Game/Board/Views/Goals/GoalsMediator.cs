@@ -26,7 +26,7 @@ public class GoalsMediator : Mediator
     {
 		GoalsTracker.GoalAdded += GoalAdded;
     }
-    ~GoalsMediator()
+    public override void OnRemove()
     {
 		GoalsTracker.GoalAdded -= GoalAdded;
         View.RemoveGoals();
