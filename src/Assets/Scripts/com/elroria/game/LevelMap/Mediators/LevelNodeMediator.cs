@@ -96,6 +96,7 @@ namespace Assets.Scripts.com.elroria.Game.LevelMap.Views
                 GameObject.Destroy(_friendsAvatar);
             }
             view.SetStatus(LevelStatusEnum.LOCKED, 0, _levelNodeVo.Goal);
+            _locked = true;
         }
 
         private void UpdateStatus()
