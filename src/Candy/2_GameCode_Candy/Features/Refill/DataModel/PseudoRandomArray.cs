@@ -30,15 +30,17 @@ namespace Match3.Candy.Features.Refill.DataModel
             int rnd = Random.Range(0, _totalProbability);
 
             T result = default(T);
+            bool found = false;
             foreach (ProbabilityValuePair pair in Pairs)
             {
-                if (rnd < pair.Probability)
+                if (!found && rnd < pair.Probability)
                 {
                     _totalProbability -= pair.Probability - pair.ProbabilityStart;
                     pair.Probability = pair.ProbabilityStart;
 
                     result = pair.Value;
-                    break;
+                    found = true;
+                    continue;
                 }
 
                 rnd -= pair.Probability;
