@@ -122,8 +122,10 @@ public class TutorialSystem : ITutorialSystem, IUpdatable
         switch (sequence.type)
         {
             case TutorialSequenceType.ShowMessage:
+                sequence.State = TutorialSequenceState.Started;
+                SendTrackingSignal();
                 CoroutineHelper.Start(ShowTutorialMessage(sequence));
-                break;
+                return;
 
             case TutorialSequenceType.WaitValidMoves:
                 break;
