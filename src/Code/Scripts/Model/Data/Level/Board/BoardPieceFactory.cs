@@ -18,7 +18,7 @@ public class BoardPieceFactory : IBoardPieceFactory
             CurrentState = balancingPiece.StartState,
             Position = position,
             PositionDisplayVerticalOffset = BoardDataModel.BoardVo.Height,
-            PositionVector = new UnityEngine.Vector2(position.X + BoardConstants.BoardDisplayOffset.x, position.Y + BoardConstants.BoardDisplayOffset.x)
+            PositionVector = new UnityEngine.Vector2(position.X + BoardConstants.BoardDisplayOffset.x, position.Y + BoardConstants.BoardDisplayOffset.y)
         };
     }
 
