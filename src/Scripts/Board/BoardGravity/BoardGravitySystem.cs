@@ -312,6 +312,10 @@ public class BoardGravitySystem : IBoardGravitySystem, IUpdatable
         else if (_movingPieces.Count == 0 && board.TemporalLocks.Count == 0 && !Idle)
         {
             Idle = true;
+			if (OnIdleStateChanged != null)
+			{
+				OnIdleStateChanged (Idle);
+			}
 
 			MatchSystem.ProcessMatches ();
 
