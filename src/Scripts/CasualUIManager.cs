@@ -458,6 +458,11 @@ namespace Com.ElroRia.CasualUI
             }
 
             WindowDesc desc = GetDescriptor(descriptorName, true);
+            if (desc == null)
+            {
+                return null;
+            }
+
             return CreateWindowFromDescriptor(desc, dialogVo, attachToCanvas);
         }
 
@@ -617,7 +622,7 @@ namespace Com.ElroRia.CasualUI
                 aux.SetActive(false);
             }
 
-            if (_canvas != null)
+            if (_canvas != null && !_canvas.CompareTag(canvasTag))
             {
                 Destroy(_canvas);
             }

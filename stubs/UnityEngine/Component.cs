@@ -47,6 +47,11 @@ namespace UnityEngine
 			return default(T);
 		}
 
+		public bool CompareTag(string tag)
+		{
+			return m_gameObject.tag == tag;
+		}
+
 		internal override void OnDestroyObject()
 		{
 			if (m_gameObject != null)
