@@ -57,7 +57,7 @@ public class PurchaseBoosterDialogView : View, IWindowListener, IPurchaseBooster
 
     public void SetBoosterImage(BoosterType boosterType)
     {
-        if (boosterHolders != null && boosterHolders.Length >= (int) boosterType)
+        if (boosterHolders != null && boosterType > BoosterType.None && boosterHolders.Length >= (int) boosterType)
         {
             for (var i = 0; i < boosterHolders.Length; i++)
             {
