@@ -351,7 +351,7 @@ public class BoardHelper
         float newRowCenter = row;
         if (row <= clampBottomLimit && row > clampTopLimit)
         {
-            newRowCenter = clampBottomLimit;
+            newRowCenter = row;
         }
         else if (row <= clampTopLimit)
         {
