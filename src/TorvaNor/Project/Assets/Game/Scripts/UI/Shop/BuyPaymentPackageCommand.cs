@@ -69,8 +69,11 @@ public class BuyPaymentPackageCommand : Command
         vo.PaymentResult = true;
 
         GGLog.Log("Purchase succeded!", LogMessageType.NETWORK);
-        UnityEngine.Analytics.Analytics.Transaction(paymentPackageVO.ShopData.Title,
-            System.Convert.ToDecimal(paymentPackageVO.ShopData.PriceAsString), paymentPackageVO.ShopData.Currency);
+        decimal price;
+        if (decimal.TryParse(paymentPackageVO.ShopData.PriceAsString, System.Globalization.NumberStyles.Currency,
+            System.Globalization.CultureInfo.CurrentCulture, out price))
+            UnityEngine.Analytics.Analytics.Transaction(paymentPackageVO.ShopData.Title,
+                price, paymentPackageVO.ShopData.Currency);
         OpenDialogSignal.Dispatch(new OpenDialogVO(UIDescriptor.PurchaseDialog, vo));
         Release();
     }
