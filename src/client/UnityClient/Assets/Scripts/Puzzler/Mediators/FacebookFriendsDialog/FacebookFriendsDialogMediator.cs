@@ -149,7 +149,7 @@ public class FacebookFriendsDialogMediator : Mediator
                 }
             }
 
-            CloseDialog();
+            CloseDialogSignal.Dispatch(new CloseDialogVO("FacebookFriendsDialog", false));
         }        
     }
 
