@@ -183,7 +183,7 @@ public class FacebookFriendCellView : RecyclingScrollViewCell, IFacebookFriendCe
             }
 
                 facebookImageService.RequestProfileImageForName(cell.Name, (string userName, Texture2D sprite) =>
-                {                    if (sprite != null && userName == cell.Name)
+                {                    if (sprite != null && cell.Filled && userName == cell.Name)
                     {
                         cell.Image = Sprite.Create(sprite, new Rect(0.0f, 0.0f, sprite.width, sprite.height), new Vector2(0.5f, 0.5f));
                     }
