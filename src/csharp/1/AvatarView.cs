@@ -18,6 +18,7 @@ public class AvatarView : View
     {
         if (_moveRoutine != null)
             CoroutineHelper.Stop(_moveRoutine);
+        base.OnDestroy();
     }
 
     private IEnumerator MoveAlongSlineRoutine(BezierSpline spline, int startPoint, int endPoint, float duration, float delay = 0, System.Action callback = null)
