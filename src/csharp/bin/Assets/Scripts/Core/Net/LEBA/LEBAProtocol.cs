@@ -157,7 +157,16 @@ namespace Core.Net
 				//process each message
 				if(_receiveState.LastBytesCount > 0)
 				{
-					ProcessRawData(_receiveState);
+					try
+					{
+						ProcessRawData(_receiveState);
+					}
+					catch(LEBAProtocolException)
+					{
+						logger.Warn("LEBAProtocol received data that is not in LEBA format, closing connection");
+						_connection.Disconnect(true);
+						break;
+					}
 				}
 
 				lock(_sendQueueLock)
