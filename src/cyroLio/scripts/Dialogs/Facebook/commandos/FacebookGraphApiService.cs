@@ -363,6 +363,10 @@ public class FacebookGraphApiService : IFacebookGraphApiService
 					}
 					callback(collection1, collection2, I2);
 				}
+				else if (callback != null)
+				{
+					callback(collection1, collection2, null);
+				}
 			});
 		}
 		);
@@ -533,12 +537,20 @@ public class FacebookGraphApiService : IFacebookGraphApiService
 		if (IsFacebookReady() == false)
 		{
 			GGLog.LogWarning("Unable to share facebook story. Facebook SDK is not ready.", LogMessageType.FACEBOOK );
+			if (callback != null)
+			{
+				callback(FacebookShareStoryResultEnum.UnhandledError);
+			}
 			return;
 		}
 
 		if (HasPublishPermissions() == false)
 		{
 			GGLog.LogWarning("FacebookGraphApiService: User hasn't given required publish permission to share story", LogMessageType.FACEBOOK);
+			if (callback != null)
+			{
+				callback(FacebookShareStoryResultEnum.UnhandledError);
+			}
 			return;
 		}
 
@@ -573,6 +585,10 @@ public class FacebookGraphApiService : IFacebookGraphApiService
 					if(response == null)
 					{
 						GGLog.LogWarning("Time out on Share Story request.", LogMessageType.FACEBOOK );
+						if(callback != null)
+						{
+							callback(FacebookShareStoryResultEnum.UnhandledError);
+						}
 						return;
 					}
 
