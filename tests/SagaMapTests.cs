@@ -91,6 +91,11 @@ public class SagaMapTests
 		Assert.Equal(2500, player.GetLevelDataByOrdinal(1).Score);
 		Assert.Equal(2, player.GetCurrentLevel());
 		Assert.Equal(2, binder.GetInstance<LevelMapProgressHelper>().LastPlayedLevel);
+
+		// A half-written progress file: the start goes on to the welcome screen with a new player's progress.
+		binder = Start(() => File.WriteAllText(PersistenceConstants.PLAYER_LEVEL_PROGRESSION_FILE_PATH, "{\"LevelData\":[{\"Ordinal\":1,"));
+		Assert.Equal(1, binder.GetInstance<IPlayerDataModel>().GetCurrentLevel());
+		Assert.NotNull(GameObject.Find("WelcomeScreenDialog"));
 	}
 
 	[Fact]

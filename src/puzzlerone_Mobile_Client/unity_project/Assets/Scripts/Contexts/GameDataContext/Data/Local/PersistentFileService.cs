@@ -27,8 +27,16 @@ namespace Pz.Contexts.GameDataContext.Data.Local
             {
                 Debug.Log("File found: " + path);
 
-                string json = File.ReadAllText(path);
-                LevelDataVoWrapper levelDataVoWrapper = JsonConvert.DeserializeObject<LevelDataVoWrapper>(json);
+                LevelDataVoWrapper levelDataVoWrapper = null;
+                try
+                {
+                    string json = File.ReadAllText(path);
+                    levelDataVoWrapper = JsonConvert.DeserializeObject<LevelDataVoWrapper>(json);
+                }
+                catch (System.Exception ex)
+                {
+                    Debug.LogWarning("Could not load player progression: " + ex.Message);
+                }
 
                 if (levelDataVoWrapper == null)
                 {
