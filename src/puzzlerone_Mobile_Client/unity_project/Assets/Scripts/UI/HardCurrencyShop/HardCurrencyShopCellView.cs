@@ -65,6 +65,7 @@ namespace Pz.UI.HardCurrencyShop
 			_paymentPackage = package;
 			_buttonAction = action;
 
+			_button.onClick.RemoveListener(BuyClick);
 			_button.onClick.AddListener(BuyClick);
 
 			_popularBand.SetActive(false);
