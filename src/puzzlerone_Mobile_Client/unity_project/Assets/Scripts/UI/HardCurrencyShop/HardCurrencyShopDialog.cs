@@ -29,7 +29,10 @@ namespace Pz.UI.HardCurrencyShop
 		{
 			// in case the assistant dialog is not opened yet (dialog flow)
 			_titleText = title;
-			_window.Title = title;
+			if (_window != null)
+			{
+				_window.Title = title;
+			}
 		}
 
 		public void SetShoppingListTexts(string loadingText, string emptyText)
