@@ -110,7 +110,9 @@ namespace Pz.UI.HardCurrencyShop
 		}
 
 		public override void OnRemove()
-		{ }
+		{
+			UpdateShopViewSignal.RemoveListener(UpdateView);
+		}
 
 		private bool _packagesDisplayed = false;
 	}
