@@ -19,6 +19,7 @@ public class ShopTests : IDisposable
 	private readonly GameServer _server = new GameServer(0);
 	private readonly TextWriter _console = Console.Error, _out = Console.Out;
 	private readonly StringWriter _log = new StringWriter();
+	private readonly TextWriter _writer;
 
 	public ShopTests()
 	{
@@ -31,12 +32,13 @@ public class ShopTests : IDisposable
 		Context.firstContext = null;
 		Reset(typeof(PuzzlerRootContextView), "_instance");
 		Reset(typeof(PuzzlerRootContext), "_instance");
-		Console.SetError(_log);
-		Console.SetOut(_log);
+		_writer = TextWriter.Synchronized(_log);
+		Console.SetError(_writer);
+		Console.SetOut(_writer);
 		Scenes.Register();
 		SceneManager.LoadSceneAsync("Root");
 		Program.Run(1f);
-		Until(() => Get<IShopHandler>().PaymentPackages != null && _log.ToString().Contains("[NETWORK] Game state: lives"));
+		Until(() => Get<IShopHandler>().PaymentPackages != null && Log.Contains("[NETWORK] Game state: lives"));
 	}
 
 	public void Dispose()
@@ -56,6 +58,9 @@ public class ShopTests : IDisposable
 	{
 		type.GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 	}
+
+	// the server's and the socket's threads write the log while the test reads it
+	private string Log { get { lock (_writer) return _log.ToString(); } }
 
 	private static T Get<T>()
 	{
@@ -93,7 +98,7 @@ public class ShopTests : IDisposable
 		Click("Buy");
 		Until(() => Get<IPlayerDataModel>().hardcurrency == 21);
 
-		Assert.Contains("BUY_LIVES OK, hard currency 21, lives 5", _log.ToString());
+		Assert.Contains("BUY_LIVES OK, hard currency 21, lives 5", Log);
 		Assert.Equal(PuzzlerGameConstants.MAX_LIVES, Get<IPlayerDataModel>().lives);
 		Assert.DoesNotContain("GetLivesDialog", Program.Screen());
 	}
@@ -107,12 +112,12 @@ public class ShopTests : IDisposable
 		string shop = Program.Screen();
 		Click("BuyPackage");
 
-		Assert.DoesNotContain("BUY_LIVES", _log.ToString());
+		Assert.DoesNotContain("BUY_LIVES", Log);
 		Assert.Contains("[Dialogs] ShopDialog", shop);
 		Assert.Equal(2, Regex.Matches(shop, "button BuyPackage").Count);
 		Assert.Contains("_regularAmount: 50", shop);
 		Assert.Contains("_regularPrice: 0.99", shop);
-		Assert.Contains("Purchase of hc_small refused: unpaid", _log.ToString());
+		Assert.Contains("Purchase of hc_small refused: unpaid", Log);
 		Assert.Contains("Your purchase could not be completed.", Program.Screen());
 	}
 
@@ -128,7 +133,7 @@ public class ShopTests : IDisposable
 		Get<IShopHandler>().BuyProduct("hc_bare");
 		Program.Run(0.5f);
 
-		Assert.Contains("Package doesn't have shop data", _log.ToString());
+		Assert.Contains("Package doesn't have shop data", Log);
 		Assert.Contains("Your purchase could not be completed.", Program.Screen());
 	}
 
@@ -141,8 +146,8 @@ public class ShopTests : IDisposable
 		PaymentShopGooglePlay.MissNextProductInfosForTest();
 		signal.Dispatch(packages);
 
-		Assert.Contains("Core Payment did not pass a IGamePaymentPackage[]!", _log.ToString());
-		Assert.Contains("The store gave no product infos", _log.ToString());
+		Assert.Contains("Core Payment did not pass a IGamePaymentPackage[]!", Log);
+		Assert.Contains("The store gave no product infos", Log);
 		Assert.True(Get<ShopModel>().IsEmpty);
 		Assert.Same(packages, Get<IShopHandler>().PaymentPackages);
 

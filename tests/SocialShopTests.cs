@@ -27,6 +27,7 @@ public class SocialShopTests : IDisposable
 	private readonly TextWriter _console = Console.Error;
 	private readonly TextWriter _out = Console.Out;
 	private readonly StringWriter _log = new StringWriter();
+	private readonly TextWriter _writer;
 	private readonly IInjectionBinder _binder;
 
 	public SocialShopTests()
@@ -44,8 +45,9 @@ public class SocialShopTests : IDisposable
 		// the game starts once in a player's life: forget the one an earlier test started
 		typeof(PuzzlerRootContextView).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		typeof(PuzzlerRootContext).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-		Console.SetError(_log);
-		Console.SetOut(_log);
+		_writer = TextWriter.Synchronized(_log);
+		Console.SetError(_writer);
+		Console.SetOut(_writer);
 		Scenes.Register();
 		SceneManager.LoadSceneAsync("Root");
 		Program.Run(1f);
@@ -66,6 +68,9 @@ public class SocialShopTests : IDisposable
 		typeof(Application).GetField("s_persistentDataPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		typeof(PlayerPrefs).GetField("s_values", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 	}
+
+	// the server's and the socket's threads write the log while the test reads it
+	private string Log { get { lock (_writer) return _log.ToString(); } }
 
 	private T Get<T>()
 	{
@@ -89,7 +94,7 @@ public class SocialShopTests : IDisposable
 		Assert.True(Get<IFacebookAuthModel>().TokenReceived);
 		Assert.True(Get<SocialManager>().IsConnected());
 		// the player links to the server again, under the Facebook account
-		Assert.True(System.Threading.SpinWait.SpinUntil(() => { Program.Run(0.1f); return _log.ToString().Contains("LINK_PLATFORM player 1 FACEBOOK: OK"); }, 15000));
+		Assert.True(System.Threading.SpinWait.SpinUntil(() => { Program.Run(0.1f); return Log.Contains("LINK_PLATFORM player 1 FACEBOOK: OK"); }, 15000));
 	}
 
 	[Fact]
@@ -119,7 +124,7 @@ public class SocialShopTests : IDisposable
 		Assert.True(cooldowns.HasRequestLifeCooldown("local_friend_1"));
 		Assert.False(cooldowns.HasRequestLifeCooldown("local_friend_2"));
 		// the game server stand-in logs the message it took on standard output
-		Assert.True(System.Threading.SpinWait.SpinUntil(() => _log.ToString().Contains("ASK_FOR_LIFE to 1, failed 0"), 3000));
+		Assert.True(System.Threading.SpinWait.SpinUntil(() => Log.Contains("ASK_FOR_LIFE to 1, failed 0"), 3000));
 	}
 
 	[Fact]
@@ -159,7 +164,7 @@ public class SocialShopTests : IDisposable
 
 		Assert.True(Get<IFriendsModel>().IsInSendLivesCooldown("local_friend_1"));
 		Assert.False(Get<IFriendsModel>().IsInSendLivesCooldown("local_friend_2"));
-		Assert.True(System.Threading.SpinWait.SpinUntil(() => _log.ToString().Contains("SEND_LIFE to 1, failed 0"), 3000));
+		Assert.True(System.Threading.SpinWait.SpinUntil(() => Log.Contains("SEND_LIFE to 1, failed 0"), 3000));
 	}
 
 	[Fact]
@@ -259,7 +264,7 @@ public class SocialShopTests : IDisposable
 		Program.Run(0.5f);
 
 		Assert.Contains("Your purchase could not be completed.", Program.Screen());
-		Assert.DoesNotContain("VPP", _log.ToString());
+		Assert.DoesNotContain("VPP", Log);
 	}
 
 	[Fact]
@@ -271,13 +276,13 @@ public class SocialShopTests : IDisposable
 
 		PaymentShopGooglePlay.PayNextPurchaseForTest();
 		Get<IShopHandler>().BuyProduct("hc_small");
-		System.Threading.SpinWait.SpinUntil(() => { Program.Run(0.1f); return player.hardcurrency == before + 50 && Program.Screen().Contains("50 gold were added") && _log.ToString().Contains("FTA"); }, 15000);
+		System.Threading.SpinWait.SpinUntil(() => { Program.Run(0.1f); return player.hardcurrency == before + 50 && Program.Screen().Contains("50 gold were added") && Log.Contains("FTA"); }, 15000);
 
 		Assert.Equal(before + 50, player.hardcurrency);
 		Assert.Contains("50 gold were added to your account.", Program.Screen());
 		Assert.True(updates > 0);
-		Assert.Contains("VPP store googleplay: PHP 0", _log.ToString());
-		Assert.Matches("FTA store googleplay order GPA.standin.[0-9]+: finished", _log.ToString());
+		Assert.Contains("VPP store googleplay: PHP 0", Log);
+		Assert.Matches("FTA store googleplay order GPA.standin.[0-9]+: finished", Log);
 	}
 
 	[Fact]
@@ -322,13 +327,13 @@ public class SocialShopTests : IDisposable
 		var id = new PuzzlerMessageIdentifier { PlatformMessageId = "m1", Type = PuzzlerMessageType.SEND_LIFE };
 		var receiver = new ExternalPlatformCredential { PlatformUserId = Get<ISessionModel>().SessionId };
 		Get<SendPlatformMessagesRequestSignal>().Dispatch(new List<ExternalPlatformCredential> { receiver }, new PuzzlerMessage { Id = id, Sender = receiver });
-		Assert.True(System.Threading.SpinWait.SpinUntil(() => _log.ToString().Contains("SEND_LIFE to 1, failed 0"), 5000));
+		Assert.True(System.Threading.SpinWait.SpinUntil(() => Log.Contains("SEND_LIFE to 1, failed 0"), 5000));
 
 		Get<AcceptPlatformMessageRequestSignal>().Dispatch(new List<PuzzlerMessageIdentifier> { id });
-		Assert.True(System.Threading.SpinWait.SpinUntil(() => _log.ToString().Contains(": 1 accepted, lives"), 5000));
+		Assert.True(System.Threading.SpinWait.SpinUntil(() => Log.Contains(": 1 accepted, lives"), 5000));
 		// taken from the inbox: a second accept finds nothing
 		Get<AcceptPlatformMessageRequestSignal>().Dispatch(new List<PuzzlerMessageIdentifier> { id });
-		Assert.True(System.Threading.SpinWait.SpinUntil(() => _log.ToString().Contains(": 0 accepted, lives"), 5000));
+		Assert.True(System.Threading.SpinWait.SpinUntil(() => Log.Contains(": 0 accepted, lives"), 5000));
 	}
 
 	[Fact]
