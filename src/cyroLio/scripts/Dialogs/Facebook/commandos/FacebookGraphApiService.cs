@@ -352,16 +352,16 @@ public class FacebookGraphApiService : IFacebookGraphApiService
 			{
 				if (callback != null && collection1 != null && collection2 != null)
 				{	
-					var I2 = new FacebookUserCollection();
+					var allFriends = new FacebookUserCollection();
 					foreach (var item in collection1.Users)
 					{
-						I2.AddFacebookUser(item);
+						allFriends.AddFacebookUser(item);
 					}
 					foreach (var item in collection2.Users)
 					{
-						I2.AddFacebookUser(item);
+						allFriends.AddFacebookUser(item);
 					}
-					callback(collection1, collection2, I2);
+					callback(collection1, collection2, allFriends);
 				}
 				else if (callback != null)
 				{
