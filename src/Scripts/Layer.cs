@@ -171,9 +171,9 @@ namespace Com.ElroRia.CasualUI
                         }
                         else
                         {
-                            Window log;
-                            bool cl = GameObjectUtils.ExistComponent(entry.Obj, out log);
-                            if (cl && log.IsBlockerEnabled)
+                            Window dialogWindow;
+                            bool hasWindow = GameObjectUtils.ExistComponent(entry.Obj, out dialogWindow);
+                            if (hasWindow && dialogWindow.IsBlockerEnabled)
                             {
                                 count++;
                             }

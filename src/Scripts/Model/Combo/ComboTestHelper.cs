@@ -8,13 +8,13 @@ internal class ComboTestHelper
 
 	public void TestCombo(BoardPieceVO switchedPiece, BoardPieceVO relatedPiece, ComboTestResult comboTestResult)
 	{
-		bool flag = FindCombo(switchedPiece, relatedPiece, BalancingComboVo);
-		bool flag2 = FindCombo(relatedPiece, switchedPiece, BalancingComboVo);
-		if (flag || flag2)
+		bool switchedFirstMatches = FindCombo(switchedPiece, relatedPiece, BalancingComboVo);
+		bool relatedFirstMatches = FindCombo(relatedPiece, switchedPiece, BalancingComboVo);
+		if (switchedFirstMatches || relatedFirstMatches)
 		{
 			comboTestResult.ComboFound = true;
 			comboTestResult.BalancingComboVO = BalancingComboVo;
-			if (flag)
+			if (switchedFirstMatches)
 			{
 				comboTestResult.Piece1 = switchedPiece;
 				comboTestResult.Piece2 = relatedPiece;

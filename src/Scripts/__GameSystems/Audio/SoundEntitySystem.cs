@@ -170,7 +170,7 @@ public class SoundEntitySystem : IUISoundSystem, IUpdatable
 		// increment instance count
 		_audioInstanceCount[balancingAudioItemVo.Id] = current + 1;
 		// create new TTL entry
-		_audioInstanceTtl.Add(new AudioInstanceTTL() { InstanceId = balancingAudioItemVo.Id, SomethingTime = balancingAudioItemVo.Duration });
+		_audioInstanceTtl.Add(new AudioInstanceTTL() { InstanceId = balancingAudioItemVo.Id, TimeToLive = balancingAudioItemVo.Duration });
 		_sorted = false;
 
 
@@ -351,8 +351,8 @@ public class SoundEntitySystem : IUISoundSystem, IUpdatable
 		while(i < _audioInstanceTtl.Count)
 		{
 			var audioInstanceTtl = _audioInstanceTtl[i];
-			audioInstanceTtl.SomethingTime -= dt;
-			if (audioInstanceTtl.SomethingTime <= 0) { //instance expired
+			audioInstanceTtl.TimeToLive -= dt;
+			if (audioInstanceTtl.TimeToLive <= 0) { //instance expired
 				_audioInstanceTtl.RemoveAt(i);
 				int currentCount = _audioInstanceCount[audioInstanceTtl.InstanceId] - 1;
 				if (currentCount <= 0)
@@ -401,6 +401,6 @@ public class SoundEntitySystem : IUISoundSystem, IUpdatable
 
 class AudioInstanceTTL
 {
-	public float SomethingTime { get; set; }
+	public float TimeToLive { get; set; }
 	public string InstanceId { get; set;}
 }

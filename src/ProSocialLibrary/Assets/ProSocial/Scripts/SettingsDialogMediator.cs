@@ -144,14 +144,14 @@ public class SettingsDialogMediator : Mediator
 
     private System.Collections.IEnumerator UpdateIconRoutine()
     {
-        bool enabled = SocialManager.IsConnected();
+        bool wasConnected = SocialManager.IsConnected();
         WaitForSeconds wfs = new WaitForSeconds(0.5f);
 
         while (true)
         {
-            if (enabled != SocialManager.IsConnected())
+            if (wasConnected != SocialManager.IsConnected())
             {
-                enabled = SocialManager.IsConnected();
+                wasConnected = SocialManager.IsConnected();
                 UpdateFacebookIcon();
             }
             yield return wfs;

@@ -346,26 +346,26 @@ public class FacebookGraphApiService : IFacebookGraphApiService
 			return;
 		}
 
-		GetAppFriends(collection1 =>
+		GetAppFriends(appFriends =>
 		{
-			GetInvitableFriends(collection2 =>
+			GetInvitableFriends(invitableFriends =>
 			{
-				if (callback != null && collection1 != null && collection2 != null)
+				if (callback != null && appFriends != null && invitableFriends != null)
 				{	
 					var allFriends = new FacebookUserCollection();
-					foreach (var item in collection1.Users)
+					foreach (var item in appFriends.Users)
 					{
 						allFriends.AddFacebookUser(item);
 					}
-					foreach (var item in collection2.Users)
+					foreach (var item in invitableFriends.Users)
 					{
 						allFriends.AddFacebookUser(item);
 					}
-					callback(collection1, collection2, allFriends);
+					callback(appFriends, invitableFriends, allFriends);
 				}
 				else if (callback != null)
 				{
-					callback(collection1, collection2, null);
+					callback(appFriends, invitableFriends, null);
 				}
 			});
 		}

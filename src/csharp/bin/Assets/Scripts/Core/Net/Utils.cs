@@ -13,14 +13,14 @@ namespace Core.Net
 
 			for( ; i < data.Length; i++)
 			{
-				byte eerrr  = data[i];
+				byte currentByte  = data[i];
 
-				if(eerrr == 0)
+				if(currentByte == 0)
 				{
 					continue; // ignore null bytes
 				}
 
-				char character		  = Convert.ToChar(eerrr);
+				char character		  = Convert.ToChar(currentByte);
 				int charCode 		  = Convert.ToInt32(character);
 
 				if(charCode >= 32) //space

@@ -72,15 +72,15 @@ public class XmlEpisodesLoader : IEpisodeLoader
             string levelSplitRunGroupName = XMLParseUtil.GetAttribute<string>(element, XmlLoaderConstants.SplitRunName, null);
             string levelTargetGroupName = XMLParseUtil.GetAttribute<string>(element, XmlLoaderConstants.SplitRunGroup, null);
 
-            SplitrunTestScenarioNames sETSN = SplitrunTestScenarioNames.DUMMY_NAME;
+            SplitrunTestScenarioNames testScenarioName = SplitrunTestScenarioNames.DUMMY_NAME;
 
             if (!string.IsNullOrEmpty(levelSplitRunGroupName) && SplitRunGroupNameHelper.Contains(levelSplitRunGroupName))
             {
-                sETSN = SplitRunGroupNameHelper.GetEnum(levelSplitRunGroupName);
+                testScenarioName = SplitRunGroupNameHelper.GetEnum(levelSplitRunGroupName);
             }
 
             // If level is a controlled older version OR has active testScenario and testgroup, add to list
-            string splitRunGroupTarget = SplitrunManager.GetGroup(sETSN).ToString();
+            string splitRunGroupTarget = SplitrunManager.GetGroup(testScenarioName).ToString();
 
             if ((string.IsNullOrEmpty(levelSplitRunGroupName) && !uniqueLevels.ContainsKey(levelNodeVo.Id))
                 || (levelTargetGroupName != null && levelTargetGroupName.Contains(splitRunGroupTarget)))
