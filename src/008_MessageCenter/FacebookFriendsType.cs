@@ -3,6 +3,6 @@
 /// </summary>
 public static class FacebookFriendsType
 {
-	public const int FRIENDS_PUZZLE = 2;
-	public const int FRIENDS_NON_PUZZLE = 4;
+	public const int FRIENDS_PUZZLE = (int)FriendCollectionType.Ingame;
+	public const int FRIENDS_NON_PUZZLE = (int)FriendCollectionType.Invitables;
 }

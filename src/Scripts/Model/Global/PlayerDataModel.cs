@@ -76,8 +76,7 @@ public class PlayerDataModel : IPlayerDataModel
     /// </summary>
     public LevelDataVo GetLevelDataByOrdinal(int ordinal)
     {
-        LevelDataVo levelDataVo = _levelData.Find(data => data.Ordinal == ordinal);
-        return levelDataVo ?? new LevelDataVo { Ordinal = ordinal };
+        return _levelData.Find(data => data.Ordinal == ordinal) ?? new LevelDataVo { Ordinal = ordinal };
     }
 
     public void SetLevelData(LevelDataVo levelDataVo)

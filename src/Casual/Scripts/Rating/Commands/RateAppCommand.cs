@@ -15,6 +15,6 @@ public class RateAppCommand : Command
 	public override void Execute ()
 	{
 		AppRatingModel.SetRated(Stars);
-		CasualUIManager.Instance.CreateWindowFromDescriptor( new OpenDialogVO( "ThanksForVotingDialog", new GenericUIPropertiesVO(), true ), true );
+		CasualUIManager.Instance.CreateWindowFromDescriptor( new OpenDialogVO( UIDescriptor.THANKS_FOR_VOTING, new GenericUIPropertiesVO(), true ), true );
 	}
 }

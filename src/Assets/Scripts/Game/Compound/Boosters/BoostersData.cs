@@ -27,11 +27,11 @@ public class BoostersData
 	{
 		switch (boosterId)
 		{
-		case 400000:
+		case (int)BoosterTypeEnum.Hammer:
 			return BoosterKindEnum.Hammer;
-		case 400001:
+		case (int)BoosterTypeEnum.Cross:
 			return BoosterKindEnum.Cross;
-		case 400003:
+		case (int)BoosterTypeEnum.Charge:
 			return BoosterKindEnum.Star;
 		default:
 			return BoosterKindEnum.None;

@@ -3,5 +3,5 @@
 /// </summary>
 public static class DisplayCollectionEnum
 {
-	public const int ALL_WITHOUT_COLLECTIONS = 1;
+	public const int ALL_WITHOUT_COLLECTIONS = (int)FriendCollectionType.All;
 }

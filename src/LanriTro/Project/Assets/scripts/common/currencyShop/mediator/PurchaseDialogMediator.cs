@@ -14,7 +14,7 @@ public class PurchaseDialogMediator : Mediator {
         PaymentResultDialogVO result = Com.ElroRia.CasualUI.CasualUIManager.Instance.GetProperties(UIDescriptor.PurchaseDialog) as PaymentResultDialogVO;
         if (result != null)
         {
-            ShowPurchaseMessage(result.PaymentResult, result.Description, "hc");
+            ShowPurchaseMessage(result.PaymentResult, result.Description, ShopItemsConstants.ItemCurrency);
         }
     }
 

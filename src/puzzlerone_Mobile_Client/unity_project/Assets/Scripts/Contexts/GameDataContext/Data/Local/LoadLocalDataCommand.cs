@@ -30,7 +30,7 @@ namespace Pz.Contexts.GameDataContext.Commands
 			}
 			PlayerDataModel.SetLevelData(levelDataVos);
 
-			FacebookUserModel.PlatformUserId = common.preferences.Preferences.GetString("facebook_id", string.Empty);
+			FacebookUserModel.PlatformUserId = common.preferences.Preferences.GetString(SocialManager.FacebookId, string.Empty);
 
 			LevelMapProgressHelper.LastPlayedLevel = PlayerDataModel.GetCurrentLevel();
 		}
