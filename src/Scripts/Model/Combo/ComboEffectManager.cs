@@ -184,14 +184,14 @@ public class ComboEffectManager : IComboEffectManager
 	{
 		ProduceFx(pieces.SwitchedPiece, "Board/Effects/LineBlockCombo", "line_bomb_combo");
 		ProduceSound("bombLineComboEffect");
-		float num = BoardAnimationConstants.LineBombComboFirstDelay;
-		BoardEffectSystem.AddEffect(BoardEffectFactory.ProduceBoardEffect("removeRowEffect", pieces.SwitchedPiece.PositionExact, num));
-		BoardEffectSystem.AddEffect(BoardEffectFactory.ProduceBoardEffect("removeRowEffect", pieces.SwitchedPiece.PositionExact + Point.Bottom, num));
-		BoardEffectSystem.AddEffect(BoardEffectFactory.ProduceBoardEffect("removeRowEffect", pieces.SwitchedPiece.PositionExact + Point.Top, num));
-		num = BoardAnimationConstants.LineBombComboSecondDelay;
-		BoardEffectSystem.AddEffect(BoardEffectFactory.ProduceBoardEffect("removeColumnEffect", pieces.SwitchedPiece.PositionExact, num));
-		BoardEffectSystem.AddEffect(BoardEffectFactory.ProduceBoardEffect("removeColumnEffect", pieces.SwitchedPiece.PositionExact + Point.Left, num));
-		BoardEffectSystem.AddEffect(BoardEffectFactory.ProduceBoardEffect("removeColumnEffect", pieces.SwitchedPiece.PositionExact + Point.Right, num));
+		float delay = BoardAnimationConstants.LineBombComboFirstDelay;
+		BoardEffectSystem.AddEffect(BoardEffectFactory.ProduceBoardEffect("removeRowEffect", pieces.SwitchedPiece.PositionExact, delay));
+		BoardEffectSystem.AddEffect(BoardEffectFactory.ProduceBoardEffect("removeRowEffect", pieces.SwitchedPiece.PositionExact + Point.Bottom, delay));
+		BoardEffectSystem.AddEffect(BoardEffectFactory.ProduceBoardEffect("removeRowEffect", pieces.SwitchedPiece.PositionExact + Point.Top, delay));
+		delay = BoardAnimationConstants.LineBombComboSecondDelay;
+		BoardEffectSystem.AddEffect(BoardEffectFactory.ProduceBoardEffect("removeColumnEffect", pieces.SwitchedPiece.PositionExact, delay));
+		BoardEffectSystem.AddEffect(BoardEffectFactory.ProduceBoardEffect("removeColumnEffect", pieces.SwitchedPiece.PositionExact + Point.Left, delay));
+		BoardEffectSystem.AddEffect(BoardEffectFactory.ProduceBoardEffect("removeColumnEffect", pieces.SwitchedPiece.PositionExact + Point.Right, delay));
 		BoardDataModel.BoardVo.RemovePiece(pieces.SwitchedPiece);
 		BoardDataModel.BoardVo.RemovePiece(pieces.RelatedPiece);
 		pieces.SwitchedPiece.Animation = PieceAnimationClip.Destroy;
@@ -228,25 +228,25 @@ public class ComboEffectManager : IComboEffectManager
 	private void ProduceRemoveColor(SwitchPiecesVO pieces)
 	{
 		ProduceSound("colorRemovalComboEffect");
-		bool flag = pieces.RelatedPiece.BalancingPieceVo.Group == PieceGroupEnum.ColorRemovePiece;
-		BoardPieceVO boardPieceVO = (!flag) ? pieces.SwitchedPiece : pieces.RelatedPiece;
-		BoardPieceVO boardPieceVO2 = ((!flag) ? pieces.RelatedPiece : pieces.SwitchedPiece);
-		IBoardEffect boardEffect = BoardEffectFactory.ProduceBoardEffect("colorRemovalPieceEffect", boardPieceVO.PositionExact, boardPieceVO, boardPieceVO2);
+		bool relatedIsColorRemove = pieces.RelatedPiece.BalancingPieceVo.Group == PieceGroupEnum.ColorRemovePiece;
+		BoardPieceVO colorRemovePiece = (!relatedIsColorRemove) ? pieces.SwitchedPiece : pieces.RelatedPiece;
+		BoardPieceVO otherPiece = ((!relatedIsColorRemove) ? pieces.RelatedPiece : pieces.SwitchedPiece);
+		IBoardEffect boardEffect = BoardEffectFactory.ProduceBoardEffect("colorRemovalPieceEffect", colorRemovePiece.PositionExact, colorRemovePiece, otherPiece);
 		boardEffect.Operation = BoardOperationFactory.ProduceBoardOperation<DestroyPieceAtOperation>();
 		BoardEffectSystem.AddEffect(boardEffect);
-		BoardDataModel.BoardVo.RemovePiece(boardPieceVO);
+		BoardDataModel.BoardVo.RemovePiece(colorRemovePiece);
 	}
 
 	private void ProduceColorChange(SwitchPiecesVO pieces)
 	{
 		ProduceSound("colorChangeComboEffect");
-		bool flag = pieces.RelatedPiece.BalancingPieceVo.Group == PieceGroupEnum.ColorChangePiece;
-		BoardPieceVO boardPieceVO = (!flag) ? pieces.SwitchedPiece : pieces.RelatedPiece;
-		BoardPieceVO boardPieceVO2 = ((!flag) ? pieces.RelatedPiece : pieces.SwitchedPiece);
-		IBoardEffect boardEffect = BoardEffectFactory.ProduceBoardEffect("colorChangePieceEffect", boardPieceVO.PositionExact, boardPieceVO, boardPieceVO2);
-		boardEffect.Operation = BoardOperationFactory.ProduceBoardOperation<ChangePieceColorOperation>().Add(BoardOperationAttachableEnum.Color, boardPieceVO.BalancingPieceVo.Color);
+		bool relatedIsColorChange = pieces.RelatedPiece.BalancingPieceVo.Group == PieceGroupEnum.ColorChangePiece;
+		BoardPieceVO colorChangePiece = (!relatedIsColorChange) ? pieces.SwitchedPiece : pieces.RelatedPiece;
+		BoardPieceVO otherPiece = ((!relatedIsColorChange) ? pieces.RelatedPiece : pieces.SwitchedPiece);
+		IBoardEffect boardEffect = BoardEffectFactory.ProduceBoardEffect("colorChangePieceEffect", colorChangePiece.PositionExact, colorChangePiece, otherPiece);
+		boardEffect.Operation = BoardOperationFactory.ProduceBoardOperation<ChangePieceColorOperation>().Add(BoardOperationAttachableEnum.Color, colorChangePiece.BalancingPieceVo.Color);
 		BoardEffectSystem.AddEffect(boardEffect);
-		BoardDataModel.BoardVo.RemovePiece(boardPieceVO);
+		BoardDataModel.BoardVo.RemovePiece(colorChangePiece);
 	}
 
 	private void ProduceDoubleBomb(SwitchPiecesVO pieces)
@@ -276,20 +276,20 @@ public class ComboEffectManager : IComboEffectManager
 
 	private void ProduceChangeBalancingPiece(SwitchPiecesVO pieces)
 	{
-		bool flag = pieces.RelatedPiece.BalancingPieceVo.Group == PieceGroupEnum.ColorChangePiece || pieces.RelatedPiece.BalancingPieceVo.Group == PieceGroupEnum.ColorRemovePiece;
-		BoardPieceVO boardPieceVO = (!flag) ? pieces.SwitchedPiece : pieces.RelatedPiece;
-		BoardPieceVO boardPieceVO2 = ((!flag) ? pieces.RelatedPiece : pieces.SwitchedPiece);
-		BalancingPieceVO balancingPieceVO = boardPieceVO2.BalancingPieceVo;
+		bool relatedIsColorPiece = pieces.RelatedPiece.BalancingPieceVo.Group == PieceGroupEnum.ColorChangePiece || pieces.RelatedPiece.BalancingPieceVo.Group == PieceGroupEnum.ColorRemovePiece;
+		BoardPieceVO colorPiece = (!relatedIsColorPiece) ? pieces.SwitchedPiece : pieces.RelatedPiece;
+		BoardPieceVO otherPiece = ((!relatedIsColorPiece) ? pieces.RelatedPiece : pieces.SwitchedPiece);
+		BalancingPieceVO balancingPieceVO = otherPiece.BalancingPieceVo;
 		string text = "colorRemovalComboEffect";
-		if (boardPieceVO.BalancingPieceVo.Group == PieceGroupEnum.ColorChangePiece)
+		if (colorPiece.BalancingPieceVo.Group == PieceGroupEnum.ColorChangePiece)
 		{
 			text = "colorChangeComboEffect";
-			balancingPieceVO = BoardBalancingModel.GetPieceByGroupAndColor(balancingPieceVO.Group, boardPieceVO.BalancingPieceVo.Color);
+			balancingPieceVO = BoardBalancingModel.GetPieceByGroupAndColor(balancingPieceVO.Group, colorPiece.BalancingPieceVo.Color);
 		}
-		IBoardEffect boardEffect = BoardEffectFactory.ProduceBoardEffect(text, boardPieceVO.PositionExact, boardPieceVO, boardPieceVO2);
+		IBoardEffect boardEffect = BoardEffectFactory.ProduceBoardEffect(text, colorPiece.PositionExact, colorPiece, otherPiece);
 		boardEffect.Operation = BoardOperationFactory.ProduceBoardOperation<ChangePieceBalancingOperation>().Add(BoardOperationAttachableEnum.BalancingPiece, balancingPieceVO);
 		BoardEffectSystem.AddEffect(boardEffect);
-		BoardDataModel.BoardVo.RemovePiece(boardPieceVO);
+		BoardDataModel.BoardVo.RemovePiece(colorPiece);
 	}
 
 	private void ProduceCrossLine(SwitchPiecesVO pieces)
@@ -307,14 +307,14 @@ public class ComboEffectManager : IComboEffectManager
 
 	private void ProduceTargetingPowerPieceCombo(SwitchPiecesVO pieces)
 	{
-		bool flag = pieces.RelatedPiece.BalancingPieceVo.Group == PieceGroupEnum.TargetPiece;
-		BoardPieceVO switchedPiece = ((!flag) ? pieces.SwitchedPiece : pieces.RelatedPiece);
-		BoardPieceVO powerPiece = ((!flag) ? pieces.RelatedPiece : pieces.SwitchedPiece);
+		bool relatedIsTarget = pieces.RelatedPiece.BalancingPieceVo.Group == PieceGroupEnum.TargetPiece;
+		BoardPieceVO targetPiece = ((!relatedIsTarget) ? pieces.SwitchedPiece : pieces.RelatedPiece);
+		BoardPieceVO powerPiece = ((!relatedIsTarget) ? pieces.RelatedPiece : pieces.SwitchedPiece);
 		if (powerPiece.BalancingPieceVo.PieceType != PieceTypeEnum.PowerPiece)
 		{
 			return;
 		}
-		IBoardEffect boardEffect = BoardEffectFactory.ProduceBoardEffect("targetingPieceEffect", switchedPiece.PositionExact, powerPiece, switchedPiece);
+		IBoardEffect boardEffect = BoardEffectFactory.ProduceBoardEffect("targetingPieceEffect", targetPiece.PositionExact, powerPiece, targetPiece);
 		boardEffect.OnComplete = delegate
 		{
 			if (powerPiece.BalancingPieceVo.Group == PieceGroupEnum.BombPiece)
@@ -331,7 +331,7 @@ public class ComboEffectManager : IComboEffectManager
 			}
 		};
 		BoardEffectSystem.AddEffect(boardEffect);
-		switchedPiece.Animation = PieceAnimationClip.Destroy;
+		targetPiece.Animation = PieceAnimationClip.Destroy;
 		BoardDataModel.BoardVo.RemovePiece(pieces.SwitchedPiece);
 		BoardDataModel.BoardVo.RemovePiece(pieces.RelatedPiece);
 	}

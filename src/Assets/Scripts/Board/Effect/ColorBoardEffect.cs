@@ -65,43 +65,43 @@ public class ColorBoardEffect : BaseBoardEffect
 		OverrideShader(BoardEntityFactory.GetEntityByName(Piece.Name), "Puzzler/FlyingShader");
 		AttachedOperations = ColorBoardEffectHelper.GetAttachedOperations(BoardOperationFactory, Piece.Position, SecondPiece.Position);
 		Pieces = ColorBoardEffectHelper.GetDistanceSortedAffectedPieces(BoardVo.PieceList, SecondPiece.BalancingPieceVo.Color, Piece.PositionDisplay, AffectedByColorEffect);
-		float num = Pieces.Count * BoardAnimationConstants.ColorEffectPieceSelectionDelay + Delay + BoardAnimationConstants.ColorEffectBeamDuration;
-		BoardVo.SetTemporalLock(Piece.Position, num + 0.2f);
-		float num2 = ((Pieces.Count <= 0) ? 0f : Pieces.Last().Distance);
-		int num3 = 0;
-		while (num3 < Pieces.Count)
+		float beamsEndTime = Pieces.Count * BoardAnimationConstants.ColorEffectPieceSelectionDelay + Delay + BoardAnimationConstants.ColorEffectBeamDuration;
+		BoardVo.SetTemporalLock(Piece.Position, beamsEndTime + 0.2f);
+		float maxDistance = ((Pieces.Count <= 0) ? 0f : Pieces.Last().Distance);
+		int pieceIndex = 0;
+		while (pieceIndex < Pieces.Count)
 		{
-			ColorBoardEffectHelper.EffectPiece piece = Pieces[num3];
-			float num4 = (float)num3 * BoardAnimationConstants.ColorEffectPieceSelectionDelay;
-			float num5 = num4 + BoardAnimationConstants.ColorEffectBeamDuration;
-			float num6 = num + piece.Distance / num2 * BoardAnimationConstants.ColorEffectShockwaveDuration;
-			AddEffectStep(num4, delegate
+			ColorBoardEffectHelper.EffectPiece piece = Pieces[pieceIndex];
+			float beamTime = (float)pieceIndex * BoardAnimationConstants.ColorEffectPieceSelectionDelay;
+			float fizzTime = beamTime + BoardAnimationConstants.ColorEffectBeamDuration;
+			float shockwaveTime = beamsEndTime + piece.Distance / maxDistance * BoardAnimationConstants.ColorEffectShockwaveDuration;
+			AddEffectStep(beamTime, delegate
 			{
 				AddBeamEffect(piece);
 			});
-			AddEffectStep(num5, delegate
+			AddEffectStep(fizzTime, delegate
 			{
 				piece.Piece.Animation = PieceAnimationClip.Fizzing;
 			});
 			Result.AffectedPiecesList.Add(new BoardEffectResultVO.AffectedPiece
 			{
 				Piece = piece.Piece,
-				Delay = num6
+				Delay = shockwaveTime
 			});
-			AddEffectStep(num6, delegate
+			AddEffectStep(shockwaveTime, delegate
 			{
 				ExecuteOperation(piece.Piece);
 			});
-			BoardVo.SetTemporalLock(piece.Piece.Position, num6 + 0.2f);
-			Duration = Mathf.Max(Duration, num6);
-			num3++;
+			BoardVo.SetTemporalLock(piece.Piece.Position, shockwaveTime + 0.2f);
+			Duration = Mathf.Max(Duration, shockwaveTime);
+			pieceIndex++;
 		}
 		Piece.Animation = PieceAnimationClip.Highlight;
 		AddEffectStep(0.2f, delegate
 		{
 			Piece.Animation = PieceAnimationClip.Loop;
 		});
-		AddEffectStep(num, delegate
+		AddEffectStep(beamsEndTime, delegate
 		{
 			Piece.Animation = PieceAnimationClip.Destroy;
 			BoardVo.RemovePiece(Piece);
@@ -123,10 +123,10 @@ public class ColorBoardEffect : BaseBoardEffect
 		{
 			return;
 		}
-		int num = 0;
-		while (num < Result.AffectedPiecesList.Count)
+		int index = 0;
+		while (index < Result.AffectedPiecesList.Count)
 		{
-			BoardEffectResultVO.AffectedPiece affectedPiece = Result.AffectedPiecesList[num];
+			BoardEffectResultVO.AffectedPiece affectedPiece = Result.AffectedPiecesList[index];
 			AddEffectStep(Duration, delegate
 			{
 				if (affectedPiece.Piece != null && !affectedPiece.Piece.Destroyed)
@@ -135,7 +135,7 @@ public class ColorBoardEffect : BaseBoardEffect
 				}
 			});
 			Duration += BoardAnimationConstants.ColorEffectPieceActivationDelay;
-			num++;
+			index++;
 		}
 	}
 
