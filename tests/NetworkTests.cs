@@ -180,7 +180,7 @@ public class NetworkTests : IDisposable
 		level.Add(NetworkAttachments.LevelStars, 1);
 		level.Add(NetworkAttachments.LevelResult, true);
 		Handler.Request(GameCommands.FINISH_LEVEL, level);
-		Until(() => Player.lives == 5);
+		Until(() => Player.lives == PuzzlerGameConstants.MAX_LIVES);
 		// a level loaded without START_LEVEL (a retry) and lost
 		level.Add(NetworkAttachments.LevelResult, false);
 		Handler.Request(GameCommands.FINISH_LEVEL, level);

@@ -103,7 +103,7 @@ public class SagaMapTests
 	{
 		IPlayerDataModel player = StartNewPlayer().GetInstance<IPlayerDataModel>();
 		Assert.Equal(PuzzlerGameConstants.INITIAL_HC, player.hardcurrency);
-		Assert.Equal(5, player.lives);
+		Assert.Equal(PuzzlerGameConstants.MAX_LIVES, player.lives);
 		Assert.Equal(4, player.Boosters.Boosters.Count);
 
 		player.hardcurrency = 12;

@@ -288,7 +288,7 @@ public class SocialShopTests : IDisposable
 	[Fact]
 	public void MonetizationDefinitionsGiveTheBoosterBundles()
 	{
-		List<MonetizationBoosterBundleVO> bundles = Get<BoosterModel>().GetBundleByBooster(400000);
+		List<MonetizationBoosterBundleVO> bundles = Get<BoosterModel>().GetBundleByBooster(PuzzlerGameConstants.UNLOCK_HAMMER_ID);
 
 		Assert.Equal(401000, bundles.Single().Id);
 	}
