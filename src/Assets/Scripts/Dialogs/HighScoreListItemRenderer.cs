@@ -183,7 +183,7 @@ public class HighScoreListItemRenderer : RecyclingScrollViewCell, IHighScoreList
             facebookImageService.RequestProfileImageForName(_highscoreListItemVoData.Name, (userName, texture) =>
             {
                 //Make sure the item is still "new" after user did scroll and recycling
-                if(texture != null && UserImage != null && userName == _highscoreListItemVoData.Name)
+                if(texture != null && UserImage != null && _highscoreListItemVoData != null && userName == _highscoreListItemVoData.Name)
                 {
                     UserImage.sprite = Sprite.Create(texture, new Rect(0.0f, 0.0f, texture.width, texture.height), new Vector2());
                     UserImage.sprite.hideFlags = HideFlags.None;
@@ -195,7 +195,7 @@ public class HighScoreListItemRenderer : RecyclingScrollViewCell, IHighScoreList
             facebookImageService.RequestProfileImageForId(_highscoreListItemVoData.FacebookUserId, (userId, texture) =>
             {
                 //Make sure the item is still "new" after user did scroll and recycling
-                if(texture != null && UserImage != null && userId == _highscoreListItemVoData.FacebookUserId)
+                if(texture != null && UserImage != null && _highscoreListItemVoData != null && userId == _highscoreListItemVoData.FacebookUserId)
                 {
                     UserImage.sprite = Sprite.Create(texture, new Rect(0.0f, 0.0f, texture.width, texture.height), new Vector2());
                     UserImage.sprite.hideFlags = HideFlags.None;
