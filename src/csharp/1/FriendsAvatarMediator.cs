@@ -36,12 +36,12 @@ public class FriendsAvatarMediator : Mediator
                 if (IsPlayerEligibleForSendLife(friend.SendLifeEligibleSeconds))
                 {
                     _eligibleForSendLife = true;
-                    View.CanSendLives(true);
+                    View.SetCanSendLives(true);
                 }
                 else
                 {
                     _eligibleForSendLife = false;
-                    View.CanSendLives(false);
+                    View.SetCanSendLives(false);
                 }
                 break;
             }
@@ -73,12 +73,12 @@ public class FriendsAvatarMediator : Mediator
                 if (IsPlayerEligibleForSendLife(friend.SendLifeEligibleSeconds))
                 {
                     _eligibleForSendLife = true;
-                    View.CanSendLives(true);
+                    View.SetCanSendLives(true);
                 }
                 else
                 {
                     _eligibleForSendLife = false;
-                    View.CanSendLives(false);
+                    View.SetCanSendLives(false);
                 }
                 break;
             }

@@ -38,7 +38,7 @@ public class FriendsAvatarView : View
 		_userImage.sprite = Sprite.Create(texture, new Rect(0f, 0f, texture.width, texture.height), default(Vector2));
 		_userImage.sprite.hideFlags = HideFlags.None;
 	}
-	public void CanSendLives(bool canSendLives)
+	public void SetCanSendLives(bool canSendLives)
 	{
 		_plusIcon.SetActive(canSendLives);
 		_checkMark.SetActive(!canSendLives);

@@ -66,7 +66,7 @@ public class GetLivesDialog : View, IWindowListener
         LivesCount.text = "" + currentLives;
     }
 
-    public void IsBuyingEnabled(bool value)
+    public void SetBuyingEnabled(bool value)
     {
         Countdown.SetActive(value);
         _buyButton.Enable = value;

@@ -157,7 +157,7 @@ public class GetLivesDialogMediator : Mediator
     private void UpdateRegularView()
     {
         View.CurrentLives(PlayerDataModel.lives);
-        View.IsBuyingEnabled(IsBuyingEnabled());
+        View.SetBuyingEnabled(IsBuyingEnabled());
         View.CostOfRefill(PuzzlerGameConstants.BUY_LIVES_COST);
         View.SetLivesTitle(PlayerDataModel.lives == 0);
         View.TimeMessageText.text = Localize.Text("dialog_getMoreLives_timer");
