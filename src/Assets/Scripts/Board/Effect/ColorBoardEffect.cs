@@ -72,7 +72,7 @@ public class ColorBoardEffect : BaseBoardEffect
 		while (pieceIndex < Pieces.Count)
 		{
 			ColorBoardEffectHelper.EffectPiece piece = Pieces[pieceIndex];
-			float beamTime = (float)pieceIndex * BoardAnimationConstants.ColorEffectPieceSelectionDelay;
+			float beamTime = pieceIndex * BoardAnimationConstants.ColorEffectPieceSelectionDelay;
 			float fizzTime = beamTime + BoardAnimationConstants.ColorEffectBeamDuration;
 			float shockwaveTime = beamsEndTime + piece.Distance / maxDistance * BoardAnimationConstants.ColorEffectShockwaveDuration;
 			AddEffectStep(beamTime, delegate

@@ -205,7 +205,10 @@ public class RunningOffersModel : IRunningOffersModel
                     if (!allOffersList[i].IsExpired())
                     {
                         double currentElementTypeSortVal = GetOfferTypeSortValue(allOffersList[i].OfferType);
-                        if (topOffersList.Count == 0) firstElemTypeSortVal = currentElementTypeSortVal;
+                        if (topOffersList.Count == 0)
+                        {
+                            firstElemTypeSortVal = currentElementTypeSortVal;
+                        }
                         if (topOffersList.Count != 0)
                             //Count == 0 is first element
                         {

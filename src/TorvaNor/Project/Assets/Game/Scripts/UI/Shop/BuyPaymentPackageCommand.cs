@@ -72,8 +72,10 @@ public class BuyPaymentPackageCommand : Command
         decimal price;
         if (decimal.TryParse(paymentPackageVO.ShopData.PriceAsString, System.Globalization.NumberStyles.Currency,
             System.Globalization.CultureInfo.CurrentCulture, out price))
+        {
             UnityEngine.Analytics.Analytics.Transaction(paymentPackageVO.ShopData.Title,
                 price, paymentPackageVO.ShopData.Currency);
+        }
         OpenDialogSignal.Dispatch(new OpenDialogVO(UIDescriptor.PurchaseDialog, vo));
         Release();
     }
