@@ -11,7 +11,8 @@ using Xunit;
 
 // The board's rules through BoardContext's own wiring: the shipped levels' set-up, the level parsers' fallbacks,
 // the match shapes and their power pieces, gravity through spawners and a teleport, a combo, the lost shuffle,
-// and each game mode's goal. Levels are started as BoardTests starts them (LoadLevelSignal, a pasted level).
+// each game mode's goal and a cloned tile operation's own context. Levels are started as BoardTests starts them
+// (LoadLevelSignal, a pasted level).
 [Collection("Contexts")]
 public class BoardRulesTests : BoardTestBase
 {
@@ -166,5 +167,20 @@ public class BoardRulesTests : BoardTestBase
 		int before = Model.ObjectivesLeft;
 		Swap(2, 2, 2, 3);
 		Assert.Equal(before - 1, Model.ObjectivesLeft);
+	}
+
+	// A water tile's spread operation is cloned each time it runs: what is added to a clone's context stays the clone's
+	[Fact]
+	public void AClonedTileOperationKeepsItsOwnContext()
+	{
+		Start(2, Level(25, Goal("splash", 2), true, "-----", "-----", "WrwO-", "--r--", "----x"));
+		BoardTileVO water = Model.BoardVo.GetTileAt(0, 2);
+		while (water.AttachedOperation == null)
+			water = water.TopTile;
+		BoardOperation spread = water.AttachedOperation;
+
+		spread.Clone().Add(BoardOperationAttachableEnum.Color, PieceColorEnum.Red);
+
+		Assert.False(spread.ContainsKey(BoardOperationAttachableEnum.Color));
 	}
 }

@@ -44,5 +44,10 @@ namespace Helpers
             }
             return value;
         }
+
+        public Attachable<TKey> Clone()
+        {
+            return new Attachable<TKey> { Attachments = new Dictionary<TKey, Attachment>(Attachments) };
+        }
     }
 }

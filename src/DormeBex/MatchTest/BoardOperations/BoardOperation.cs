@@ -33,7 +33,7 @@ public abstract class BoardOperation : IBoardOperation
 		get { return BoardOperationPriorityEnum.None; }
 	}
 
-	private readonly Helpers.Attachable<BoardOperationAttachableEnum> _attachable = new Helpers.Attachable<BoardOperationAttachableEnum>();
+	private Helpers.Attachable<BoardOperationAttachableEnum> _attachable = new Helpers.Attachable<BoardOperationAttachableEnum>();
 
 	public virtual void Execute(Point position)
 	{
@@ -95,7 +95,9 @@ public abstract class BoardOperation : IBoardOperation
 
 	public virtual BoardOperation Clone()
 	{
-		return (BoardOperation)this.MemberwiseClone();
+		BoardOperation newOperation = (BoardOperation)this.MemberwiseClone();
+		newOperation._attachable = _attachable.Clone();
+		return newOperation;
 	}
 
 	public static BoardOperationStack operator +(BoardOperation operation1, BoardOperation operation2)

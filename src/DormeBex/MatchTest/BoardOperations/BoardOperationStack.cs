@@ -143,7 +143,7 @@ public class BoardOperationStack : BoardOperation
 
     public override BoardOperation Clone()
     {
-        BoardOperationStack newOperation = (BoardOperationStack)this.MemberwiseClone();
+        BoardOperationStack newOperation = (BoardOperationStack)base.Clone();
         newOperation.Operations = new List<BoardOperation>();
         foreach (BoardOperation operation in Operations)
         {
