@@ -692,7 +692,7 @@ public class FacebookGraphApiService : IFacebookGraphApiService
 			return;
 		}
 
-		string query = "/me?access_token=" + AccessToken.CurrentAccessToken.TokenString + "a";// we extend the id with some additional letters to get an incorrect token
+		string query = "/me?access_token=" + AccessToken.CurrentAccessToken.TokenString;
 
 		FBAPI(query, HttpMethod.GET, FacebookRequestType.AccessTokenValid, 
 			delegate(IGraphResult response)
