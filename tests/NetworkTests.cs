@@ -247,7 +247,8 @@ public class NetworkTests : IDisposable
 		Handler.Request(CoreCommands.SET_HARD_CURRENCY, amount);
 		Handler.Request(CoreCommands.GET_PAYMENT);
 		Handler.Request(CoreCommands.PINGREQUEST);
-		Until(() => Player.hardcurrency == 500 && Handler.LastPingTime > 0);
+		// the ping time is now, in milliseconds
+		Until(() => Player.hardcurrency == 500 && Math.Abs(Handler.LastPingTime - DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()) < 60000);
 
 		bool reset = false;
 		Handler.ResetedData += () => reset = true;

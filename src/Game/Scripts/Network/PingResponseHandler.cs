@@ -5,7 +5,7 @@ internal class PingResponseHandler : NetworkMessageHandler<PingResponse>
 {
     public PingResponseHandler(INetworkHandler networkHandler, int id, byte[] payload) : base(networkHandler, id, payload)
     {
-        NetworkHandler.LastPingTime = TimeStampUtil.GetCurrentTime(0) * 1000;
+        NetworkHandler.LastPingTime = (long)TimeStampUtil.GetCurrentTime(0) * 1000;
     }
 
     public override NetworkAttachable ProcessMessage()

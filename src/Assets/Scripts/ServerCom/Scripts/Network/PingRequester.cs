@@ -11,7 +11,7 @@ class PingRequester : INetworkRequester
     {
         uint gameRevision = System.Convert.ToUInt32(BuildConstants.BuildVersion);
 
-        handler.LastPingTime = TimeStampUtil.GetCurrentTime() * 1000;
+        handler.LastPingTime = (long)TimeStampUtil.GetCurrentTime() * 1000;
         PingRequest request = new PingRequest{ ClientTimeMs = handler.LastPingTime};
         handler.SendMessage(CoreCommands.PING, request);
     }
