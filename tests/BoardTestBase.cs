@@ -21,7 +21,13 @@ public abstract class BoardTestBase
 		// A fresh app: the singletons of the last one go with its objects.
 		foreach (Type type in new[] { typeof(PuzzlerRootContext), typeof(PuzzlerRootContextView), typeof(GameStatesManager) })
 			type.GetField("_instance", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
-		Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "Game-" + GetType().Name));
+		// and a new install's: no stored session of an earlier test's server, no stored data kept from an earlier app
+		string dataPath = Path.Combine(Path.GetTempPath(), "Game-" + GetType().Name);
+		if (Directory.Exists(dataPath))
+			Directory.Delete(dataPath, true);
+		Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", dataPath);
+		typeof(Application).GetField("s_persistentDataPath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+		typeof(PlayerPrefs).GetField("s_values", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
 		TextWriter console = Console.Error;
 		Console.SetError(TextWriter.Null);
 		try

@@ -137,7 +137,8 @@ public class BoardTests : BoardTestBase
 		try
 		{
 			Start(1, Level(25, "collect", 4, OneMatch));
-			until(() => Get<IPlayerDataModel>().hardcurrency == PuzzlerGameConstants.INITIAL_HC);
+			// the new player is registered on this server before the bundle is bought
+			until(() => !string.IsNullOrEmpty(Get<ISessionModel>().SessionId) && Get<IPlayerDataModel>().hardcurrency == PuzzlerGameConstants.INITIAL_HC);
 			Opencoding.CommandHandlerSystem.CommandHandlers.Run("moves", "1");
 			Swap(2, 2, 2, 3);
 			Click("Buy"); // the out-of-moves floater's Play on: BUY_BUNDLE on the server

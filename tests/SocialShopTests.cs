@@ -93,6 +93,10 @@ public class SocialShopTests : IDisposable
 		Assert.Equal("Local Player", Get<IFacebookUserModel>().PlatformPlayerName);
 		Assert.True(Get<IFacebookAuthModel>().TokenReceived);
 		Assert.True(Get<SocialManager>().IsConnected());
+		bool tokenValid = false;
+		Get<IFacebookGraphApiService>().IsAccessTokenValid(valid => tokenValid = valid);
+		Program.Run(0.1f);
+		Assert.True(tokenValid);
 		// the player links to the server again, under the Facebook account
 		Assert.True(System.Threading.SpinWait.SpinUntil(() => { Program.Run(0.1f); return Log.Contains("LINK_PLATFORM player 1 FACEBOOK: OK"); }, 15000));
 	}
